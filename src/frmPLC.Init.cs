@@ -191,8 +191,7 @@ namespace PlclikeTM
             // 試用時間切れの後は開始できない
             MenuItemStart.Enabled = !bRun && !(cLicenseFlag == 0 && cCycleTime <= 0);
             MenuItemStop.Enabled = bRun;
-            MenuItemConfig.Enabled = !bRun;
-            MenuItemConfigMode.Enabled = !bRun;
+            MenuItemConfigMode.Enabled = !bRun && cMst.TracsferNo != 2;
         }
 
         /// <summary>
