@@ -1471,7 +1471,7 @@ namespace PlclikeTM
 
 				// 末尾
 				iCol %= 10 * 16;
-				iCol %= 15;
+				iCol /= 16;
 
 				iRowMax = dgt.Rows.Count - 1;
 				if (iDevice < 0 || iCol < 0 || iDevice >= dgt.Rows.Count)

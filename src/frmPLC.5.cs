@@ -984,7 +984,7 @@ namespace PlclikeTM
                 iColumn = iStart;
                 iStart /= 160;
                 iColumn %= 160;
-                iColumn %= 15;
+                iColumn /= 16;
             }
             else
             {
