@@ -1,0 +1,126 @@
+using System.Windows.Forms;
+using Plclike.Libs;
+using Xunit;
+
+namespace PlclikeTM.Tests
+{
+    /// <summary>
+    /// 三菱(MELSEC)として上位へ応答する: 受信電文を StartLinkEvents(SetCommandData)へ渡す
+    /// </summary>
+    public class MelsecTests
+    {
+        private const string ENQ = "\u0005", STX = "\u0002", ETX = "\u0003", ACK = "\u0006", NAK = "\u0015";
+
+        private static string Send(frmPLC f, string sRequest)
+        {
+            string sReply = "";
+            f.StartLinkEvents(sRequest, ref sReply);
+            return sReply;
+        }
+
+        [Fact]
+        public void A1CWritesAndReadsWordsAndBitsWithSumCheck()
+        {
+            frmPLC f = Ui.Start();
+            try
+            {
+                clsMstData cMst = Ui.Get<clsMstData>(f, "cMst");
+                cMst.MstTransfer.CommandModeFlag = 1;
+                Assert.Equal(ACK + "00FF", Send(f, ENQ + "00FFQW0D000100021234ABCD5F"));
+                Assert.Equal("1234ABCD", f.GetMemoryAddress("D0100", 2));
+                Assert.Equal(STX + "00FF1234ABCD" + ETX + "C3", Send(f, ENQ + "00FFQR0D0001000286"));
+                f.PutMemoryAddress("M0000", 1, "0005");
+                Assert.Equal(STX + "00FF1010" + ETX + "B1", Send(f, ENQ + "00FFBR0M00000421"));
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
+        }
+
+        [Fact]
+        public void SumCheckAndStationErrorsAnswerNak()
+        {
+            frmPLC f = Ui.Start();
+            try
+            {
+                clsMstData cMst = Ui.Get<clsMstData>(f, "cMst");
+                cMst.MstTransfer.CommandModeFlag = 1;
+                Assert.Equal(NAK + "00FF10", Send(f, ENQ + "00FFQR0D0001000200"));
+                cMst.MstTransfer.CommandMachineFlag = 1;
+                Assert.Equal(NAK + "01FF10", Send(f, ENQ + "01FFQR0D0001000287"));
+                // QnA 3C: 局番・PC番号・自局番を付けた否定応答
+                cMst.MstTransfer.CommandModeNo = 2;
+                Assert.Equal(NAK + "F90000FF0010", Send(f, ENQ + "F90000FF0004010000D*000100000200"));
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
+        }
+
+        [Fact]
+        public void QnA3CWritesAndReadsWordsRandomAndBits()
+        {
+            frmPLC f = Ui.Start();
+            try
+            {
+                Ui.Get<clsMstData>(f, "cMst").MstTransfer.CommandModeNo = 2;
+                string sHead = "F90000FF00";
+                Assert.Equal(ACK + sHead, Send(f, ENQ + sHead + "14010000D*00010000021234ABCD"));
+                Assert.Equal(STX + sHead + "1234ABCD" + ETX, Send(f, ENQ + sHead + "04010000D*0001000002"));
+                Assert.Equal(STX + sHead + "ABCD1234" + ETX, Send(f, ENQ + sHead + "040300000200D*000101D*000100"));
+                Assert.Equal(ACK + sHead, Send(f, ENQ + sHead + "14010001X*00000500011"));
+                Assert.Equal(STX + sHead + "010" + ETX, Send(f, ENQ + sHead + "04010001X*0000040003"));
+                // X5 は X0 から始まるワード(1列目)のビット5
+                Assert.Equal("0020", f.GetMemoryAddress("X0005", 1));
+                Assert.Equal("0020", f.GetMemoryAddress("X0000", 1));
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
+        }
+
+        [Fact]
+        public void MC3EBinaryWritesAndReadsWords()
+        {
+            frmPLC f = Ui.Start();
+            try
+            {
+                clsMstData cMst = Ui.Get<clsMstData>(f, "cMst");
+                cMst.TracsferNo = 1;
+                cMst.MstTransfer.CommandModeNo = 2;
+                cMst.MstTransfer.DataModeNo = 1;
+                Assert.Equal("D00000FFFF0300" + "0200" + "0000",
+                    Send(f, "500000FFFF0300" + "1000" + "1000" + "01140000" + "640000A8" + "0200" + "3412CDAB"));
+                Assert.Equal("1234ABCD", f.GetMemoryAddress("D0100", 2));
+                Assert.Equal("D00000FFFF0300" + "0600" + "0000" + "3412CDAB", Send(f, "500000FFFF03000C00100001040000640000A80200"));
+                // 不明なデバイスコードは異常終了コード(バイナリは下位上位の順)
+                Assert.Equal("D00000FFFF0300" + "0200" + "1000", Send(f, "500000FFFF03000C00100001040000640000FF0200"));
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
+        }
+
+        [Fact]
+        public void JumpToBitAddressSelectsItsWordColumn()
+        {
+            frmPLC f = Ui.Start();
+            try
+            {
+                Ui.Get<TabControl>(f, "tControl2").SelectedIndex = 6;
+                Ui.Call(f, "JmpMemoryAdress", "0095");
+                DataGridViewCell cell = Ui.Get<clsDataGridView[]>(f, "cLst")[6].CurrentCell;
+                Assert.Equal(0, cell.RowIndex);
+                Assert.Equal(10, cell.ColumnIndex);
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
+        }
+    }
+}
