@@ -804,7 +804,7 @@ namespace PlclikeTM
                             sSum = _PLC2.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
