@@ -30,7 +30,7 @@ namespace PlclikeTM
             int iChannle = iCh;
             int iRecCont = 0;
             int iLC = 0;
-            // iAdrLen is the length of the device prefix. It is one character when defMakerNo is 1
+            // iAdrLen is the length of the device prefix. It is one character when cMst.MakerNo is 1
             // and two characters otherwise. It is removed before the address digits are converted.
             int iAdrLen = 1;
 
@@ -55,7 +55,7 @@ namespace PlclikeTM
             // iLC picks how the address is read. 0 means decimal with ten words per row, 1 means
             // hex with ten words per row, and 2 means a hex bit address with 160 bits (ten words
             // of 16) per row.
-            if (defMakerNo == 1)
+            if (cMst.MakerNo == 1)
             {
                 sLnk = sAdr.Substring(0, 1);
                 if (sLnk == "D")

@@ -391,7 +391,10 @@ namespace PlclikeTM
                 {
                     // cMst is replaced whenever the dialog returns OK, even in trial mode.
                     // cLicenseFlag 0 skips only the file write.
+                    int iMakerNo = cMst.MakerNo;
                     cMst = wConfig.GetMstValue;
+                    // メーカーが変わった場合はメモリ表と機器選択を作り直す
+                    if (cMst.MakerNo != iMakerNo) { InitForm(); InitComboDevice(); }
                     if (cLicenseFlag == 0)
                     {
                         iRet = 0;

@@ -146,7 +146,7 @@ namespace Plclike.Libs
         #region "PLC機種"
         // 機種名と MM(形式読出)で返す機種コード
         private static readonly string[,] cModelCodes = {
-            { "C200H", "11" }, { "C200HS", "12" }, { "C1000H", "0E" }, { "C2000H", "0F" },
+            { "C200H", "12" }, { "C200HS", "12" }, { "C1000H", "10" }, { "C2000H", "11" },
             { "CV500", "20" }, { "CV1000", "21" }, { "CV2000", "22" }, { "CS/CJ", "30" } };
 
         /// <summary>
