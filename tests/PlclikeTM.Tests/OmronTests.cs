@@ -1,3 +1,4 @@
+using System;
 using Plclike.Libs;
 using Xunit;
 
@@ -8,18 +9,25 @@ namespace PlclikeTM.Tests
     /// </summary>
     public class OmronTests
     {
-        /// <summary>フォームを起動し、設定をオムロンに替えてメモリ表を作り直す(設定変更時と同じ処理)</summary>
-        private static frmPLC StartOmron(int iCommandModeNo)
+        /// <summary>フォームを起動し、設定をオムロンに替えてメモリ表を作り直して(設定変更時と同じ処理)試す</summary>
+        private static void WithOmron(int iCommandModeNo, Action<frmPLC> aCheck)
         {
             frmPLC f = Ui.Start();
-            clsMstData cMst = Ui.Get<clsMstData>(f, "cMst");
-            cMst.MakerNo = 0;
-            cMst.MstTransfer.MakerNo = 0;
-            cMst.MstTransfer.CommandModeNo = iCommandModeNo;
-            cMst.MstTransfer.CommandModeFlag = 1;
-            Ui.Call(f, "InitForm");
-            Ui.Call(f, "InitComboDevice");
-            return f;
+            try
+            {
+                clsMstData cMst = Ui.Get<clsMstData>(f, "cMst");
+                cMst.MakerNo = 0;
+                cMst.MstTransfer.MakerNo = 0;
+                cMst.MstTransfer.CommandModeNo = iCommandModeNo;
+                cMst.MstTransfer.CommandModeFlag = 1;
+                Ui.Call(f, "InitForm");
+                Ui.Call(f, "InitComboDevice");
+                aCheck(f);
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
         }
 
         private static string Send(frmPLC f, string sRequest)
@@ -37,42 +45,31 @@ namespace PlclikeTM.Tests
         [Fact]
         public void CModeWriteAndReadDm()
         {
-            frmPLC f = StartOmron(2);
-            try
+            WithOmron(2, f =>
             {
                 Assert.Equal("@00WD0053*\r", Send(f, "@00WD0000123457*\r"));
                 Assert.Equal("1234", Cell(f, 0, 0, 1));
                 Assert.Equal("@00RD00123452*\r", Send(f, "@00RD0000000157*\r"));
-            }
-            finally
-            {
-                Ui.Close(f);
-            }
+            });
         }
 
         [Fact]
         public void CModeExtendedAreaAndModel()
         {
-            frmPLC f = StartOmron(2);
-            try
+            WithOmron(2, f =>
             {
                 // バンク00 = EM0 の表
                 Assert.Equal("@00WE0052*\r", Send(f, "@00WE000005BEEF53*\r"));
                 Assert.Equal("BEEF", Cell(f, 1, 0, 6));
                 Assert.Equal("@00RE00BEEF53*\r", Send(f, "@00RE000005000153*\r"));
                 Assert.Equal("@00MM003043*\r", Send(f, "@00MM40*\r"));
-            }
-            finally
-            {
-                Ui.Close(f);
-            }
+            });
         }
 
         [Fact]
         public void CModeWrongFcsAndOtherUnit()
         {
-            frmPLC f = StartOmron(2);
-            try
+            WithOmron(2, f =>
             {
                 // FCS不正は終了コード13(データなし)
                 Assert.Equal("@00RD1354*\r", Send(f, "@00RD00000001FF*\r"));
@@ -81,18 +78,13 @@ namespace PlclikeTM.Tests
                 string sReply = "x";
                 Assert.Equal(-1, f.StartLinkEvents("@01RD0000000156*\r", ref sReply));
                 Assert.Equal("", sReply);
-            }
-            finally
-            {
-                Ui.Close(f);
-            }
+            });
         }
 
         [Fact]
         public void FinsWriteAndReadDm()
         {
-            frmPLC f = StartOmron(0);
-            try
+            WithOmron(0, f =>
             {
                 // ヘッダ: ICF RSV GCT DNA DA1 DA2 SNA SA1 SA2 SID → 応答は送信元と宛先を入れ替える
                 const string sHeader = "8000020001000A0B0C07";
@@ -101,11 +93,7 @@ namespace PlclikeTM.Tests
                 Assert.Equal(sReply + "01020000", Send(f, sHeader + "010282000A000001ABCD"));
                 Assert.Equal("ABCD", Cell(f, 0, 1, 1));
                 Assert.Equal(sReply + "01010000ABCD", Send(f, sHeader + "010182000A000001"));
-            }
-            finally
-            {
-                Ui.Close(f);
-            }
+            });
         }
     }
 }
