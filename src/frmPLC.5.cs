@@ -1618,9 +1618,9 @@ namespace PlclikeTM
 
             // The tab is switched only when needed, so the selection-change handling does not run
             // when the tab is already showing.
-            if (tControl1.SelectedIndex != iMemory)
+            if (tControl2.SelectedIndex != iMemory)
             {
-                tControl1.SelectedIndex = iMemory;
+                tControl2.SelectedIndex = iMemory;
             }
 
             if (iRtn == 0)
