@@ -1,18 +1,80 @@
 using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace Plclike.Libs
 {
     /// <summary>
-    /// 環境設定ファイル
+    /// 環境設定ファイル(プログラムの隣の XML)
     /// </summary>
     public class clsDataAccess
     {
+        #region "プロパティ"
+
+        /// <summary>読込・書込に失敗した理由</summary>
         public string ErrorMessage = "";
 
-        public clsDataAccess() { }
-        public clsDataAccess(int iLinkProgram, string sProgramName) { }
+        private string cFileName = "";          // 環境設定ファイル
 
-        public int GetMstDataXML(ref clsMstData sMst) { throw new NotImplementedException("settings"); }
-        public int PutMstDataXML(clsMstData sMst) { throw new NotImplementedException("settings"); }
+        #endregion
+
+        public clsDataAccess() : this(0, Path.GetFileName(Application.ExecutablePath))
+        {
+        }
+
+        /// <summary>
+        /// 環境設定ファイルの指定
+        /// </summary>
+        /// <param name="iLinkProgram">1:連動プログラムからの起動</param>
+        /// <param name="sProgramName">実行ファイル名(拡張子を .xml にしたものを使う)</param>
+        public clsDataAccess(int iLinkProgram, string sProgramName)
+        {
+            cFileName = Path.Combine(Application.StartupPath, Path.GetFileNameWithoutExtension(sProgramName) + ".xml");
+        }
+
+        /// <summary>
+        /// 環境設定の読込
+        /// </summary>
+        /// <returns>0:正常 -1:異常(ErrorMessageに理由)</returns>
+        public int GetMstDataXML(ref clsMstData sMst)
+        {
+            ErrorMessage = "";
+            try
+            {
+                using (FileStream fs = new FileStream(cFileName, FileMode.Open, FileAccess.Read))
+                {
+                    sMst = (clsMstData)new XmlSerializer(typeof(clsMstData)).Deserialize(fs);
+                }
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage = cFileName + " : " + ex.Message;
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// 環境設定の書込
+        /// </summary>
+        /// <returns>0:正常 -1:異常(ErrorMessageに理由)</returns>
+        public int PutMstDataXML(clsMstData sMst)
+        {
+            ErrorMessage = "";
+            try
+            {
+                using (FileStream fs = new FileStream(cFileName, FileMode.Create, FileAccess.Write))
+                {
+                    new XmlSerializer(typeof(clsMstData)).Serialize(fs, sMst);
+                }
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage = cFileName + " : " + ex.Message;
+                return -1;
+            }
+        }
     }
 }

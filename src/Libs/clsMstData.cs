@@ -150,6 +150,19 @@ namespace Plclike.Libs
             { "CV500", "20" }, { "CV1000", "21" }, { "CV2000", "22" }, { "CS/CJ", "30" } };
 
         /// <summary>
+        /// 機種名の一覧(通信設定画面の選択肢)
+        /// </summary>
+        public static string[] GetPLCModelNames()
+        {
+            string[] sNames = new string[cModelCodes.GetLength(0)];
+            for (int i = 0; i < sNames.Length; i++)
+            {
+                sNames[i] = cModelCodes[i, 0];
+            }
+            return sNames;
+        }
+
+        /// <summary>
         /// 機種コードの取得(不明な機種は CS/CJ)
         /// </summary>
         public string GetPLCModelCode(string sModel)
