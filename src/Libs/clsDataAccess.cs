@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using System.Xml.Serialization;
 
 namespace Plclike.Libs
@@ -42,9 +43,10 @@ namespace Plclike.Libs
             ErrorMessage = "";
             try
             {
-                using (FileStream fs = new FileStream(cFileName, FileMode.Open, FileAccess.Read))
+                // デリミタ(改行だけの文字列)が消えないよう空白を読み飛ばさない
+                using (XmlReader xr = XmlReader.Create(cFileName, new XmlReaderSettings() { IgnoreWhitespace = false }))
                 {
-                    sMst = (clsMstData)new XmlSerializer(typeof(clsMstData)).Deserialize(fs);
+                    sMst = (clsMstData)new XmlSerializer(typeof(clsMstData)).Deserialize(xr);
                 }
                 return 0;
             }
@@ -64,9 +66,10 @@ namespace Plclike.Libs
             ErrorMessage = "";
             try
             {
-                using (FileStream fs = new FileStream(cFileName, FileMode.Create, FileAccess.Write))
+                // デリミタの CR・LF は文字参照で書く(読込時に改行が正規化されないように)
+                using (XmlWriter xw = XmlWriter.Create(cFileName, new XmlWriterSettings() { Indent = true, NewLineHandling = NewLineHandling.Entitize }))
                 {
-                    new XmlSerializer(typeof(clsMstData)).Serialize(fs, sMst);
+                    new XmlSerializer(typeof(clsMstData)).Serialize(xw, sMst);
                 }
                 return 0;
             }
