@@ -130,7 +130,7 @@ namespace Plclike
 
             AddList(cmbTransfer, new[] { "0:シリアル", "1:Ethernet", "2:リンクユニット" });
             AddList(cmbMaker, new[] { "0:オムロン", "1:三菱" });
-            AddList(cmbCommandModeNo, new[] { "0", "1", "2" });
+            AddList(cmbCommandModeNo, new[] { "0:A互換1C / FINS", "1:A互換1C / C-FINS", "2:QnA 3C / Cモード" });
             AddList(cmbCommandMode, new[] { "AnA", "Aモード", "AMODE" });
             AddList(cmbDataMode, new[] { "0:ASCII", "1:バイナリ" });
             AddList(cmbNewLine, defNewLineText);
@@ -142,7 +142,7 @@ namespace Plclike
 
             AddRow("通信種別", cmbTransfer);
             AddRow("メーカー", cmbMaker);
-            AddRow("コマンド形式No(三菱 2:QnA / オムロン 0:FINS 1:C-FINS 2:Cモード)", cmbCommandModeNo);
+            AddRow("コマンド形式(三菱 / オムロン)", cmbCommandModeNo);
             AddRow("A互換1Cのコマンド種別", cmbCommandMode);
             AddRow("サムチェック有り", chkCommandModeFlag);
             AddRow("局番確認有り", chkCommandMachineFlag);
