@@ -438,6 +438,8 @@ namespace PlclikeTM
                 if (wiTitleInfo.ShowDialog() == DialogResult.OK)
                 {
                     cMst = wiTitleInfo.GetMstValue;
+                    // 新しいタイトルをメッセージに反映する
+                    cMsg = new clsCommonMessage(cMst);
 
                     // Trial mode counts as success here, so the log folder is updated and message
                     // 1004 is logged without writing the file.

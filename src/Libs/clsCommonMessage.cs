@@ -31,7 +31,7 @@ namespace Plclike.Libs
             {
                 case 1000: return cMst.TitleName + "を起動しました Ver." + sValue;
                 case 1001: return cMst.TitleName + "を終了しました Ver." + sValue;
-                case 1004: return "環境設定ファイルへ書込みました";
+                case 1004: return "環境設定を更新しました タイトル名称：" + cMst.TitleName;
                 case 1005: return "環境設定ファイルへの書込に失敗しました [" + sValue + "]";
                 case 2000: return "通信を開始しました [" + sValue + "]";
                 case 2001: return "通信を停止しました [" + sValue + "]";

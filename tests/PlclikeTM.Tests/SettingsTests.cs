@@ -100,7 +100,7 @@ namespace PlclikeTM.Tests
         }
 
         [Fact]
-        public void TitleInfoChangesTitleInStatus()
+        public void TitleInfoChangesTitleInStatusAndLog()
         {
             frmPLC f = Ui.Start();
             try
@@ -113,7 +113,7 @@ namespace PlclikeTM.Tests
 
                 Assert.Equal(0, iRet);
                 Assert.StartsWith("ライン1 ", Ui.Get<ToolStripStatusLabel>(f, "sStatus1").Text);
-                Assert.Equal("ライン1", Ui.Get<clsMstData>(f, "cMst").TitleName);
+                Assert.True(LogHas(f, "タイトル名称：ライン1"));
             }
             finally
             {
