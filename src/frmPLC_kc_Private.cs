@@ -265,7 +265,7 @@ namespace PlclikeTM
             if (this.InvokeRequired == true)
             {
                 frmPLC.CallBackLogging callBack = new frmPLC.CallBackLogging(DspLogPrintSub);
-                callBack(sCode, sMsg, iMode);
+                this.Invoke(callBack, sCode, sMsg, iMode);
             }
             else
             {
