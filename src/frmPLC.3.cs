@@ -2061,7 +2061,7 @@ namespace PlclikeTM
                             sWork = sCommand.Substring(26, 4);
                             sWork = cCommon.Conv16to10(sWork).ToString();
                             sWork = sWork.PadLeft(4, '0');
-                            sAdrs = "C" + sWork;
+                            sAdrs = "EC" + sWork;
                             sWork = sCommand.Substring(32, 4);
                             sItemData = cCommon.Conv16to10(sWork).ToString();
                             iPart = cCommon.ConvStringToNumber(sItemData);
@@ -2255,7 +2255,7 @@ namespace PlclikeTM
                             sWork = sCommand.Substring(26, 4);
                             sWork = cCommon.Conv16to10(sWork).ToString();
                             sWork = sWork.PadLeft(4, '0');
-                            sAdrs = "C" + sWork;
+                            sAdrs = "EC" + sWork;
                             sWork = sCommand.Substring(32, 4);
                             sItemData = cCommon.Conv16to10(sWork).ToString();
                             iPart = cCommon.ConvStringToNumber(sItemData);
@@ -2369,6 +2369,7 @@ namespace PlclikeTM
                             {
                                 sAdrs = "0" + sWork;
                             }
+                            sAdrs = "E" + sAdrs;
                             sWork = sCommand.Substring(32, 4);
                             sItemData = cCommon.Conv16to10(sWork).ToString();
                             iPart = cCommon.ConvStringToNumber(sItemData);

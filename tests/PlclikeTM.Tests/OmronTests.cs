@@ -82,7 +82,7 @@ namespace PlclikeTM.Tests
         }
 
         [Fact]
-        public void FinsWriteAndReadDm()
+        public void FinsWriteAndReadDmAndEm()
         {
             WithOmron(0, f =>
             {
@@ -93,6 +93,9 @@ namespace PlclikeTM.Tests
                 Assert.Equal(sReply + "01020000", Send(f, sHeader + "010282000A000001ABCD"));
                 Assert.Equal("ABCD", Cell(f, 0, 1, 1));
                 Assert.Equal(sReply + "01010000ABCD", Send(f, sHeader + "010182000A000001"));
+                // EM0(A0)へ書込み、読出す
+                Assert.Equal(sReply + "01020000", Send(f, sHeader + "0102A0000A000001BEEF"));
+                Assert.Equal(sReply + "01010000BEEF", Send(f, sHeader + "0101A0000A000001"));
             });
         }
     }
