@@ -1559,8 +1559,8 @@ namespace PlclikeTM
         }
 
         /// <summary>
-        /// Clears one device area by calling ReadDataMemory with the area's code. An unmatched
-        /// device name keeps the values for D.
+        /// Clears one device area by calling ReadDataMemory with the area's code. Other names (the
+        /// Omron tabs) are found by their tab position.
         /// </summary>
         private void InitMemoryData(string sDevice)
         {
@@ -1611,6 +1611,12 @@ namespace PlclikeTM
                     strDevice = "L";
                     iMemory = 7;
                     iMemoryStart = 70;
+                    break;
+                default:
+                    // オムロン(DM,EM0～EMC)はタブの位置から求める
+                    strDevice = sDevice;
+                    while (iMemory < tControl2.TabCount - 1 && tControl2.TabPages[iMemory].Text != sDevice) iMemory++;
+                    iMemoryStart = iMemory * 10;
                     break;
             }
 

@@ -63,6 +63,9 @@ namespace PlclikeTM.Tests
                 Assert.Equal("BEEF", Cell(f, 1, 0, 6));
                 Assert.Equal("@00RE00BEEF53*\r", Send(f, "@00RE000005000153*\r"));
                 Assert.Equal("@00MM003043*\r", Send(f, "@00MM40*\r"));
+                // 全てクリアは EM の表もクリアする
+                Ui.Call(f, "MenuItemMemAllClear_Click", f, EventArgs.Empty);
+                Assert.Equal("0000", Cell(f, 1, 0, 6));
             });
         }
 
