@@ -1560,7 +1560,7 @@ namespace PlclikeTM
 
         /// <summary>
         /// Clears one device area by calling ReadDataMemory with the area's code. Other names (the
-        /// Omron tabs) are found by their tab position.
+        /// Omron tabs) are found by their tab position; an unknown name keeps the values for D.
         /// </summary>
         private void InitMemoryData(string sDevice)
         {
@@ -1613,9 +1613,10 @@ namespace PlclikeTM
                     iMemoryStart = 70;
                     break;
                 default:
-                    // オムロン(DM,EM0～EMC)はタブの位置から求める
+                    // オムロン(DM,EM0～EMC)はタブの位置から求める(無い場合は先頭)
                     strDevice = sDevice;
-                    while (iMemory < tControl2.TabCount - 1 && tControl2.TabPages[iMemory].Text != sDevice) iMemory++;
+                    while (iMemory < tControl2.TabCount && tControl2.TabPages[iMemory].Text != sDevice) iMemory++;
+                    if (iMemory >= tControl2.TabCount) iMemory = 0;
                     iMemoryStart = iMemory * 10;
                     break;
             }
