@@ -1615,8 +1615,7 @@ namespace PlclikeTM
                 default:
                     // オムロン(DM,EM0～EMC)はタブの位置から求める(無い場合は先頭)
                     strDevice = sDevice;
-                    while (iMemory < tControl2.TabCount && tControl2.TabPages[iMemory].Text != sDevice) iMemory++;
-                    if (iMemory >= tControl2.TabCount) iMemory = 0;
+                    iMemory = Math.Max(0, GetMemoryTabIndex(sDevice));
                     iMemoryStart = iMemory * 10;
                     break;
             }
