@@ -1683,8 +1683,8 @@ namespace PlclikeTM
                             iRet = 1;
                             if (dgtTransferMemory != null)
                             {
-                                string sSndAdrs = sAdrs.Substring(0, 1);
-                                string sSndAddr = sAdrs.Substring(1, sAdrs.Length - 1);
+                                string sSndAdrs = sAdrs.Substring(0, 2);
+                                string sSndAddr = sAdrs.Substring(2, sAdrs.Length - 2);
                                 dgtTransferMemory.BeginInvoke(cMst.SerialNo, sSndAdrs, sSndAddr, sWork, null, null);
                             }
                         }
@@ -1883,8 +1883,8 @@ namespace PlclikeTM
                             iRet = 1;
                             if (dgtTransferMemory != null)
                             {
-                                string sSndAdrs = sAdrs.Substring(0, 1);
-                                string sSndAddr = sAdrs.Substring(1, sAdrs.Length - 1);
+                                string sSndAdrs = sAdrs.Substring(0, 2);
+                                string sSndAddr = sAdrs.Substring(2, sAdrs.Length - 2);
                                 dgtTransferMemory.BeginInvoke(cMst.SerialNo, sSndAdrs, sSndAddr, sWork, null, null);
                             }
                         }
@@ -2225,8 +2225,8 @@ namespace PlclikeTM
                                 iRet = 1;
                                 if (dgtTransferMemory != null)
                                 {
-                                    string sSndAdrs = sAdrs.Substring(0, 1);
-                                    string sSndAddr = sAdrs.Substring(1, sAdrs.Length - 1);
+                                    string sSndAdrs = sAdrs.Substring(0, 2);
+                                    string sSndAddr = sAdrs.Substring(2, sAdrs.Length - 2);
                                     dgtTransferMemory.BeginInvoke(cMst.SerialNo, sSndAdrs, sSndAddr, sMsg, null, null);
                                 }
                             }
@@ -2285,8 +2285,8 @@ namespace PlclikeTM
                                 iRet = 1;
                                 if (dgtTransferMemory != null)
                                 {
-                                    string sSndAdrs = sAdrs.Substring(0, 1);
-                                    string sSndAddr = sAdrs.Substring(1, sAdrs.Length - 1);
+                                    string sSndAdrs = sAdrs.Substring(0, 2);
+                                    string sSndAddr = sAdrs.Substring(2, sAdrs.Length - 2);
                                     dgtTransferMemory.BeginInvoke(cMst.SerialNo, sSndAdrs, sSndAddr, sMsg, null, null);
                                 }
                             }
@@ -2399,8 +2399,8 @@ namespace PlclikeTM
                                 iRet = 1;
                                 if (dgtTransferMemory != null)
                                 {
-                                    string sSndAdrs = sAdrs.Substring(0, 1);
-                                    string sSndAddr = sAdrs.Substring(1, sAdrs.Length - 1);
+                                    string sSndAdrs = sAdrs.Substring(0, 2);
+                                    string sSndAddr = sAdrs.Substring(2, sAdrs.Length - 2);
                                     dgtTransferMemory.BeginInvoke(cMst.SerialNo, sSndAdrs, sSndAddr, sMsg, null, null);
                                 }
                             }

@@ -62,9 +62,10 @@ namespace Plclike.Libs
 
             /// <summary>
             /// 応答電文の作成
-            /// Cモード : @ + ユニットNo + ヘッダ + 終了コード + データ + FCS + * + CR(異常終了はデータなし)
-            ///           読出データが先頭フレームに収まらない場合は先頭分 + FCS + CR のみ、
-            ///           ユニットNo "--" は後続フレーム(データ + FCS + CR、最終フレームは * 付き)
+            /// Cモード : @ + ユニットNo + ヘッダ + 終了コード + データ + FCS + *(異常終了はデータなし)
+            ///           読出データが先頭フレームに収まらない場合は先頭分 + FCS のみ、
+            ///           ユニットNo "--" は後続フレーム(データ + FCS、最終フレームは * 付き)
+            ///           デリミタは送信時に付加する
             /// FINS    : 応答ヘッダ + MRC/SRC + 終了コード + データ(16進大文字、付加なし)
             /// </summary>
             /// <param name="sUnit">ユニットNo(FINS時は応答ヘッダ)</param>
@@ -111,7 +112,7 @@ namespace Plclike.Libs
                     sEnd = "";
                 }
                 sCmd += sData;
-                sCmd += GetFCSCheck(sCmd) + sEnd + CommandCR;
+                sCmd += GetFCSCheck(sCmd) + sEnd;
 
                 return sCmd;
             }

@@ -47,9 +47,16 @@ namespace PlclikeTM.Tests
         {
             WithOmron(2, f =>
             {
-                Assert.Equal("@00WD0053*\r", Send(f, "@00WD0000123457*\r"));
+                // 応答にデリミタは付けない(送信時に付く)。組込み先へはデバイス名2文字で通知する
+                string sNotice = null;
+                f.dgtTransferMemory = (iSerialNo, sDevice, sAddress, sData) => sNotice = sDevice + "/" + sAddress + "/" + sData;
+                Assert.Equal("@00WD0053*", Send(f, "@00WD0000123457*\r"));
                 Assert.Equal("1234", Cell(f, 0, 0, 1));
-                Assert.Equal("@00RD00123452*\r", Send(f, "@00RD0000000157*\r"));
+                Assert.True(Ui.WaitFor(() => sNotice != null));
+                Assert.Equal("DM/0000/1234", sNotice);
+                Assert.Equal("@00RD00123452*", Send(f, "@00RD0000000157*\r"));
+                // 先頭フレームに収まらない読出は先頭30ワード + FCS のみ(* なし)
+                Assert.Equal("@00RD001234" + new string('0', 29 * 4) + "52", Send(f, "@00RD0000003154*\r"));
             });
         }
 
@@ -59,10 +66,10 @@ namespace PlclikeTM.Tests
             WithOmron(2, f =>
             {
                 // バンク00 = EM0 の表
-                Assert.Equal("@00WE0052*\r", Send(f, "@00WE000005BEEF53*\r"));
+                Assert.Equal("@00WE0052*", Send(f, "@00WE000005BEEF53*\r"));
                 Assert.Equal("BEEF", Cell(f, 1, 0, 6));
-                Assert.Equal("@00RE00BEEF53*\r", Send(f, "@00RE000005000153*\r"));
-                Assert.Equal("@00MM003043*\r", Send(f, "@00MM40*\r"));
+                Assert.Equal("@00RE00BEEF53*", Send(f, "@00RE000005000153*\r"));
+                Assert.Equal("@00MM003043*", Send(f, "@00MM40*\r"));
                 // 全てクリアは EM の表もクリアする
                 Ui.Call(f, "MenuItemMemAllClear_Click", f, EventArgs.Empty);
                 Assert.Equal("0000", Cell(f, 1, 0, 6));
@@ -75,7 +82,7 @@ namespace PlclikeTM.Tests
             WithOmron(2, f =>
             {
                 // FCS不正は終了コード13(データなし)
-                Assert.Equal("@00RD1354*\r", Send(f, "@00RD00000001FF*\r"));
+                Assert.Equal("@00RD1354*", Send(f, "@00RD00000001FF*\r"));
                 // ユニットNo確認有効で他のユニット宛は無応答
                 Ui.Get<clsMstData>(f, "cMst").MstTransfer.CommandMachineFlag = 1;
                 string sReply = "x";
@@ -96,8 +103,12 @@ namespace PlclikeTM.Tests
                 Assert.Equal(sReply + "01020000", Send(f, sHeader + "010282000A000001ABCD"));
                 Assert.Equal("ABCD", Cell(f, 0, 1, 1));
                 Assert.Equal(sReply + "01010000ABCD", Send(f, sHeader + "010182000A000001"));
-                // EM0(A0)へ書込み、読出す
+                // EM0(A0)へ書込み、読出す(組込み先へはバンク名2文字で通知する)
+                string sNotice = null;
+                f.dgtTransferMemory = (iSerialNo, sDevice, sAddress, sData) => sNotice = sDevice + "/" + sAddress;
                 Assert.Equal(sReply + "01020000", Send(f, sHeader + "0102A0000A000001BEEF"));
+                Assert.True(Ui.WaitFor(() => sNotice != null));
+                Assert.Equal("E0/0010", sNotice);
                 Assert.Equal(sReply + "01010000BEEF", Send(f, sHeader + "0101A0000A000001"));
             });
         }
