@@ -1385,7 +1385,9 @@ namespace PlclikeTM
             }
 
             //--- Check Address
-            iFromStart = cCommon.ConvStringToNumber(strFrom);
+            // アドレスは表のTagで読む("W":16進ワード "B":16進ビット(16点で1ワード) 空:10進)
+            iFromStart = cDGTFrom.Tag.ToString() == "W" ? cCommon.Conv16to10(strFrom)
+                : cDGTFrom.Tag.ToString() != "" ? cCommon.Conv16to10(strFrom) / 16 : cCommon.ConvStringToNumber(strFrom);
             iFromColumn = iFromStart;
             iFromStart /= 10;
             iFromColumn %= 10;
@@ -1402,6 +1404,7 @@ namespace PlclikeTM
 
             //--- Copy
             cDGTFrom.MultiSelect = true;
+            cDGTFrom.ClearSelection();
             int iCopyStart = 0;
             int iCopyEnd = cDGTFrom.RowCount - 0;
 
@@ -1468,7 +1471,8 @@ namespace PlclikeTM
 
 
             //--- Paste
-            iToStart = cCommon.ConvStringToNumber(strTo);
+            iToStart = cDGTTo.Tag.ToString() == "W" ? cCommon.Conv16to10(strTo)
+                : cDGTTo.Tag.ToString() != "" ? cCommon.Conv16to10(strTo) / 16 : cCommon.ConvStringToNumber(strTo);
             iToColumn = iToStart;
             iToStart /= 10;
             iToColumn %= 10;

@@ -17,6 +17,17 @@ namespace PlclikeTM.Tests
             Ui.Call(f, sHandler, f, EventArgs.Empty);
         }
 
+        /// <summary>コピー用ツールバーの欄を埋めてコピーボタンを押す</summary>
+        private static void Copy(frmPLC f, string sDeviceFrom, string sFrom, string sCh, string sDeviceTo, string sTo)
+        {
+            Ui.Get<ToolStripComboBox>(f, "cmbDEV01").Text = sDeviceFrom;
+            Ui.Get<ToolStripTextBox>(f, "txtCPY01").Text = sFrom;
+            Ui.Get<ToolStripTextBox>(f, "txtCPY02").Text = sCh;
+            Ui.Get<ToolStripComboBox>(f, "cmbDEV02").Text = sDeviceTo;
+            Ui.Get<ToolStripTextBox>(f, "txtCPY03").Text = sTo;
+            Click(f, "btnCopy_Click");
+        }
+
         private static string NewestLog(frmPLC f)
         {
             return Ui.Get<ListView>(f, "lstLog").Items[0].SubItems[3].Text;
@@ -97,14 +108,17 @@ namespace PlclikeTM.Tests
 
                 string sData = string.Concat(Enumerable.Range(1, 12).Select(i => i.ToString("X4")));
                 f.PutMemoryAddress("D0005", 12, sData);
-                Ui.Get<ToolStripComboBox>(f, "cmbDEV01").Text = "D";
-                Ui.Get<ToolStripTextBox>(f, "txtCPY01").Text = "0005";
-                Ui.Get<ToolStripTextBox>(f, "txtCPY02").Text = "12";
-                Ui.Get<ToolStripComboBox>(f, "cmbDEV02").Text = "D";
-                Ui.Get<ToolStripTextBox>(f, "txtCPY03").Text = "0100";
-                Click(f, "btnCopy_Click");
+                // 先に選ばれていたセル(D0540)はコピーしない
+                f.PutMemoryAddress("D0540", 1, "7777");
+                dgv.CurrentCell = dgv.Rows[54].Cells[1];
+                Copy(f, "D", "0005", "12", "D", "0100");
                 Assert.Equal(sData, f.GetMemoryAddress("D0100", 12));
                 Assert.Equal("0000", f.GetMemoryAddress("D0112", 1));
+
+                // W は16進で読む
+                f.PutMemoryAddress("W0010", 2, "11112222");
+                Copy(f, "W", "0010", "2", "W", "001A");
+                Assert.Equal("11112222", f.GetMemoryAddress("W001A", 2));
             }
             finally
             {
