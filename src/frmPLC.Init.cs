@@ -192,6 +192,7 @@ namespace PlclikeTM
             MenuItemStart.Enabled = !bRun && !(cLicenseFlag == 0 && cCycleTime <= 0);
             MenuItemStop.Enabled = bRun;
             MenuItemConfigMode.Enabled = !bRun && cMst.TracsferNo != 2;
+            MenuItemConfigDetails.Enabled = !bRun;
         }
 
         /// <summary>

@@ -428,6 +428,7 @@ namespace PlclikeTM
                             DspLogPrint(sTrace, sErrMessage, 9);
                         }
                     }
+                    DspTransferMode();
                     DspStatus();
                 }
             }

@@ -51,6 +51,8 @@ namespace PlclikeTM.Tests
         {
             Assert.Equal(bRun, Ui.Get<ToolStripMenuItem>(f, "MenuItemStop").Enabled);
             Assert.Equal(!bRun, Ui.Get<ToolStripMenuItem>(f, "MenuItemStart").Enabled);
+            // 通信中は通信設定を変えられない
+            Assert.Equal(!bRun, Ui.Get<ToolStripMenuItem>(f, "MenuItemConfigDetails").Enabled);
         }
 
         [Fact]
@@ -138,6 +140,7 @@ namespace PlclikeTM.Tests
                 Ui.Call(f, "LicenseTimer_Tick", null, EventArgs.Empty);
                 Assert.False(Ui.Get<ToolStripMenuItem>(f, "MenuItemStop").Enabled);
                 Assert.False(Ui.Get<ToolStripMenuItem>(f, "MenuItemStart").Enabled);
+                Assert.True(Ui.Get<ToolStripMenuItem>(f, "MenuItemConfigDetails").Enabled);
                 Assert.Equal(0, f.IsOpen);
                 Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 15303));
             }

@@ -55,6 +55,8 @@ namespace PlclikeTM.Tests
                 Assert.Equal(0, iRet);
                 string sStatus = Ui.Get<ToolStripStatusLabel>(f, "sStatus1").Text;
                 Assert.Contains("Ethernet通信(UDP", sStatus);
+                Assert.True(Ui.Get<ToolStripMenuItem>(f, "MenuItemConfigModeEthernet").Checked);
+                Assert.False(Ui.Get<ToolStripMenuItem>(f, "MenuItemConfigModeSerial").Checked);
                 Assert.EndsWith("ユニットNo:01", sStatus);
                 Assert.Equal(Color.Lime, Ui.Get<Label>(f, "lblLinkNo").BackColor);
                 Assert.True(LogHas(f, "試用時には環境設定ファイルへの書込は行われません。"));
