@@ -157,7 +157,7 @@ namespace PlclikeTM
                             sItemData = sCommand.Substring(1, 4);
                             sPlus = sCommand.Substring(3, 2);
                             sMinus = "";
-                            sSum = sCommand.Substring(7, 2);
+                            sSum = sCommand.Substring(5, 2);
                         }
                         else
                         {
@@ -477,9 +477,12 @@ namespace PlclikeTM
                             sLen = sCommand.Substring(13, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             sWork = "";
-                            for (int i = 0; i < iPart; i++)
+                            iStart = ChkDeviceMode(sAdrs) == "" ? cCommon.ConvStringToNumber(sAdrs.Substring(1)) : cCommon.Conv16to10(sAdrs.Substring(1));
+                            for (int i = iStart; i < iStart + iPart; i++)
                             {
-                                int iGet = GetMemoryAddressBit(sAdrs, i);
+                                // 1点ごとにビット番号を進め、そのビットを含むワードの先頭番号とワード内の位置で読む
+                                sAdrsWork = ChkDeviceMode(sAdrs) == "" ? (i - i % 16).ToString() : cCommon.Conv10to16(i - i % 16).ToUpper();
+                                int iGet = GetMemoryAddressBit(sAdrs.Substring(0, 1) + sAdrsWork.PadLeft(4, '0'), i % 16);
                                 sWork += iGet.ToString();
                             }
                             sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
@@ -687,6 +690,10 @@ namespace PlclikeTM
                                     iRet = -3;
                                     return iRet;
                                 }
+                                if (ChkDeviceMode(sSum) != "" && cMst.MstTransfer.DataModeNo == 1)
+                                {	// 16進のデバイスは10進にした番号を16進へ戻す
+                                    sAdrsWork = cCommon.Conv10to16(cCommon.ConvStringToNumber(sAdrsWork)).ToUpper().PadLeft(8, '0');
+                                }
                                 sAdrs = sSum.Substring(0, 1);
                                 sAdrs += sAdrsWork;
                                 iPart = 1;
@@ -730,10 +737,10 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sAdrsWork = sCommand.Substring(30 + ipush, 2);
-                                sAdrsWork += sCommand.Substring(32 + ipush, 2);
+                                sAdrsWork = sCommand.Substring(32 + ipush, 2);
                                 sAdrsWork += sCommand.Substring(34 + ipush, 2);
-                                sSum = sCommand.Substring(36 + ipush, 2);
+                                sAdrsWork += sCommand.Substring(36 + ipush, 2);
+                                sSum = sCommand.Substring(30 + ipush, 2);
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
@@ -794,10 +801,10 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sAdrsWork = sCommand.Substring(30 + ipush, 2);
-                                sAdrsWork += sCommand.Substring(32 + ipush, 2);
+                                sAdrsWork = sCommand.Substring(32 + ipush, 2);
                                 sAdrsWork += sCommand.Substring(34 + ipush, 2);
-                                sSum = sCommand.Substring(36 + ipush, 2);
+                                sAdrsWork += sCommand.Substring(36 + ipush, 2);
+                                sSum = sCommand.Substring(30 + ipush, 2);
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
@@ -814,7 +821,7 @@ namespace PlclikeTM
                             iPart = cCommon.Conv16to10(sLen);
                             iPart16 = cCommon.Conv16to10(sAdrsWork) % 16;
                             iParterk = cCommon.Conv16to10(sAdrsWork) - iPart16;
-                            sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');
 
@@ -826,9 +833,8 @@ namespace PlclikeTM
                                     if (iPart16 + 1 >= 16)
                                     {
                                         iPart16 = 0;
-                                        iParterk = cCommon.Conv16to10(sAdrs.Substring(1, sAdrs.Length - 1));
                                         iParterk += 16;
-                                        sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                                         sAdrs = sAdrs.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
@@ -864,10 +870,10 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sAdrsWork = sCommand.Substring(30 + ipush, 2);
-                                sAdrsWork += sCommand.Substring(32 + ipush, 2);
+                                sAdrsWork = sCommand.Substring(32 + ipush, 2);
                                 sAdrsWork += sCommand.Substring(34 + ipush, 2);
-                                sSum = sCommand.Substring(36 + ipush, 2);
+                                sAdrsWork += sCommand.Substring(36 + ipush, 2);
+                                sSum = sCommand.Substring(30 + ipush, 2);
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
@@ -878,6 +884,10 @@ namespace PlclikeTM
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
+                            }
+                            if (ChkDeviceMode(sSum) != "" && cMst.MstTransfer.DataModeNo == 1)
+                            {	// 16進のデバイスは10進にした番号を16進へ戻す
+                                sAdrsWork = cCommon.Conv10to16(cCommon.ConvStringToNumber(sAdrsWork)).ToUpper().PadLeft(8, '0');
                             }
                             sAdrs = sSum.Substring(0, 1);
                             sAdrs += sAdrsWork;
@@ -936,10 +946,10 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sAdrsWork = sCommand.Substring(30 + ipush, 2);
-                                sAdrsWork += sCommand.Substring(32 + ipush, 2);
+                                sAdrsWork = sCommand.Substring(32 + ipush, 2);
                                 sAdrsWork += sCommand.Substring(34 + ipush, 2);
-                                sSum = sCommand.Substring(36 + ipush, 2);
+                                sAdrsWork += sCommand.Substring(36 + ipush, 2);
+                                sSum = sCommand.Substring(30 + ipush, 2);
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
@@ -957,7 +967,7 @@ namespace PlclikeTM
                             iPush = 0;
                             iPart16 = cCommon.Conv16to10(sAdrsWork) % 16;
                             iParterk = cCommon.Conv16to10(sAdrsWork) - iPart16;
-                            sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -985,9 +995,8 @@ namespace PlclikeTM
                                     if (iPart16 + 1 >= 16)
                                     {
                                         iPart16 = 0;
-                                        iParterk = cCommon.Conv16to10(sAdrs.Substring(1, sAdrs.Length - 1));
                                         iParterk += 16;
-                                        sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                                         sAdrs = sAdrs.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
@@ -1057,7 +1066,7 @@ namespace PlclikeTM
                             iPart = cCommon.Conv16to10(sLen);
                             iPart16 = cCommon.Conv16to10(sWork) % 16;
                             iParterk = cCommon.Conv16to10(sWork) - iPart16;
-                            sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                             sAdrsWork = sAdrsWork.Substring(0, 1);
                             sAdrsWork += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -1068,9 +1077,8 @@ namespace PlclikeTM
                                     if (iPart16 + 1 >= 16)
                                     {
                                         iPart16 = 0;
-                                        iParterk = cCommon.Conv16to10(sAdrsWork.Substring(1, sAdrsWork.Length - 1));
                                         iParterk += 16;
-                                        sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                                         sAdrsWork = sAdrsWork.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
@@ -1117,6 +1125,10 @@ namespace PlclikeTM
                                 sAdrsWork = sCommand.Substring(12, 8);
                             }
                             sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sPartNo, 16))) + sAdrsWork;
+                            if (ChkDeviceMode(sAdrsWork) == "")
+                            {	// 10進のデバイスは先頭番号(16進)を10進にする
+                                sAdrsWork = sAdrsWork.Substring(0, 1) + cCommon.Conv16to10(sAdrsWork.Substring(1)).ToString().PadLeft(8, '0');
+                            }
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             sWork = GetMemoryAddress(sAdrsWork, iPart);
@@ -1166,7 +1178,7 @@ namespace PlclikeTM
                             iPush = 0;
                             iPart16 = cCommon.Conv16to10(sWork) % 16;
                             iParterk = cCommon.Conv16to10(sWork) - iPart16;
-                            sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                             sAdrsWork = sAdrsWork.Substring(0, 1);
                             sAdrsWork += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -1194,9 +1206,8 @@ namespace PlclikeTM
                                     if (iPart16 + 1 >= 16)
                                     {
                                         iPart16 = 0;
-                                        iParterk = cCommon.Conv16to10(sAdrsWork.Substring(1, sAdrsWork.Length - 1));
                                         iParterk += 16;
-                                        sSum = cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
                                         sAdrsWork = sAdrsWork.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
@@ -1243,6 +1254,10 @@ namespace PlclikeTM
                                 sAdrsWork = sCommand.Substring(12, 8);
                             }
                             sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sPartNo, 16))) + sAdrsWork;
+                            if (ChkDeviceMode(sAdrsWork) == "")
+                            {	// 10進のデバイスは先頭番号(16進)を10進にする
+                                sAdrsWork = sAdrsWork.Substring(0, 1) + cCommon.Conv16to10(sAdrsWork.Substring(1)).ToString().PadLeft(8, '0');
+                            }
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             try

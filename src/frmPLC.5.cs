@@ -521,7 +521,7 @@ namespace PlclikeTM
                     }
                 }
 
-                str = cCommon.Conv2to16(ch);
+                str = cCommon.Conv2to16(ch).ToUpper();
                 // The value is padded back to four hex characters because the word writer refuses
                 // any length that is not a multiple of four.
                 str = str.PadLeft(4, '0');

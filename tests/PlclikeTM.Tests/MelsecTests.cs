@@ -106,6 +106,53 @@ namespace PlclikeTM.Tests
         }
 
         [Fact]
+        public void FramesReachTheirCellsInEveryFormat()
+        {
+            frmPLC f = Ui.Start();
+            try
+            {
+                clsMstData cMst = Ui.Get<clsMstData>(f, "cMst");
+                f.PutMemoryAddress("D0100", 2, "1234ABCD");
+                f.PutMemoryAddress("X0040", 2, "C00C0001");
+                // 1C BR: 1点ごとにビットを進め、X4F の次は X50 のワード
+                Assert.Equal(STX + "00FF1110" + ETX, Send(f, ENQ + "00FFBR0X004E04"));
+                // 2C: 否定応答の自局番は5-6文字目
+                cMst.MstTransfer.CommandModeNo = 2;
+                cMst.MstTransfer.CommandModeFlag = 1;
+                Assert.Equal(NAK + "FB000010", Send(f, ENQ + "FB000004010000D*00010000020000"));
+                cMst.MstTransfer.CommandModeFlag = 0;
+                // MC 3E バイナリ: 16進のデバイス(W)の番号、10進のデバイス(M)のワード、大文字の16進
+                cMst.TracsferNo = 1;
+                cMst.MstTransfer.DataModeNo = 1;
+                string sReq = "500000FFFF0300", sHead = "D00000FFFF0300";
+                Assert.Equal(sHead + "02000000", Send(f, sReq + "10001000" + "01140000" + "100000B4" + "0200" + "02010403"));
+                Assert.Equal("01020304", f.GetMemoryAddress("W0010", 2));
+                Assert.Equal(sHead + "040000000201", Send(f, sReq + "0C001000" + "03040000" + "0100" + "100000B4"));
+                Assert.Equal(sHead + "02000000", Send(f, sReq + "0D001000" + "01140100" + "14000090" + "0100" + "10"));
+                Assert.Equal("0010", f.GetMemoryAddress("M0016"));
+                f.PutMemoryAddress("M0032", "0005");
+                Assert.Equal(sHead + "040000001010", Send(f, sReq + "0C001000" + "01040100" + "20000090" + "0400"));
+                Send(f, sReq + "0E001000" + "01140100" + "2000009D" + "0400" + "1011");
+                Assert.Equal("000D", f.GetMemoryAddress("Y0020"));
+                // MC 3E ASCII: デバイスコードの後に番号
+                cMst.MstTransfer.DataModeNo = 0;
+                Assert.Equal("D00000FF03FF00000C00001234ABCD", Send(f, "500000FF03FF000018001004010000D*0001000002"));
+                Assert.Equal("D00000FF03FF0000040000", Send(f, "500000FF03FF000020001014010000D*0002000002BEEF0102"));
+                Assert.Equal("BEEF0102", f.GetMemoryAddress("D0200", 2));
+                // MC 1E: 先頭番号は16進(D100 = 0x64, D110 = 0x6E)
+                cMst.MstTransfer.CommandModeNo = 0;
+                cMst.MstTransfer.DataModeNo = 1;
+                Assert.Equal("81003412CDAB", Send(f, "01FF0A00" + "64000000" + "2044" + "0200"));
+                Assert.Equal("8300", Send(f, "03FF0A00" + "6E000000" + "2044" + "0100" + "EFBE"));
+                Assert.Equal("BEEF", f.GetMemoryAddress("D0110"));
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
+        }
+
+        [Fact]
         public void JumpToBitAddressSelectsItsWordColumn()
         {
             frmPLC f = Ui.Start();
