@@ -694,5 +694,13 @@ namespace PlclikeTM
 			return frm;
 			
 		}
+
+		/// <summary>
+		/// デバイスの番号を表の書式の文字列にする(10進のデバイスは10進、それ以外は16進大文字)
+		/// </summary>
+		private string GetDeviceNoText(string sDevice, int iNo)
+		{
+			return ChkDeviceMode(sDevice) == "" ? iNo.ToString() : cCommon.Conv10to16(iNo).ToUpper();
+		}
 	}
 }

@@ -477,11 +477,11 @@ namespace PlclikeTM
                             sLen = sCommand.Substring(13, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             sWork = "";
-                            iStart = ChkDeviceMode(sAdrs) == "" ? cCommon.ConvStringToNumber(sAdrs.Substring(1)) : cCommon.Conv16to10(sAdrs.Substring(1));
-                            for (int i = iStart; i < iStart + iPart; i++)
+                            int iBitNo = ChkDeviceMode(sAdrs) == "" ? cCommon.ConvStringToNumber(sAdrs.Substring(1)) : cCommon.Conv16to10(sAdrs.Substring(1));
+                            for (int i = iBitNo; i < iBitNo + iPart; i++)
                             {
                                 // 1点ごとにビット番号を進め、そのビットを含むワードの先頭番号とワード内の位置で読む
-                                sAdrsWork = ChkDeviceMode(sAdrs) == "" ? (i - i % 16).ToString() : cCommon.Conv10to16(i - i % 16).ToUpper();
+                                sAdrsWork = GetDeviceNoText(sAdrs, i - i % 16);
                                 int iGet = GetMemoryAddressBit(sAdrs.Substring(0, 1) + sAdrsWork.PadLeft(4, '0'), i % 16);
                                 sWork += iGet.ToString();
                             }
@@ -821,7 +821,7 @@ namespace PlclikeTM
                             iPart = cCommon.Conv16to10(sLen);
                             iPart16 = cCommon.Conv16to10(sAdrsWork) % 16;
                             iParterk = cCommon.Conv16to10(sAdrsWork) - iPart16;
-                            sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = GetDeviceNoText(sAdrs, iParterk);
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');
 
@@ -834,7 +834,7 @@ namespace PlclikeTM
                                     {
                                         iPart16 = 0;
                                         iParterk += 16;
-                                        sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = GetDeviceNoText(sAdrs, iParterk);
                                         sAdrs = sAdrs.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
@@ -967,7 +967,7 @@ namespace PlclikeTM
                             iPush = 0;
                             iPart16 = cCommon.Conv16to10(sAdrsWork) % 16;
                             iParterk = cCommon.Conv16to10(sAdrsWork) - iPart16;
-                            sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = GetDeviceNoText(sAdrs, iParterk);
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -996,7 +996,7 @@ namespace PlclikeTM
                                     {
                                         iPart16 = 0;
                                         iParterk += 16;
-                                        sSum = ChkDeviceMode(sAdrs) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = GetDeviceNoText(sAdrs, iParterk);
                                         sAdrs = sAdrs.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
@@ -1066,7 +1066,7 @@ namespace PlclikeTM
                             iPart = cCommon.Conv16to10(sLen);
                             iPart16 = cCommon.Conv16to10(sWork) % 16;
                             iParterk = cCommon.Conv16to10(sWork) - iPart16;
-                            sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = GetDeviceNoText(sAdrsWork, iParterk);
                             sAdrsWork = sAdrsWork.Substring(0, 1);
                             sAdrsWork += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -1078,7 +1078,7 @@ namespace PlclikeTM
                                     {
                                         iPart16 = 0;
                                         iParterk += 16;
-                                        sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = GetDeviceNoText(sAdrsWork, iParterk);
                                         sAdrsWork = sAdrsWork.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
@@ -1178,7 +1178,7 @@ namespace PlclikeTM
                             iPush = 0;
                             iPart16 = cCommon.Conv16to10(sWork) % 16;
                             iParterk = cCommon.Conv16to10(sWork) - iPart16;
-                            sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                            sSum = GetDeviceNoText(sAdrsWork, iParterk);
                             sAdrsWork = sAdrsWork.Substring(0, 1);
                             sAdrsWork += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -1207,7 +1207,7 @@ namespace PlclikeTM
                                     {
                                         iPart16 = 0;
                                         iParterk += 16;
-                                        sSum = ChkDeviceMode(sAdrsWork) == "" ? iParterk.ToString() : cCommon.Conv10to16(iParterk).ToUpper();
+                                        sSum = GetDeviceNoText(sAdrsWork, iParterk);
                                         sAdrsWork = sAdrsWork.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else

@@ -1025,6 +1025,22 @@ namespace PlclikeTM
         }
 
         /// <summary>
+        /// アドレスを表のワード番号にする(表のTagで読む "W":16進ワード "B":16進ビット(16点で1ワード) 空:10進)
+        /// </summary>
+        private int GetMemoryWordNo(clsDataGridView cDGT, string sAdr)
+        {
+            if (cDGT.Tag.ToString() == "W")
+            {
+                return cCommon.Conv16to10(sAdr);
+            }
+            if (cDGT.Tag.ToString() != "")
+            {
+                return cCommon.Conv16to10(sAdr) / 16;
+            }
+            return cCommon.ConvStringToNumber(sAdr);
+        }
+
+        /// <summary>
         /// Copies sChFrom words from one area to another through the system clipboard. The source
         /// cells are selected and copied, then the clipboard text is pasted starting at the
         /// destination address. Each refusal is logged, and the method returns without pasting.
@@ -1385,9 +1401,7 @@ namespace PlclikeTM
             }
 
             //--- Check Address
-            // アドレスは表のTagで読む("W":16進ワード "B":16進ビット(16点で1ワード) 空:10進)
-            iFromStart = cDGTFrom.Tag.ToString() == "W" ? cCommon.Conv16to10(strFrom)
-                : cDGTFrom.Tag.ToString() != "" ? cCommon.Conv16to10(strFrom) / 16 : cCommon.ConvStringToNumber(strFrom);
+            iFromStart = GetMemoryWordNo(cDGTFrom, strFrom);
             iFromColumn = iFromStart;
             iFromStart /= 10;
             iFromColumn %= 10;
@@ -1471,8 +1485,7 @@ namespace PlclikeTM
 
 
             //--- Paste
-            iToStart = cDGTTo.Tag.ToString() == "W" ? cCommon.Conv16to10(strTo)
-                : cDGTTo.Tag.ToString() != "" ? cCommon.Conv16to10(strTo) / 16 : cCommon.ConvStringToNumber(strTo);
+            iToStart = GetMemoryWordNo(cDGTTo, strTo);
             iToColumn = iToStart;
             iToStart /= 10;
             iToColumn %= 10;
