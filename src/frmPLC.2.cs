@@ -702,5 +702,13 @@ namespace PlclikeTM
 		{
 			return ChkDeviceMode(sDevice) == "" ? iNo.ToString() : cCommon.Conv10to16(iNo).ToUpper();
 		}
+
+		/// <summary>
+		/// 表の書式のデバイス番号の文字列を数値にする(10進のデバイスは10進、それ以外は16進)
+		/// </summary>
+		private int GetDeviceNo(string sDevice, string sNo)
+		{
+			return ChkDeviceMode(sDevice) == "" ? cCommon.ConvStringToNumber(sNo) : cCommon.Conv16to10(sNo);
+		}
 	}
 }

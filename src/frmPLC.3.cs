@@ -477,7 +477,7 @@ namespace PlclikeTM
                             sLen = sCommand.Substring(13, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             sWork = "";
-                            int iBitNo = ChkDeviceMode(sAdrs) == "" ? cCommon.ConvStringToNumber(sAdrs.Substring(1)) : cCommon.Conv16to10(sAdrs.Substring(1));
+                            int iBitNo = GetDeviceNo(sAdrs, sAdrs.Substring(1));
                             for (int i = iBitNo; i < iBitNo + iPart; i++)
                             {
                                 // 1点ごとにビット番号を進め、そのビットを含むワードの先頭番号とワード内の位置で読む
@@ -652,7 +652,6 @@ namespace PlclikeTM
                             else
                             {
                                 sLen = sCommand.Substring(30 + ipush, 2);
-                                sLen += sCommand.Substring(32 + ipush, 2);
                             }
                             ipart = cCommon.Conv16to10(sLen);
                             if (ipart < 0 || sCommand.Length < 34 + ipush + ipart * 8)
@@ -676,11 +675,10 @@ namespace PlclikeTM
                                 }
                                 else
                                 {
-                                    sAdrsWork = sCommand.Substring(30 + ika + ipush, 2);
-                                    sAdrsWork += sCommand.Substring(32 + ika + ipush, 2);
-                                    sAdrsWork += sCommand.Substring(34 + ika + ipush, 2);
-                                    sSum = sCommand.Substring(38 + ika + ipush, 2);
-                                    sSum += sCommand.Substring(40 + ika + ipush, 2);
+                                    sAdrsWork = sCommand.Substring(36 + ika + ipush, 2);
+                                    sAdrsWork += sCommand.Substring(38 + ika + ipush, 2);
+                                    sAdrsWork += sCommand.Substring(40 + ika + ipush, 2);
+                                    sSum = sCommand.Substring(34 + ika + ipush, 2);
                                 }
                                 sSum = _PLC2.GetCommandString(sSum);
                                 if (sSum == "")
@@ -819,8 +817,10 @@ namespace PlclikeTM
                             sAdrs = sSum.Substring(0, 1);
                             sAdrs += sAdrsWork;
                             iPart = cCommon.Conv16to10(sLen);
-                            iPart16 = cCommon.Conv16to10(sAdrsWork) % 16;
-                            iParterk = cCommon.Conv16to10(sAdrsWork) - iPart16;
+                            // ASCIIの番号は表の書式(10進のデバイスは10進)、バイナリの番号は数値
+                            iParterk = cMst.MstTransfer.DataModeNo == 0 ? GetDeviceNo(sAdrs, sAdrsWork) : cCommon.Conv16to10(sAdrsWork);
+                            iPart16 = iParterk % 16;
+                            iParterk -= iPart16;
                             sSum = GetDeviceNoText(sAdrs, iParterk);
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');
@@ -965,8 +965,10 @@ namespace PlclikeTM
                             sAdrs += sAdrsWork;
                             iPart = cCommon.Conv16to10(sLen);
                             iPush = 0;
-                            iPart16 = cCommon.Conv16to10(sAdrsWork) % 16;
-                            iParterk = cCommon.Conv16to10(sAdrsWork) - iPart16;
+                            // ASCIIの番号は表の書式(10進のデバイスは10進)、バイナリの番号は数値
+                            iParterk = cMst.MstTransfer.DataModeNo == 0 ? GetDeviceNo(sAdrs, sAdrsWork) : cCommon.Conv16to10(sAdrsWork);
+                            iPart16 = iParterk % 16;
+                            iParterk -= iPart16;
                             sSum = GetDeviceNoText(sAdrs, iParterk);
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');

@@ -159,10 +159,10 @@ namespace PlclikeTM
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sTmpAdr;
 
-				// 先頭アドレスの16進数を取得
-				int iA6 = cCommon.Conv16to10(sTmpAdr) % 16;
-				int iA7 = cCommon.Conv16to10(sTmpAdr) - iA6;
-				string sA7 = cCommon.Conv10to16(iA7).ToUpper();
+				// 先頭アドレスの番号を取得(10進のデバイスは10進)
+				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
+				string sA7 = GetDeviceNoText(sTmp, iA7);
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sA7.PadLeft(4, '0');
 
@@ -183,10 +183,10 @@ namespace PlclikeTM
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
 							iA6 = 0;
 							// 乗数
-							iA7 = cCommon.Conv16to10(sTmp.Substring(1, sTmp.Length - 1));
+							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
 							iA7 += 16;
-							sA7 = cCommon.Conv10to16(iA7).ToUpper();
+							sA7 = GetDeviceNoText(sTmp, iA7);
 							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
 						}
 						else
@@ -303,10 +303,10 @@ namespace PlclikeTM
 					iRet = -3;
 					return iRet;
 				}
-				// 先頭アドレスの16進数を取得
-				int iA6 = cCommon.Conv16to10(sTmpAdr) % 16;
-				int iA7 = cCommon.Conv16to10(sTmpAdr) - iA6;
-				string sA7 = cCommon.Conv10to16(iA7).ToUpper();
+				// 先頭アドレスの番号を取得(10進のデバイスは10進)
+				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
+				string sA7 = GetDeviceNoText(sTmp, iA7);
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sA7.PadLeft(4, '0');
 
@@ -335,10 +335,10 @@ namespace PlclikeTM
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
 							iA6 = 0;
 							// 乗数
-							iA7 = cCommon.Conv16to10(sTmp.Substring(1, sTmp.Length - 1));
+							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
 							iA7 += 16;
-							sA7 = cCommon.Conv10to16(iA7).ToUpper();
+							sA7 = GetDeviceNoText(sTmp, iA7);
 							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
 						}
 						else
@@ -541,10 +541,10 @@ namespace PlclikeTM
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sTmpAdr;
 
-				// 先頭アドレスの16進数を取得
-				int iA6 = cCommon.Conv16to10(sTmpAdr) % 16;
-				int iA7 = cCommon.Conv16to10(sTmpAdr) - iA6;
-				string sA7 = cCommon.Conv10to16(iA7).ToUpper();
+				// 先頭アドレスの番号を取得(10進のデバイスは10進)
+				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
+				string sA7 = GetDeviceNoText(sTmp, iA7);
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sA7.PadLeft(4, '0');
 
@@ -565,10 +565,10 @@ namespace PlclikeTM
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
 							iA6 = 0;
 							// 乗数
-							iA7 = cCommon.Conv16to10(sTmp.Substring(1, sTmp.Length - 1));
+							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
 							iA7 += 16;
-							sA7 = cCommon.Conv10to16(iA7).ToUpper();
+							sA7 = GetDeviceNoText(sTmp, iA7);
 							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
 						}
 						else
@@ -685,10 +685,10 @@ namespace PlclikeTM
 					iRet = -3;
 					return iRet;
 				}
-				// 先頭アドレスの16進数を取得
-				int iA6 = cCommon.Conv16to10(sTmpAdr) % 16;
-				int iA7 = cCommon.Conv16to10(sTmpAdr) - iA6;
-				string sA7 = cCommon.Conv10to16(iA7).ToUpper();
+				// 先頭アドレスの番号を取得(10進のデバイスは10進)
+				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
+				string sA7 = GetDeviceNoText(sTmp, iA7);
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sA7.PadLeft(4, '0');
 
@@ -717,10 +717,10 @@ namespace PlclikeTM
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
 							iA6 = 0;
 							// 乗数
-							iA7 = cCommon.Conv16to10(sTmp.Substring(1, sTmp.Length - 1));
+							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
 							iA7 += 16;
-							sA7 = cCommon.Conv10to16(iA7).ToUpper();
+							sA7 = GetDeviceNoText(sTmp, iA7);
 							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
 						}
 						else
@@ -919,10 +919,10 @@ namespace PlclikeTM
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sTmpAdr;
 
-				// 先頭アドレスの16進数を取得
-				int iA6 = cCommon.Conv16to10(sTmpAdr) % 16;
-				int iA7 = cCommon.Conv16to10(sTmpAdr) - iA6;
-				string sA7 = cCommon.Conv10to16(iA7).ToUpper();
+				// 先頭アドレスの番号を取得(10進のデバイスは10進)
+				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
+				string sA7 = GetDeviceNoText(sTmp, iA7);
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sA7.PadLeft(4, '0');
 
@@ -943,10 +943,10 @@ namespace PlclikeTM
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
 							iA6 = 0;
 							// 乗数
-							iA7 = cCommon.Conv16to10(sTmp.Substring(1, sTmp.Length - 1));
+							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
 							iA7 += 16;
-							sA7 = cCommon.Conv10to16(iA7).ToUpper();
+							sA7 = GetDeviceNoText(sTmp, iA7);
 							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
 						}
 						else
@@ -1061,10 +1061,10 @@ namespace PlclikeTM
 					iRet = -3;
 					return iRet;
 				}
-				// 先頭アドレスの16進数を取得
-				int iA6 = cCommon.Conv16to10(sTmpAdr) % 16;
-				int iA7 = cCommon.Conv16to10(sTmpAdr) - iA6;
-				string sA7 = cCommon.Conv10to16(iA7).ToUpper();
+				// 先頭アドレスの番号を取得(10進のデバイスは10進)
+				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
+				string sA7 = GetDeviceNoText(sTmp, iA7);
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sA7.PadLeft(4, '0');
 
@@ -1093,10 +1093,10 @@ namespace PlclikeTM
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
 							iA6 = 0;
 							// 乗数
-							iA7 = cCommon.Conv16to10(sTmp.Substring(1, sTmp.Length - 1));
+							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
 							iA7 += 16;
-							sA7 = cCommon.Conv10to16(iA7).ToUpper();
+							sA7 = GetDeviceNoText(sTmp, iA7);
 							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
 						}
 						else

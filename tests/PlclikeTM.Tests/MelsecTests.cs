@@ -153,6 +153,44 @@ namespace PlclikeTM.Tests
         }
 
         [Fact]
+        public void AsciiFramesNumberDecimalDevicesInDecimal()
+        {
+            frmPLC f = Ui.Start();
+            try
+            {
+                clsMstData cMst = Ui.Get<clsMstData>(f, "cMst");
+                cMst.MstTransfer.CommandModeNo = 2;
+                // QnA 3C/4C/2C のビット単位: M31-M33 はワード M16 のビット15 と M32 のビット0-1(桁上がりを含む)
+                string[,] sFrames = { { "F90000FF00", "14010001", "04010001" }, { "F80000FF03FF0000", "14010001", "04010001" }, { "FB0000", "3", "1" } };
+                for (int i = 0; i < 3; i++)
+                {
+                    string sHead = sFrames[i, 0];
+                    f.PutMemoryAddress("M0016", "0000");
+                    f.PutMemoryAddress("M0032", "0000");
+                    Assert.Equal(ACK + sHead, Send(f, ENQ + sHead + sFrames[i, 1] + "M*0000310003" + "101"));
+                    Assert.Equal("80000002", f.GetMemoryAddress("M0016") + f.GetMemoryAddress("M0032"));
+                    Assert.Equal(STX + sHead + "1010" + ETX, Send(f, ENQ + sHead + sFrames[i, 2] + "M*0000310004"));
+                }
+                // MC 3E ASCII: ビット単位も同じ番号、ランダム読出はデバイスコード(2)と番号(6)を8文字ずつ
+                cMst.TracsferNo = 1;
+                cMst.MstTransfer.DataModeNo = 0;
+                string sReq = "500000FF03FF00", sHead3E = "D00000FF03FF00";
+                f.PutMemoryAddress("M0016", "0000");
+                f.PutMemoryAddress("M0032", "0000");
+                Assert.Equal(sHead3E + "00040000", Send(f, sReq + "001B001014010001M*0000310003" + "101"));
+                Assert.Equal("80000002", f.GetMemoryAddress("M0016") + f.GetMemoryAddress("M0032"));
+                Assert.Equal(sHead3E + "000800001010", Send(f, sReq + "0018001004010001M*0000310004"));
+                f.PutMemoryAddress("D0100", "1234");
+                f.PutMemoryAddress("W0100", "1A2B");
+                Assert.Equal(sHead3E + "000C000012341A2B", Send(f, sReq + "0020001004030000" + "0200" + "D*000100W*000100"));
+            }
+            finally
+            {
+                Ui.Close(f);
+            }
+        }
+
+        [Fact]
         public void JumpToBitAddressSelectsItsWordColumn()
         {
             frmPLC f = Ui.Start();
