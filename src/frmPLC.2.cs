@@ -152,7 +152,7 @@ namespace PlclikeTM
 
                 //1-5-4　受信電文の編集
                 //PLC電文の解析
-                intReturn = SetCommandData(ref cRecvMess, ref Command, -1);
+                intReturn = SetCommandData(ref cRecvMess, ref cMultiRcvStr, -1);
 				// Result 1 is a blank frame or a multi-line continuation. It is logged only when
 				// LogMode is 1 or more, while normal frames (0) are logged only at LogMode 2.
 				if (intReturn == 1)

@@ -1649,7 +1649,6 @@ namespace PlclikeTM
                     }
                     else if (cData[1] == "WD")
                     {	// 一括書込(ワード)
-                        sAdrs = "DM" + sCommand.Substring(5, 4);
                         try
                         {	// Hex
                             if (!string.IsNullOrEmpty(cMultiSndStr))
@@ -1672,6 +1671,7 @@ namespace PlclikeTM
                             }
                             else
                             {
+                                sAdrs = "DM" + sCommand.Substring(5, 4);
                                 sWork = sCommand.Substring(9, sCommand.Length - (9 + ipush));
                             }
                             iPart = sWork.Length / 4;
@@ -1687,7 +1687,7 @@ namespace PlclikeTM
                             if (iStart == 1)
                             {   // マルチ継続
                                 cMultiSndStr += sCommand.Substring(0, sCommand.Length - ipush);
-                                sCommand = cMst.MstTransfer.COMNewLine;				// 即時返信...
+                                sCommand = "";				// 即時返信(デリミタは送信時に付く)...
                             }
                             else
                             {
@@ -1887,7 +1887,7 @@ namespace PlclikeTM
                             if (iStart == 1)
                             {	// マルチ継続
                                 cMultiSndStr += sCommand.Substring(0, sCommand.Length - ipush);
-                                sCommand = cMst.MstTransfer.COMNewLine;				// 即時返信...
+                                sCommand = "";				// 即時返信(デリミタは送信時に付く)...
                             }
                             else
                             {

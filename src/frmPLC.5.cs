@@ -634,6 +634,14 @@ namespace PlclikeTM
             string strMsgTitle = "通信開始";
             try
             {
+                // Each frame count is turned into a character length at four characters
+                // per word.
+                // Cモードの分割応答に使うため、通信の種類によらず開始時に求める
+                int iTotals1 = cMst.MstTransfer.GetPLCClassFrame(cMst.MstTransfer.PLCModel, cMst.MstTransfer.PLCClass, 1);
+                int iTotals2 = cMst.MstTransfer.GetPLCClassFrame(cMst.MstTransfer.PLCModel, cMst.MstTransfer.PLCClass, 2);
+                cMultiLength1 = iTotals1 * 4;
+                cMultiLength2 = iTotals2 * 4;
+
                 if (cMst.TracsferNo == 1)
                 {//Ethernet
                     // frmLinkLoad runs before the socket is opened.
@@ -711,13 +719,6 @@ namespace PlclikeTM
                     iRtn = SerialOpen();
                     if (iRtn == 0)
                     {
-                        // Each frame count is turned into a character length at four characters
-                        // per word.
-                        int iTotals1 = cMst.MstTransfer.GetPLCClassFrame(cMst.MstTransfer.PLCModel, cMst.MstTransfer.PLCClass, 1);
-                        int iTotals2 = cMst.MstTransfer.GetPLCClassFrame(cMst.MstTransfer.PLCModel, cMst.MstTransfer.PLCClass, 2);
-                        cMultiLength1 = iTotals1 * 4;
-                        cMultiLength2 = iTotals2 * 4;
-
                         cBootFlag = 1;
                         cUpdateFlag = 1;
 

@@ -9,7 +9,7 @@ namespace PlclikeTM.Tests
     /// </summary>
     public class OmronTests
     {
-        /// <summary>フォームを起動し、設定をオムロンに替えてメモリ表を作り直して(設定変更時と同じ処理)試す</summary>
+        /// <summary>フォームを起動し、設定をオムロンに替えてメモリ表を作り直し(設定変更時と同じ処理)、開始して試す</summary>
         private static void WithOmron(int iCommandModeNo, Action<frmPLC> aCheck)
         {
             frmPLC f = Ui.Start();
@@ -22,6 +22,12 @@ namespace PlclikeTM.Tests
                 cMst.MstTransfer.CommandModeFlag = 1;
                 Ui.Call(f, "InitForm");
                 Ui.Call(f, "InitComboDevice");
+                // 組込み先のユニットと同じく、ユニットNo 01(確認有効)・デリミタ CR として開始してから要求を渡す
+                cMst.TracsferNo = 2;
+                cMst.MstTransfer.HED_MachineNo = "01";
+                cMst.MstTransfer.CommandMachineFlag = 1;
+                cMst.MstTransfer.COMNewLine = "\r";
+                Assert.Equal(0, f.StartRun());
                 aCheck(f);
             }
             finally
@@ -50,13 +56,33 @@ namespace PlclikeTM.Tests
                 // 応答にデリミタは付けない(送信時に付く)。組込み先へはデバイス名2文字で通知する
                 string sNotice = null;
                 f.dgtTransferMemory = (iSerialNo, sDevice, sAddress, sData) => sNotice = sDevice + "/" + sAddress + "/" + sData;
-                Assert.Equal("@00WD0053*", Send(f, "@00WD0000123457*\r"));
+                Assert.Equal("@01WD0052*", Send(f, "@01WD0000123456*\r"));
                 Assert.Equal("1234", Cell(f, 0, 0, 1));
                 Assert.True(Ui.WaitFor(() => sNotice != null));
                 Assert.Equal("DM/0000/1234", sNotice);
-                Assert.Equal("@00RD00123452*", Send(f, "@00RD0000000157*\r"));
+                Assert.Equal("@01RD00123453*", Send(f, "@01RD0000000156*\r"));
                 // 先頭フレームに収まらない読出は先頭30ワード + FCS のみ(* なし)
-                Assert.Equal("@00RD001234" + new string('0', 29 * 4) + "52", Send(f, "@00RD0000003154*\r"));
+                Assert.Equal("@01RD001234" + new string('0', 29 * 4) + "53", Send(f, "@01RD0000003155*\r"));
+            });
+        }
+
+        [Fact]
+        public void CModeWriteAndReadInSeveralFrames()
+        {
+            WithOmron(2, f =>
+            {
+                // 書込の途中フレームへの応答は空(デリミタだけが送られる)、最後のフレームで終了応答
+                Assert.Equal("", Send(f, "@01WD0400111156\r"));
+                Assert.Equal("@01WD0052*", Send(f, "2222333300*\r"));
+                Assert.Equal("111122223333", f.GetMemoryAddress("DM0400", 3));
+                // 最後のフレームが1ワードでも、アドレスは先頭フレームから続ける
+                Assert.Equal("", Send(f, "@01WD0410111157\r"));
+                Assert.Equal("@01WD0052*", Send(f, "222200*\r"));
+                Assert.Equal("11112222", f.GetMemoryAddress("DM0410", 2));
+                // 組込み先の長い読出もデリミタで残りのフレームを受け取る
+                f.PutMemoryAddress("DM0100", 2, "12345678");
+                Assert.Equal("@01RD00" + new string('0', 30 * 4) + "57", Send(f, "@01RD0070003251*\r"));
+                Assert.Equal("1234567808*", Send(f, "\r"));
             });
         }
 
@@ -66,10 +92,10 @@ namespace PlclikeTM.Tests
             WithOmron(2, f =>
             {
                 // バンク00 = EM0 の表
-                Assert.Equal("@00WE0052*", Send(f, "@00WE000005BEEF53*\r"));
+                Assert.Equal("@01WE0053*", Send(f, "@01WE000005BEEF52*\r"));
                 Assert.Equal("BEEF", Cell(f, 1, 0, 6));
-                Assert.Equal("@00RE00BEEF53*", Send(f, "@00RE000005000153*\r"));
-                Assert.Equal("@00MM003043*", Send(f, "@00MM40*\r"));
+                Assert.Equal("@01RE00BEEF52*", Send(f, "@01RE000005000152*\r"));
+                Assert.Equal("@01MM003042*", Send(f, "@01MM41*\r"));
                 // 全てクリアは EM の表もクリアする
                 Ui.Call(f, "MenuItemMemAllClear_Click", f, EventArgs.Empty);
                 Assert.Equal("0000", Cell(f, 1, 0, 6));
@@ -82,11 +108,10 @@ namespace PlclikeTM.Tests
             WithOmron(2, f =>
             {
                 // FCS不正は終了コード13(データなし)
-                Assert.Equal("@00RD1354*", Send(f, "@00RD00000001FF*\r"));
+                Assert.Equal("@01RD1355*", Send(f, "@01RD00000001FF*\r"));
                 // ユニットNo確認有効で他のユニット宛は無応答
-                Ui.Get<clsMstData>(f, "cMst").MstTransfer.CommandMachineFlag = 1;
                 string sReply = "x";
-                Assert.Equal(-1, f.StartLinkEvents("@01RD0000000156*\r", ref sReply));
+                Assert.Equal(-1, f.StartLinkEvents("@02RD0000000155*\r", ref sReply));
                 Assert.Equal("", sReply);
             });
         }
@@ -97,8 +122,8 @@ namespace PlclikeTM.Tests
             WithOmron(0, f =>
             {
                 // ヘッダ: ICF RSV GCT DNA DA1 DA2 SNA SA1 SA2 SID → 応答は送信元と宛先を入れ替える
-                const string sHeader = "8000020001000A0B0C07";
-                const string sReply = "C000020A0B0C00010007";
+                const string sHeader = "8000020001010A0B0C07";
+                const string sReply = "C000020A0B0C00010107";
                 // DM0010(16進 000A)へ1ワード
                 Assert.Equal(sReply + "01020000", Send(f, sHeader + "010282000A000001ABCD"));
                 Assert.Equal("ABCD", Cell(f, 0, 1, 1));
