@@ -412,7 +412,7 @@ namespace PlclikeTM
 			}
 
             //改行コードを外す
-            if (sRecvCommand.Substring(sRecvCommand.Length - sMst.MstTransfer.COMNewLine.Length, sMst.MstTransfer.COMNewLine.Length) == sMst.MstTransfer.COMNewLine)
+            if (sRecvCommand.Length >= sMst.MstTransfer.COMNewLine.Length && sRecvCommand.Substring(sRecvCommand.Length - sMst.MstTransfer.COMNewLine.Length, sMst.MstTransfer.COMNewLine.Length) == sMst.MstTransfer.COMNewLine)
             {
                 sRecvCommand = sRecvCommand.Substring(0, sRecvCommand.Length - sMst.MstTransfer.COMNewLine.Length);
             }
@@ -426,7 +426,7 @@ namespace PlclikeTM
                     }
                     else if (sRecvCommand.Substring(sRecvCommand.Length - 1, 1) == "\n")
                     {
-                        sRecvCommand = sRecvCommand.Substring(0, sRecvCommand.Length - 2);
+                        sRecvCommand = sRecvCommand.Substring(0, sRecvCommand.Length - (sRecvCommand.EndsWith("\r\n") ? 2 : 1));
                     }
                 }
                 //※ただし、\r\nが入るとCRとLFで２つ取れるので改行コードを取る
@@ -606,9 +606,10 @@ namespace PlclikeTM
 					return cRet;
 				}
 			}
-			// Negative codes still set at this point, such as -1 or -3 from the "*" branch, have
-			// passed the FCS check and are reported as plain success (0).
-			if (cRet <= 0)
+			// Negative codes still set at this point, such as -1 from the "*" branch, have passed
+			// the FCS check and are reported as plain success (0). -3 (a new "@" frame during a
+			// multi-frame transfer) is returned so the caller ends that transfer.
+			if (cRet <= 0 && cRet != -3)
 			{
 				cRet = 0;
 			}

@@ -95,6 +95,8 @@ namespace PlclikeTM
                                 sMsg = sCommand.Substring(ipush + 1, sCommand.Length - (1 + ipush));
                                 sCommand = sMsg;
                                 sOriginalCmd = sCommand;
+                                // 終端の長さは残りの電文で数え直す
+                                ipush = 0;
                                 try
                                 {
                                     iPush = Convert.ToChar(sCommand.Substring(0, 1));
@@ -313,6 +315,8 @@ namespace PlclikeTM
                                 sMsg = sCommand.Substring(ipush + 1, sCommand.Length - (1 + ipush));
                                 sCommand = sMsg;
                                 sOriginalCmd = sCommand;
+                                // 終端の長さは残りの電文で数え直す
+                                ipush = 0;
                                 try
                                 {
                                     iPush = Convert.ToChar(sCommand.Substring(0, 1));
@@ -459,6 +463,13 @@ namespace PlclikeTM
                             sLen = sCommand.Substring(13, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             sWork = GetMemoryAddress(sAdrs, iPart);
+                            if (sWork == "")
+                            {   // 読出せないアドレスは否定応答
+                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                ErrMsg = "読出しコマンドを失敗しました";
+                                iRet = -3;
+                                return iRet;
+                            }
                             sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
                             iRet = 0;
                         }
@@ -468,6 +479,13 @@ namespace PlclikeTM
                             sLen = sCommand.Substring(15, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             sWork = GetMemoryAddress(sAdrs, iPart);
+                            if (sWork == "")
+                            {   // 読出せないアドレスは否定応答
+                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                ErrMsg = "読出しコマンドを失敗しました";
+                                iRet = -3;
+                                return iRet;
+                            }
                             sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
                             iRet = 0;
                         }
@@ -483,6 +501,13 @@ namespace PlclikeTM
                                 // 1点ごとにビット番号を進め、そのビットを含むワードの先頭番号とワード内の位置で読む
                                 sAdrsWork = GetDeviceNoText(sAdrs, i - i % 16);
                                 int iGet = GetMemoryAddressBit(sAdrs.Substring(0, 1) + sAdrsWork.PadLeft(4, '0'), i % 16);
+                                if (iGet < 0)
+                                {   // 読出せないアドレスは否定応答
+                                    sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                    ErrMsg = "読出しコマンドを失敗しました";
+                                    iRet = -3;
+                                    return iRet;
+                                }
                                 sWork += iGet.ToString();
                             }
                             sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
@@ -530,7 +555,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -578,7 +603,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -586,7 +611,7 @@ namespace PlclikeTM
                         }
                         else
                         {
-                            sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+                            sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                             ErrMsg = "コマンドを識別できませんでした";
                             iRet = -2;
                             return iRet;
@@ -843,6 +868,13 @@ namespace PlclikeTM
                                     }
                                 }
                                 iPush = GetMemoryAddressBit(sAdrs, iPart16);
+                                if (iPush < 0)
+                                {   // 読出せないアドレスは異常終了
+                                    sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                    ErrMsg = "読出しコマンドを失敗しました";
+                                    iRet = -3;
+                                    return iRet;
+                                }
                                 sWork += iPush.ToString();
                             }
                             if (sWork != "")
@@ -1089,6 +1121,11 @@ namespace PlclikeTM
                                     }
                                 }
                                 iPush = GetMemoryAddressBit(sAdrsWork, iPart16);
+                                if (iPush < 0)
+                                {   // 読出せないアドレスは異常応答へ
+                                    sWork = "";
+                                    break;
+                                }
                                 sWork += iPush.ToString();
                             }
                             if (sWork != "")
@@ -2171,7 +2208,7 @@ namespace PlclikeTM
                             if (eMode == Plclike.Libs.clsPLCCommand.clsOmron.SV_OMRON_MODE.CFINS)
                             {
                                 sWork += cData[1];
-                                sWork += "0107";
+                                sWork += defClmName02;
                                 sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork + sMsg, eMode);
                             }
                             else

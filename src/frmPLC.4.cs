@@ -142,6 +142,14 @@ namespace PlclikeTM
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sTmpAdr;
 				sMemory = GetMemoryAddress(sTmp, iCH);
+				if (string.IsNullOrEmpty(sMemory))
+				{
+					// 読出せないアドレスは異常コードを応答する
+					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					this.ErrMsg = "読出しコマンドを失敗しました";
+					iRet = -3;
+					return iRet;
+				}
 				// 通信相手相手にコマンドを送る
 				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
@@ -198,6 +206,14 @@ namespace PlclikeTM
 					}
 					// 値を確認
 					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					if (iVal < 0)
+					{
+						// 読出せないアドレスは異常コードを応答する
+						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+						this.ErrMsg = "読出しコマンドを失敗しました";
+						iRet = -3;
+						return iRet;
+					}
 					// 値を記録
 					sMemory += iVal.ToString();
 				}
@@ -355,6 +371,15 @@ namespace PlclikeTM
 					{
 						break;
 					}
+					// 書込んだビットごとに通知する
+					if (this.dgtTransferMemoryBit != null)
+					{
+						string sDiv;
+						string sAdr;
+						sDiv = sTmp.Substring(0, 1);
+						sAdr = sTmp.Substring(1, sTmp.Length - 1);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+					}
 				}
 
 				if (iRet == 0)
@@ -366,14 +391,6 @@ namespace PlclikeTM
 						this.cUpdateFlag = 1;
 					}
 					iRet = 1;
-					if (this.dgtTransferMemoryBit != null)
-					{
-						string sDiv;
-						string sAdr;
-						sDiv = sTmp.Substring(0, 1);
-						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
-					}
 				}
 				else
 				{
@@ -523,6 +540,14 @@ namespace PlclikeTM
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sTmpAdr;
 				sMemory = GetMemoryAddress(sTmp, iCH);
+				if (string.IsNullOrEmpty(sMemory))
+				{
+					// 読出せないアドレスは異常コードを応答する
+					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					this.ErrMsg = "読出しコマンドを失敗しました";
+					iRet = -3;
+					return iRet;
+				}
 				// 通信相手相手にコマンドを送る
 				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
@@ -580,6 +605,14 @@ namespace PlclikeTM
 					}
 					// 値を確認
 					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					if (iVal < 0)
+					{
+						// 読出せないアドレスは異常コードを応答する
+						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+						this.ErrMsg = "読出しコマンドを失敗しました";
+						iRet = -3;
+						return iRet;
+					}
 					// 値を記録
 					sMemory += iVal.ToString();
 				}
@@ -737,6 +770,15 @@ namespace PlclikeTM
 					{
 						break;
 					}
+					// 書込んだビットごとに通知する
+					if (this.dgtTransferMemoryBit != null)
+					{
+						string sDiv;
+						string sAdr;
+						sDiv = sTmp.Substring(0, 1);
+						sAdr = sTmp.Substring(1, sTmp.Length - 1);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+					}
 				}
 
 				if (iRet == 0)
@@ -748,14 +790,6 @@ namespace PlclikeTM
 						this.cUpdateFlag = 1;
 					}
 					iRet = 1;
-					if (this.dgtTransferMemoryBit != null)
-					{
-						string sDiv;
-						string sAdr;
-						sDiv = sTmp.Substring(0, 1);
-						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
-					}
 				}
 				else
 				{
@@ -902,6 +936,14 @@ namespace PlclikeTM
 				sTmp = sTmp.Substring(0, 1);
 				sTmp += sTmpAdr;
 				sMemory = GetMemoryAddress(sTmp, iCH);
+				if (string.IsNullOrEmpty(sMemory))
+				{
+					// 読出せないアドレスは異常コードを応答する
+					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					this.ErrMsg = "読出しコマンドを失敗しました";
+					iRet = -3;
+					return iRet;
+				}
 				// 通信相手相手にコマンドを送る
 				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
@@ -958,6 +1000,14 @@ namespace PlclikeTM
 					}
 					// 値を確認
 					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					if (iVal < 0)
+					{
+						// 読出せないアドレスは異常コードを応答する
+						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+						this.ErrMsg = "読出しコマンドを失敗しました";
+						iRet = -3;
+						return iRet;
+					}
 					// 値を記録
 					sMemory += iVal.ToString();
 				}
@@ -1113,6 +1163,15 @@ namespace PlclikeTM
 					{
 						break;
 					}
+					// 書込んだビットごとに通知する
+					if (this.dgtTransferMemoryBit != null)
+					{
+						string sDiv;
+						string sAdr;
+						sDiv = sTmp.Substring(0, 1);
+						sAdr = sTmp.Substring(1, sTmp.Length - 1);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+					}
 				}
 
 				if (iRet == 0)
@@ -1124,14 +1183,6 @@ namespace PlclikeTM
 						this.cUpdateFlag = 1;
 					}
 					iRet = 1;
-					if (this.dgtTransferMemoryBit != null)
-					{
-						string sDiv;
-						string sAdr;
-						sDiv = sTmp.Substring(0, 1);
-						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
-					}
 				}
 				else
 				{
@@ -1444,12 +1495,20 @@ namespace PlclikeTM
 						//値を＋１を行う
 						iCol++;
 					}
+					iCnt++;
 
 					if (iDevice >= iRowMax)
 					{
 						// もしさっき増やした行アドレスが、行数(10)を超えたら終了
 						break;
 					}
+				}
+				if (iCh != iCnt)
+				{
+					this.ErrNo = -13;      //指定チャネル取得出来ていません！
+					this.ErrMsg = "指定チャネル取得出来ていません！";
+					sRet = "";
+					return sRet;
 				}
 			}
 			else if (iDevice == 2)
@@ -1498,12 +1557,20 @@ namespace PlclikeTM
 						//値を＋１を行う
 						iCol++;
 					}
+					iCnt++;
 
 					if (iDevice >= iRowMax)
 					{
 						// もしさっき増やした行アドレスが、行数(10)を超えたら終了
 						break;
 					}
+				}
+				if (iCh != iCnt)
+				{
+					this.ErrNo = -13;      //指定チャネル取得出来ていません！
+					this.ErrMsg = "指定チャネル取得出来ていません！";
+					sRet = "";
+					return sRet;
 				}
 			}
 			return sRet;

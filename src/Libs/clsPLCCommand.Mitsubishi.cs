@@ -114,7 +114,7 @@ namespace Plclike.Libs
             /// <summary>
             /// 応答電文を作成する(CR LF は付けない)
             /// RES_DAT:     STX + s1 + s2 + s3 + データ(s4) + ETX [+ サムチェック]
-            /// RES_ACK:     ACK + s1 + s2 + s3 (s4 に異常コードがあれば NAK + s1 + s2 + s3 + s4)
+            /// RES_ACK:     ACK + s1 + s2 + s3
             /// RES_NAK:     NAK + s1 + s2 + s3 + 異常コード(s4)
             /// RES_NET_DAT: 1E サブヘッダ(s1) + s2 + 終了コード(s3) + データ(s4)
             /// RES_NET_DAT_Q: 3E/4E サブヘッダ～局番(s1) + 応答データ長 + 終了コード + データ
@@ -147,15 +147,7 @@ namespace Plclike.Libs
                         sRet = defSTX + sRet;
                         break;
                     case SV_MELSEC_A_RESPONSE.RES_ACK:
-                        if (s4 == "")
-                        {
-                            sRet = defACK + sHead;
-                        }
-                        else
-                        {
-                            // 異常コード付きは否定応答
-                            sRet = defNAK + sHead + s4;
-                        }
+                        sRet = defACK + sHead;
                         break;
                     case SV_MELSEC_A_RESPONSE.RES_NAK:
                         sRet = defNAK + sHead + s4;

@@ -49,9 +49,15 @@ namespace PlclikeTM.Tests
                 Assert.Equal(NAK + "00FF10", Send(f, ENQ + "00FFQR0D0001000200"));
                 cMst.MstTransfer.CommandMachineFlag = 1;
                 Assert.Equal(NAK + "01FF10", Send(f, ENQ + "01FFQR0D0001000287"));
+                // 識別できないコマンド、書込めないデバイスも否定応答
+                Assert.Equal(NAK + "00FF10", Send(f, ENQ + "00FFXX0D0001000293"));
+                Assert.Equal(NAK + "00FF11", Send(f, ENQ + "00FFQW0Z0001000112346A"));
                 // QnA 3C: 局番・PC番号・自局番を付けた否定応答
                 cMst.MstTransfer.CommandModeNo = 2;
                 Assert.Equal(NAK + "F90000FF0010", Send(f, ENQ + "F90000FF0004010000D*000100000200"));
+                // 先頭の EOT CR LF を外した後もサムチェックは CR LF の前の2文字
+                f.PutMemoryAddress("D0100", 2, "1234ABCD");
+                Assert.Equal(STX + "F90000FF001234ABCD" + ETX + "02", Send(f, "\u0004\r\n" + ENQ + "F90000FF0004010000D*000100000201\r\n"));
             }
             finally
             {

@@ -61,6 +61,8 @@ namespace PlclikeTM.Tests
                 Assert.True(Ui.WaitFor(() => sNotice != null));
                 Assert.Equal("DM/0000/1234", sNotice);
                 Assert.Equal("@01RD00123453*", Send(f, "@01RD0000000156*\r"));
+                // LF だけで終わる電文もデリミタだけを外す
+                Assert.Equal("@01RD00123453*", Send(f, "@01RD0000000156*\n"));
                 // 先頭フレームに収まらない読出は先頭30ワード + FCS のみ(* なし)
                 Assert.Equal("@01RD001234" + new string('0', 29 * 4) + "53", Send(f, "@01RD0000003155*\r"));
             });
@@ -82,6 +84,10 @@ namespace PlclikeTM.Tests
                 // 組込み先の長い読出もデリミタで残りのフレームを受け取る
                 f.PutMemoryAddress("DM0100", 2, "12345678");
                 Assert.Equal("@01RD00" + new string('0', 30 * 4) + "57", Send(f, "@01RD0070003251*\r"));
+                Assert.Equal("1234567808*", Send(f, "\r"));
+                // デリミタが CR LF の設定でも、CR だけの要求で残りのフレームを返す
+                Ui.Get<clsMstData>(f, "cMst").MstTransfer.COMNewLine = "\r\n";
+                Send(f, "@01RD0070003251*\r\n");
                 Assert.Equal("1234567808*", Send(f, "\r"));
             });
         }
