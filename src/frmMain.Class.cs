@@ -596,6 +596,8 @@ namespace PlclikeTM
                     if (this._LNK.Length != iLinkMaxCount)
                     {
                         //監査ソフト設備数が異なる時
+                        //作り直す前に旧フォームを閉じる
+                        foreach (frmPLC wLnk in this._LNK) { if (wLnk != null) { wLnk.SetFormClosingFlag(1); wLnk.Close(); } }
                         this._LNK = new frmPLC[iLinkMaxCount];
                         iBack = 1;
                     }
@@ -617,6 +619,8 @@ namespace PlclikeTM
 
                         if (bOld == true)
                         {
+                            //作り直す前に旧フォームを閉じる
+                            foreach (frmPLC wLnk in this._LNK) { if (wLnk != null) { wLnk.SetFormClosingFlag(1); wLnk.Close(); } }
                             this._LNK = new frmPLC[iLinkMaxCount];
                             iBack = 1;
                         }
@@ -1877,6 +1881,8 @@ namespace PlclikeTM
                 if (this._LNK.Length < iLoops)
                 {
                     //取得データで設備数が異なる場合
+                    //作り直す前に旧フォームを閉じる
+                    foreach (frmPLC wLnk in this._LNK) { if (wLnk != null) { wLnk.SetFormClosingFlag(1); wLnk.Close(); } }
                     this._LNK = new frmPLC[iLoops];
                     iRtn = 1;
                 }

@@ -35,7 +35,7 @@ namespace PlclikeTM
             int iAdrLen = 1;
 
             // Both checks must run before Substring below, which would throw on a null or
-            // too-short address.
+            // empty address.
             if (sAdr == "" || sAdr == null)
             {
                 ErrNo = -11;
@@ -118,7 +118,7 @@ namespace PlclikeTM
             {
                 // In this scheme the first two characters pick the area. DM is table 0, and E0 to
                 // EC map to tables 1 to 13 in order.
-                sLnk = sAdr.Substring(0, 2);
+                sLnk = sAdr.Length < 2 ? sAdr : sAdr.Substring(0, 2);
                 if (sLnk == "DM")
                 {
                     cDGT = cLst[0];
@@ -252,7 +252,7 @@ namespace PlclikeTM
                 }
 
                 iRecCont = cDGT.Rows.Count - 1;
-                if (iRecCont < i)
+                if (iRecCont <= iStart / 160)
                 {
                     ErrMsg = "書込みデータ長が不正です！";
                     ErrNo = -20;
@@ -338,7 +338,7 @@ namespace PlclikeTM
                 }
 
                 iRecCont = cDGT.Rows.Count - 1;
-                if (iRecCont < i)
+                if (iRecCont <= iStart / 10)
                 {
                     ErrMsg = "書込みデータ長が不正です！";
                     ErrNo = -20;
@@ -678,7 +678,7 @@ namespace PlclikeTM
                         strMsg = "通信開始前確認";
                         strMsg += "\r\n ユニットNoを設定してください";
                         strMsgCode = cMsg.MessageCode(2002);
-                        strMsg = cMsg.MessageString(2002, ErrMsg);
+                        strMsg = cMsg.MessageString(2002, strMsg);
                         DspLogPrint(strMsgCode, strMsg, 9);
                         MessageBox.Show(strMsg, strMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return iRtn;
@@ -689,7 +689,7 @@ namespace PlclikeTM
                         strMsg = "通信開始前確認";
                         strMsg += "\r\n ユニットNo確認を有効にしてください";
                         strMsgCode = cMsg.MessageCode(2002);
-                        strMsg = cMsg.MessageString(2002, ErrMsg);
+                        strMsg = cMsg.MessageString(2002, strMsg);
                         DspLogPrint(strMsgCode, strMsg, 9);
                         MessageBox.Show(strMsg, strMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return iRtn;
@@ -1407,6 +1407,14 @@ namespace PlclikeTM
             iFromStart /= 10;
             iFromColumn %= 10;
 
+            iToStart = GetMemoryWordNo(cDGTTo, strTo);
+            if (iToStart < 0 || iToStart / 10 >= cDGTTo.Rows.Count - 1)
+            {
+                strOutput = "コピー先の開始アドレスが正しくありません！";
+                DspLogPrint("", strOutput, 3);
+                return;
+            }
+
             //--- CH
             int iChMax01 = cCommon.ConvStringToNumber(strFromCh);
             if (iChMax01 <= 0)
@@ -1491,7 +1499,7 @@ namespace PlclikeTM
             iToStart /= 10;
             iToColumn %= 10;
 
-            // Setting CurrentCell to a row past the end throws outside the try below.
+            // The start row was checked against the table before the copy (Check Address).
             cDGTTo.CurrentCell = cDGTTo.Rows[iToStart].Cells[iToColumn + 1];
 
             int pRowIndex = cDGTTo.CurrentCell.RowIndex;
@@ -1538,7 +1546,7 @@ namespace PlclikeTM
                                 {
                                     pRowIndex++;
                                     pColumnIndex = 1;
-                                    if (cDGTTo.Rows.Count > pRowIndex)
+                                    if (cDGTTo.Rows.Count - 1 > pRowIndex)
                                         continue;
                                     else
                                         break;
@@ -1546,6 +1554,7 @@ namespace PlclikeTM
                                 pColumnIndex++;
                             }
                         }
+                        if (cDGTTo.Rows.Count - 1 <= pRowIndex) break;
                     }
                 }
 

@@ -439,6 +439,7 @@ namespace PlclikeTM
                 sRow = cCommon.CatStrLeft(ii.ToString(), 4, '0');
             }
             TextRenderer.DrawText(e.Graphics, sRow, style.Font, r, style.ForeColor, style.BackColor, flags);
+            forecolorBrush.Dispose();
         }
         /// <summary>
         /// ダブルクリックイベントで任意のセルの値をテキストボックスに入力

@@ -431,6 +431,7 @@ namespace PlclikeTM
                     DspTransferMode();
                     DspStatus();
                 }
+                wConfig.Dispose();
             }
             else
             {
@@ -471,6 +472,7 @@ namespace PlclikeTM
                     }
                     DspStatus();
                 }
+                wiTitleInfo.Dispose();
             }
             return iRet;
         }

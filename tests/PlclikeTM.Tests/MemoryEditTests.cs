@@ -57,6 +57,10 @@ namespace PlclikeTM.Tests
                 Click(f, "cmdMEM_SET_Click");
                 Assert.Equal("00FF", f.GetMemoryAddress("D0013", 1));
                 Assert.Contains("XYZ", NewestLog(f));
+
+                // 表の最終行より後から始まる書込み(16進ワード・ビット)は書込まず -3
+                Assert.Equal(-3, f.PutMemoryAddress("W2710", 1, "0001"));
+                Assert.Equal(-3, f.PutMemoryAddress("B27100", 1, "0001"));
             }
             finally
             {
@@ -119,6 +123,10 @@ namespace PlclikeTM.Tests
                 f.PutMemoryAddress("W0010", 2, "11112222");
                 Copy(f, "W", "0010", "2", "W", "001A");
                 Assert.Equal("11112222", f.GetMemoryAddress("W001A", 2));
+
+                // 表の外のコピー先は警告してコピーしない
+                Copy(f, "D", "0005", "1", "D", "10000");
+                Assert.Equal("コピー先の開始アドレスが正しくありません！", NewestLog(f));
             }
             finally
             {
