@@ -1296,7 +1296,7 @@ namespace PlclikeTM
 			else
 			{
 				// ２文字切り替え処理
-				sTxt = sAdr.Substring(0, 2);
+				sTxt = sAdr.Length < 2 ? sAdr : sAdr.Substring(0, 2);
 				if (sTxt == "DM")
 				{
 					// DAT0
