@@ -8,7 +8,7 @@ using Xunit;
 namespace PlclikeTM.Tests
 {
     /// <summary>
-    /// [memory-edit] 画面でのメモリ編集・ジャンプ・コピー・クリアと数値入力画面
+    /// 画面でのメモリ編集・ジャンプ・コピー・クリアと数値入力画面
     /// </summary>
     public class MemoryEditTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace PlclikeTM.Tests
 {
     /// <summary>
-    /// [memory-file] メモリデータの保存・読込
+    /// メモリデータの保存・読込
     /// </summary>
     public class MemoryFileTests
     {
