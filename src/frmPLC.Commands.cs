@@ -46,8 +46,8 @@ namespace PlclikeTM
             int ipart = 0;
             int ika = 0;
             int ipush = 0;
-            int iPart16 = 0;
-            int iParterk = 0;
+            int iBitPos = 0;
+            int iWordTopNo = 0;
             int iFINSCommandMode = 0;
             Plclike.Libs.clsPLCCommand.clsOmron.SV_OMRON_MODE eMode;
 
@@ -843,10 +843,10 @@ namespace PlclikeTM
                             sAdrs += sAdrsWork;
                             iPart = cCommon.Conv16to10(sLen);
                             // ASCIIの番号は表の書式(10進のデバイスは10進)、バイナリの番号は数値
-                            iParterk = cMst.MstTransfer.DataModeNo == 0 ? GetDeviceNo(sAdrs, sAdrsWork) : cCommon.Conv16to10(sAdrsWork);
-                            iPart16 = iParterk % 16;
-                            iParterk -= iPart16;
-                            sSum = GetDeviceNoText(sAdrs, iParterk);
+                            iWordTopNo = cMst.MstTransfer.DataModeNo == 0 ? GetDeviceNo(sAdrs, sAdrsWork) : cCommon.Conv16to10(sAdrsWork);
+                            iBitPos = iWordTopNo % 16;
+                            iWordTopNo -= iBitPos;
+                            sSum = GetDeviceNoText(sAdrs, iWordTopNo);
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');
 
@@ -855,19 +855,19 @@ namespace PlclikeTM
                             {
                                 if (i >= 1)
                                 {
-                                    if (iPart16 + 1 >= 16)
+                                    if (iBitPos + 1 >= 16)
                                     {
-                                        iPart16 = 0;
-                                        iParterk += 16;
-                                        sSum = GetDeviceNoText(sAdrs, iParterk);
+                                        iBitPos = 0;
+                                        iWordTopNo += 16;
+                                        sSum = GetDeviceNoText(sAdrs, iWordTopNo);
                                         sAdrs = sAdrs.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
                                     {
-                                        iPart16 += 1;
+                                        iBitPos += 1;
                                     }
                                 }
-                                iPush = GetMemoryAddressBit(sAdrs, iPart16);
+                                iPush = GetMemoryAddressBit(sAdrs, iBitPos);
                                 if (iPush < 0)
                                 {   // 読出せないアドレスは異常終了
                                     sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
@@ -998,10 +998,10 @@ namespace PlclikeTM
                             iPart = cCommon.Conv16to10(sLen);
                             iPush = 0;
                             // ASCIIの番号は表の書式(10進のデバイスは10進)、バイナリの番号は数値
-                            iParterk = cMst.MstTransfer.DataModeNo == 0 ? GetDeviceNo(sAdrs, sAdrsWork) : cCommon.Conv16to10(sAdrsWork);
-                            iPart16 = iParterk % 16;
-                            iParterk -= iPart16;
-                            sSum = GetDeviceNoText(sAdrs, iParterk);
+                            iWordTopNo = cMst.MstTransfer.DataModeNo == 0 ? GetDeviceNo(sAdrs, sAdrsWork) : cCommon.Conv16to10(sAdrsWork);
+                            iBitPos = iWordTopNo % 16;
+                            iWordTopNo -= iBitPos;
+                            sSum = GetDeviceNoText(sAdrs, iWordTopNo);
                             sAdrs = sAdrs.Substring(0, 1);
                             sAdrs += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -1026,19 +1026,19 @@ namespace PlclikeTM
                                 }
                                 if (i >= 1)
                                 {
-                                    if (iPart16 + 1 >= 16)
+                                    if (iBitPos + 1 >= 16)
                                     {
-                                        iPart16 = 0;
-                                        iParterk += 16;
-                                        sSum = GetDeviceNoText(sAdrs, iParterk);
+                                        iBitPos = 0;
+                                        iWordTopNo += 16;
+                                        sSum = GetDeviceNoText(sAdrs, iWordTopNo);
                                         sAdrs = sAdrs.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
                                     {
-                                        iPart16 += 1;
+                                        iBitPos += 1;
                                     }
                                 }
-                                iRet = PutMemoryAddressBit(sAdrs, iPart16, iPush);
+                                iRet = PutMemoryAddressBit(sAdrs, iBitPos, iPush);
                                 if (iRet != 0)
                                 {
                                     break;
@@ -1098,9 +1098,9 @@ namespace PlclikeTM
                             sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sPartNo, 16))) + sAdrsWork;
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
-                            iPart16 = cCommon.Conv16to10(sWork) % 16;
-                            iParterk = cCommon.Conv16to10(sWork) - iPart16;
-                            sSum = GetDeviceNoText(sAdrsWork, iParterk);
+                            iBitPos = cCommon.Conv16to10(sWork) % 16;
+                            iWordTopNo = cCommon.Conv16to10(sWork) - iBitPos;
+                            sSum = GetDeviceNoText(sAdrsWork, iWordTopNo);
                             sAdrsWork = sAdrsWork.Substring(0, 1);
                             sAdrsWork += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -1108,19 +1108,19 @@ namespace PlclikeTM
                             {
                                 if (i >= 1)
                                 {
-                                    if (iPart16 + 1 >= 16)
+                                    if (iBitPos + 1 >= 16)
                                     {
-                                        iPart16 = 0;
-                                        iParterk += 16;
-                                        sSum = GetDeviceNoText(sAdrsWork, iParterk);
+                                        iBitPos = 0;
+                                        iWordTopNo += 16;
+                                        sSum = GetDeviceNoText(sAdrsWork, iWordTopNo);
                                         sAdrsWork = sAdrsWork.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
                                     {
-                                        iPart16 += 1;
+                                        iBitPos += 1;
                                     }
                                 }
-                                iPush = GetMemoryAddressBit(sAdrsWork, iPart16);
+                                iPush = GetMemoryAddressBit(sAdrsWork, iBitPos);
                                 if (iPush < 0)
                                 {   // 読出せないアドレスは異常応答へ
                                     sWork = "";
@@ -1215,9 +1215,9 @@ namespace PlclikeTM
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             iPush = 0;
-                            iPart16 = cCommon.Conv16to10(sWork) % 16;
-                            iParterk = cCommon.Conv16to10(sWork) - iPart16;
-                            sSum = GetDeviceNoText(sAdrsWork, iParterk);
+                            iBitPos = cCommon.Conv16to10(sWork) % 16;
+                            iWordTopNo = cCommon.Conv16to10(sWork) - iBitPos;
+                            sSum = GetDeviceNoText(sAdrsWork, iWordTopNo);
                             sAdrsWork = sAdrsWork.Substring(0, 1);
                             sAdrsWork += sSum.PadLeft(4, '0');
                             sWork = "";
@@ -1242,19 +1242,19 @@ namespace PlclikeTM
                                 }
                                 if (i >= 1)
                                 {
-                                    if (iPart16 + 1 >= 16)
+                                    if (iBitPos + 1 >= 16)
                                     {
-                                        iPart16 = 0;
-                                        iParterk += 16;
-                                        sSum = GetDeviceNoText(sAdrsWork, iParterk);
+                                        iBitPos = 0;
+                                        iWordTopNo += 16;
+                                        sSum = GetDeviceNoText(sAdrsWork, iWordTopNo);
                                         sAdrsWork = sAdrsWork.Substring(0, 1) + sSum.PadLeft(4, '0');
                                     }
                                     else
                                     {
-                                        iPart16 += 1;
+                                        iBitPos += 1;
                                     }
                                 }
-                                iRet = PutMemoryAddressBit(sAdrsWork, iPart16, iPush);
+                                iRet = PutMemoryAddressBit(sAdrsWork, iBitPos, iPush);
                                 if (iRet != 0)
                                 {
                                     break;
