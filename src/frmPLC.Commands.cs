@@ -39,7 +39,7 @@ namespace PlclikeTM
             string sReg = "";
             string sAdrsWork = "";
             string sItemData = "";
-            string sywork = "";
+            string sEmptyHead = "";
             int iPush = 0;
             int iStart = 0;
             int iPart = 0;
@@ -630,7 +630,7 @@ namespace PlclikeTM
                         sWork = sCommand.Substring(0, 2);
                         if (sWork == "50")
                         {	// 3Eフレーム
-                            sywork = "";
+                            sEmptyHead = "";
                             sItemData = sCommand.Substring(0, 14);
                             sPlus = sItemData.Substring(0, 2);
                             sMsg = cCommon.Conv16to2(sPlus).PadLeft(8, '0');
@@ -644,7 +644,7 @@ namespace PlclikeTM
                         }
                         else if (sWork == "54")
                         {	// 4Eフレーム
-                            sywork = "";
+                            sEmptyHead = "";
                             sItemData = sCommand.Substring(0, 22);
                             sPlus = sItemData.Substring(0, 2);
                             sMsg = cCommon.Conv16to2(sPlus).PadLeft(8, '0');
@@ -681,7 +681,7 @@ namespace PlclikeTM
                             ipart = cCommon.Conv16to10(sLen);
                             if (ipart < 0 || sCommand.Length < 34 + ipush + ipart * 8)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -708,7 +708,7 @@ namespace PlclikeTM
                                 sSum = _PLC2.GetCommandString(sSum);
                                 if (sSum == "")
                                 {
-                                    sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                    sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                     ErrMsg = "読出しコマンドを失敗しました";
                                     iRet = -3;
                                     return iRet;
@@ -734,12 +734,12 @@ namespace PlclikeTM
                                     }
                                     sWork = sSum;
                                 }
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 iRet = 0;
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                             }
@@ -770,7 +770,7 @@ namespace PlclikeTM
                             sSum = _PLC2.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -800,12 +800,12 @@ namespace PlclikeTM
                                     }
                                     sWork = sSum;
                                 }
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 iRet = 0;
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                             }
@@ -834,7 +834,7 @@ namespace PlclikeTM
                             sSum = _PLC2.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -870,7 +870,7 @@ namespace PlclikeTM
                                 iPush = GetMemoryAddressBit(sAdrs, iBitPos);
                                 if (iPush < 0)
                                 {   // 読出せないアドレスは異常終了
-                                    sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                    sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                     ErrMsg = "読出しコマンドを失敗しました";
                                     iRet = -3;
                                     return iRet;
@@ -884,7 +884,7 @@ namespace PlclikeTM
                                     sWork += "0";
                                 }
                             }
-                            sCommand = _PLC2.MakeSendCmd(sItemData, sywork, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                            sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                             iRet = 0;
                         }
                         else if ((sPrtNo == "0114" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
@@ -912,7 +912,7 @@ namespace PlclikeTM
                             sSum = _PLC2.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -949,7 +949,7 @@ namespace PlclikeTM
                             iRet = PutMemoryAddress(sAdrs, iPart, sWork);
                             if (iRet == 0)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", defClmName02, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", defClmName02, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 if (cUpdateFlag == 0)
                                 {
                                     cUpdateFlag = 1;
@@ -958,7 +958,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0011", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0011", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -988,7 +988,7 @@ namespace PlclikeTM
                             sSum = _PLC2.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -1009,7 +1009,7 @@ namespace PlclikeTM
                             sWork = sAdrsWork;
                             if (iPart > sWork.Length)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -1063,7 +1063,7 @@ namespace PlclikeTM
                         }
                         else
                         {
-                            sCommand = _PLC2.MakeSendCmd(sItemData, sywork, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                            sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                             ErrMsg = "コマンドを識別できませんでした";
                             iRet = -2;
                         }
