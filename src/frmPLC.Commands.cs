@@ -43,7 +43,7 @@ namespace PlclikeTM
             int iPush = 0;
             int iStart = 0;
             int iPart = 0;
-            int ipart = 0;
+            int iWordCount = 0;
             int ika = 0;
             int ipush = 0;
             int iBitPos = 0;
@@ -678,15 +678,15 @@ namespace PlclikeTM
                             {
                                 sLen = sCommand.Substring(30 + ipush, 2);
                             }
-                            ipart = cCommon.Conv16to10(sLen);
-                            if (ipart < 0 || sCommand.Length < 34 + ipush + ipart * 8)
+                            iWordCount = cCommon.Conv16to10(sLen);
+                            if (iWordCount < 0 || sCommand.Length < 34 + ipush + iWordCount * 8)
                             {
                                 sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
                             }
-                            for (int i = 0; i < ipart; i++)
+                            for (int i = 0; i < iWordCount; i++)
                             {
                                 ika = i * 8;
                                 if (cMst.MstTransfer.DataModeNo == 1)
