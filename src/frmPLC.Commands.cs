@@ -22,7 +22,7 @@ namespace PlclikeTM
             int iRet = -1;
             int iret = -1;
             string sWork = "";
-            string sPartNo = "";
+            string sDeviceCode = "";
             string sPrtNo = "";
             string sSubNo = "";
             string sPlus = "";
@@ -1081,7 +1081,7 @@ namespace PlclikeTM
                         {	// コイル読出し
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {	// ネットワークアドレス 下位上位入れ替え
-                                sPartNo = sCommand.Substring(18, 2);
+                                sDeviceCode = sCommand.Substring(18, 2);
                                 sWork = sCommand.Substring(8, 8);
                                 sAdrsWork += sWork.Substring(6, 2);
                                 sAdrsWork += sWork.Substring(4, 2);
@@ -1091,11 +1091,11 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sPartNo = sCommand.Substring(8, 2);
+                                sDeviceCode = sCommand.Substring(8, 2);
                                 sAdrsWork = sCommand.Substring(12, 8);
                                 sWork = sAdrsWork;
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sPartNo, 16))) + sAdrsWork;
+                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             iBitPos = cCommon.Conv16to10(sWork) % 16;
@@ -1151,7 +1151,7 @@ namespace PlclikeTM
                         {	// ワード読出し
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {	// ネットワークアドレス 下位上位入れ替え
-                                sPartNo = sCommand.Substring(18, 2);
+                                sDeviceCode = sCommand.Substring(18, 2);
                                 sWork = sCommand.Substring(8, 8);
                                 sAdrsWork += sWork.Substring(6, 2);
                                 sAdrsWork += sWork.Substring(4, 2);
@@ -1160,10 +1160,10 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sPartNo = sCommand.Substring(8, 2);
+                                sDeviceCode = sCommand.Substring(8, 2);
                                 sAdrsWork = sCommand.Substring(12, 8);
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sPartNo, 16))) + sAdrsWork;
+                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             if (ChkDeviceMode(sAdrsWork) == "")
                             {	// 10進のデバイスは先頭番号(16進)を10進にする
                                 sAdrsWork = sAdrsWork.Substring(0, 1) + cCommon.Conv16to10(sAdrsWork.Substring(1)).ToString().PadLeft(8, '0');
@@ -1197,7 +1197,7 @@ namespace PlclikeTM
                         {	// コイル書込み
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {	// ネットワークアドレス 下位上位入れ替え
-                                sPartNo = sCommand.Substring(18, 2);
+                                sDeviceCode = sCommand.Substring(18, 2);
                                 sWork = sCommand.Substring(8, 8);
                                 sAdrsWork = sWork.Substring(6, 2);
                                 sAdrsWork += sWork.Substring(4, 2);
@@ -1207,11 +1207,11 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sPartNo = sCommand.Substring(8, 2);
+                                sDeviceCode = sCommand.Substring(8, 2);
                                 sAdrsWork = sCommand.Substring(12, 8);
                                 sWork = sAdrsWork;
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sPartNo, 16))) + sAdrsWork;
+                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             iPush = 0;
@@ -1280,7 +1280,7 @@ namespace PlclikeTM
                         {	// ワード書込
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {	// ネットワークアドレス 下位上位入れ替え
-                                sPartNo = sCommand.Substring(18, 2);
+                                sDeviceCode = sCommand.Substring(18, 2);
                                 sWork = sCommand.Substring(8, 8);
                                 sAdrsWork += sWork.Substring(6, 2);
                                 sAdrsWork += sWork.Substring(4, 2);
@@ -1289,10 +1289,10 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sPartNo = sCommand.Substring(8, 2);
+                                sDeviceCode = sCommand.Substring(8, 2);
                                 sAdrsWork = sCommand.Substring(12, 8);
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sPartNo, 16))) + sAdrsWork;
+                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             if (ChkDeviceMode(sAdrsWork) == "")
                             {	// 10進のデバイスは先頭番号(16進)を10進にする
                                 sAdrsWork = sAdrsWork.Substring(0, 1) + cCommon.Conv16to10(sAdrsWork.Substring(1)).ToString().PadLeft(8, '0');
