@@ -1095,7 +1095,7 @@ namespace PlclikeTM
                                 sAdrsWork = sCommand.Substring(12, 8);
                                 sWork = sAdrsWork;
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
+                            sAdrsWork = Convert.ToString(Convert.ToChar(Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             iBitPos = cCommon.Conv16to10(sWork) % 16;
@@ -1163,7 +1163,7 @@ namespace PlclikeTM
                                 sDeviceCode = sCommand.Substring(8, 2);
                                 sAdrsWork = sCommand.Substring(12, 8);
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
+                            sAdrsWork = Convert.ToString(Convert.ToChar(Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             if (ChkDeviceMode(sAdrsWork) == "")
                             {	// 10進のデバイスは先頭番号(16進)を10進にする
                                 sAdrsWork = sAdrsWork.Substring(0, 1) + cCommon.Conv16to10(sAdrsWork.Substring(1)).ToString().PadLeft(8, '0');
@@ -1211,7 +1211,7 @@ namespace PlclikeTM
                                 sAdrsWork = sCommand.Substring(12, 8);
                                 sWork = sAdrsWork;
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
+                            sAdrsWork = Convert.ToString(Convert.ToChar(Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             sLen = sCommand.Substring(20, 2);
                             iPart = cCommon.Conv16to10(sLen);
                             iPush = 0;
@@ -1292,7 +1292,7 @@ namespace PlclikeTM
                                 sDeviceCode = sCommand.Substring(8, 2);
                                 sAdrsWork = sCommand.Substring(12, 8);
                             }
-                            sAdrsWork = System.Convert.ToString(System.Convert.ToChar(System.Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
+                            sAdrsWork = Convert.ToString(Convert.ToChar(Convert.ToInt32(sDeviceCode, 16))) + sAdrsWork;
                             if (ChkDeviceMode(sAdrsWork) == "")
                             {	// 10進のデバイスは先頭番号(16進)を10進にする
                                 sAdrsWork = sAdrsWork.Substring(0, 1) + cCommon.Conv16to10(sAdrsWork.Substring(1)).ToString().PadLeft(8, '0');
