@@ -693,8 +693,7 @@ namespace PlclikeTM
                                 {
                                     sAdrsWork = sCommand.Substring(36 + ika + ipush, 2);
                                     sAdrsWork += sCommand.Substring(34 + ika + ipush, 2);
-                                    int itemp = cCommon.Conv16to10(sAdrsWork);
-                                    sAdrsWork = itemp.ToString().PadLeft(8, '0');
+                                    sAdrsWork = cCommon.Conv16to10(sAdrsWork).ToString().PadLeft(8, '0');
                                     sSum = sCommand.Substring(40 + ika + ipush, 2);
                                     sSum += sCommand.Substring(38 + ika + ipush, 2);
                                 }
@@ -752,8 +751,7 @@ namespace PlclikeTM
                                 sAdrsWork = sCommand.Substring(34 + ipush, 2);
                                 sAdrsWork += sCommand.Substring(32 + ipush, 2);
                                 sAdrsWork += sCommand.Substring(30 + ipush, 2);
-                                int itemp = cCommon.Conv16to10(sAdrsWork);
-                                sAdrsWork = itemp.ToString().PadLeft(8, '0');
+                                sAdrsWork = cCommon.Conv16to10(sAdrsWork).ToString().PadLeft(8, '0');
                                 sSum = sCommand.Substring(36 + ipush, 2);
                                 sLen = sCommand.Substring(40 + ipush, 2);
                                 sLen += sCommand.Substring(38 + ipush, 2);
