@@ -23,7 +23,7 @@ namespace PlclikeTM
             int iret = -1;
             string sWork = "";
             string sDeviceCode = "";
-            string sPrtNo = "";
+            string sCmdNo = "";
             string sSubNo = "";
             string sPlus = "";
             string sMinus = "";
@@ -663,10 +663,10 @@ namespace PlclikeTM
                             return iRet;
                         }
                         _PLC2.DataMode = cMst.MstTransfer.DataModeNo;
-                        sPrtNo = sCommand.Substring(22 + ipush, 4);
+                        sCmdNo = sCommand.Substring(22 + ipush, 4);
                         sSubNo = sCommand.Substring(26 + ipush, 4);
-                        if ((sPrtNo == "0304" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
-                            (sPrtNo == "0403" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 0))
+                        if ((sCmdNo == "0304" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
+                            (sCmdNo == "0403" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 0))
                         {	// ランダム読出（メモリエリア）
                             sWork = "";
                             if (cMst.MstTransfer.DataModeNo == 1)
@@ -743,8 +743,8 @@ namespace PlclikeTM
                                 iRet = -2;
                             }
                         }
-                        else if ((sPrtNo == "0104" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
-                            (sPrtNo == "0401" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 0))
+                        else if ((sCmdNo == "0104" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
+                            (sCmdNo == "0401" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 0))
                         {	// 一括読出（メモリエリア）
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {
@@ -808,8 +808,8 @@ namespace PlclikeTM
                                 iRet = -2;
                             }
                         }
-                        else if ((sPrtNo == "0104" && sSubNo == "0100" && cMst.MstTransfer.DataModeNo == 1) ||
-                            (sPrtNo == "0401" && sSubNo == defClmName03 && cMst.MstTransfer.DataModeNo == 0))
+                        else if ((sCmdNo == "0104" && sSubNo == "0100" && cMst.MstTransfer.DataModeNo == 1) ||
+                            (sCmdNo == "0401" && sSubNo == defClmName03 && cMst.MstTransfer.DataModeNo == 0))
                         {	// 一括読出（ビットデバイス）
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {
@@ -885,8 +885,8 @@ namespace PlclikeTM
                             sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                             iRet = 0;
                         }
-                        else if ((sPrtNo == "0114" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
-                            (sPrtNo == "1401" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 0))
+                        else if ((sCmdNo == "0114" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
+                            (sCmdNo == "1401" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 0))
                         {	// 一括書込（メモリエリア）
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {
@@ -962,8 +962,8 @@ namespace PlclikeTM
                                 iRet = 0;
                             }
                         }
-                        else if ((sPrtNo == "0114" && sSubNo == "0100" && cMst.MstTransfer.DataModeNo == 1) ||
-                            (sPrtNo == "1401" && sSubNo == defClmName03 && cMst.MstTransfer.DataModeNo == 0))
+                        else if ((sCmdNo == "0114" && sSubNo == "0100" && cMst.MstTransfer.DataModeNo == 1) ||
+                            (sCmdNo == "1401" && sSubNo == defClmName03 && cMst.MstTransfer.DataModeNo == 0))
                         {	// 一括書込（ビットデバイス）
                             if (cMst.MstTransfer.DataModeNo == 1)
                             {
