@@ -168,11 +168,11 @@ namespace PlclikeTM
 				sTmp += sTmpAdr;
 
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				sMemory = "";
 				// リストの数分Loopする
@@ -185,27 +185,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 					// 値を確認
-					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					iVal = this.GetMemoryAddressBit(sTmp, iBitNo);
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
@@ -320,11 +320,11 @@ namespace PlclikeTM
 					return iRet;
 				}
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				// リストの数分Loopする
 				for (int g = 0; g < iCH; g++)
@@ -345,27 +345,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 
-					iRet = PutMemoryAddressBit(sTmp, iA6, iVal);
+					iRet = PutMemoryAddressBit(sTmp, iBitNo, iVal);
 
 					if (iRet != 0)
 					{
@@ -378,7 +378,7 @@ namespace PlclikeTM
 						string sAdr;
 						sDiv = sTmp.Substring(0, 1);
 						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iBitNo, iVal, null, null);
 					}
 				}
 
@@ -567,11 +567,11 @@ namespace PlclikeTM
 				sTmp += sTmpAdr;
 
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				sMemory = "";
 				// リストの数分Loopする
@@ -584,27 +584,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 					// 値を確認
-					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					iVal = this.GetMemoryAddressBit(sTmp, iBitNo);
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
@@ -719,11 +719,11 @@ namespace PlclikeTM
 					return iRet;
 				}
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				// リストの数分Loopする
 				for (int g = 0; g < iCH; g++)
@@ -744,27 +744,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 
-					iRet = PutMemoryAddressBit(sTmp, iA6, iVal);
+					iRet = PutMemoryAddressBit(sTmp, iBitNo, iVal);
 
 					if (iRet != 0)
 					{
@@ -777,7 +777,7 @@ namespace PlclikeTM
 						string sAdr;
 						sDiv = sTmp.Substring(0, 1);
 						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iBitNo, iVal, null, null);
 					}
 				}
 
@@ -962,11 +962,11 @@ namespace PlclikeTM
 				sTmp += sTmpAdr;
 
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				sMemory = "";
 				// リストの数分Loopする
@@ -979,27 +979,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 					// 値を確認
-					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					iVal = this.GetMemoryAddressBit(sTmp, iBitNo);
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
@@ -1112,11 +1112,11 @@ namespace PlclikeTM
 					return iRet;
 				}
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				// リストの数分Loopする
 				for (int g = 0; g < iCH; g++)
@@ -1137,27 +1137,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 
-					iRet = PutMemoryAddressBit(sTmp, iA6, iVal);
+					iRet = PutMemoryAddressBit(sTmp, iBitNo, iVal);
 
 					if (iRet != 0)
 					{
@@ -1170,7 +1170,7 @@ namespace PlclikeTM
 						string sAdr;
 						sDiv = sTmp.Substring(0, 1);
 						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iBitNo, iVal, null, null);
 					}
 				}
 
