@@ -33,7 +33,7 @@ namespace PlclikeTM
 			string sTmpVal = "";
 			int iCH = 0;
 			int iZ = 0;
-			int iA1 = 0;
+			int iSumLen = 0;
 			int iA5 = 0;
 			int iVal = 0;
 
@@ -70,7 +70,7 @@ namespace PlclikeTM
 			if (cMst.MstTransfer.CommandModeFlag == 1)
 			{
 				// クライアントモード(5C/7Cプロトコル)固定値
-				iA1 = 2;
+				iSumLen = 2;
 			}
 
 			// 「Sub の先頭アドレス」を取得　(バイナリコード(4 桁) 00H - 09H)
@@ -238,7 +238,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iA1)));
+					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -305,7 +305,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iA1)));
+					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iSumLen)));
 				}
 				catch
 				{
@@ -433,7 +433,7 @@ namespace PlclikeTM
 			string sTmpVal = "";
 			int iCH = 0;
 			int iZ = 0;
-			int iA1 = 0;
+			int iSumLen = 0;
 			int iA5 = 0;
 			int iVal = 0;
 
@@ -470,7 +470,7 @@ namespace PlclikeTM
 			if (cMst.MstTransfer.CommandModeFlag == 1)
 			{
 				// クライアントモード(5C/7Cプロトコル)固定値
-				iA1 = 2;
+				iSumLen = 2;
 			}
 
 			// 「Sub の先頭アドレス」を取得　(バイナリコード(4 桁) 00H - 09H)
@@ -637,7 +637,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iA1)));
+					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -704,7 +704,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iA1)));
+					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iSumLen)));
 				}
 				catch
 				{
@@ -832,7 +832,7 @@ namespace PlclikeTM
 			string sTmpVal = "";
 			int iCH = 0;
 			int iZ = 0;
-			int iA1 = 0;
+			int iSumLen = 0;
 			int iA5 = 0;
 			int iVal = 0;
 
@@ -869,7 +869,7 @@ namespace PlclikeTM
 			if (cMst.MstTransfer.CommandModeFlag == 1)
 			{
 				// クライアントモード(5C/7Cプロトコル)固定値
-				iA1 = 2;
+				iSumLen = 2;
 			}
 
 			// 「Sub の先頭アドレス」を取得　(バイナリコード(4 桁) 00H - 09H)
@@ -1032,7 +1032,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iA1)));
+					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -1097,7 +1097,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iA1)));
+					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iSumLen)));
 				}
 				catch
 				{
