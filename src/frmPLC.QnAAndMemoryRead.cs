@@ -34,7 +34,7 @@ namespace PlclikeTM
 			int iCH = 0;
 			int iZ = 0;
 			int iSumLen = 0;
-			int iA5 = 0;
+			int iPos = 0;
 			int iVal = 0;
 
 			// 制御番号を記録
@@ -88,15 +88,15 @@ namespace PlclikeTM
 				{
 					iZ = 0;
 				}
-				// 最初に書き込むデバイスのオフセット(デバイスの分を、A5から引くとデバイス番号になる)
+				// 最初に書き込むデバイスのオフセット(デバイスの分を、iPosから引くとデバイス番号になる)
 				// ワードデバイスを「バイトパック化」します。
 				// バイトパック化→Little Indian、nullを省略しない、先頭＋バイト数
-				iA5 = 23;
+				iPos = 23;
 				sMemory = "";
 				for (int g = 0; g < iZ; g++)
 				{
-					iA5 = 23 + (g * 8);
-					sTmp = sCommand.Substring(iA5, 2);
+					iPos = 23 + (g * 8);
+					sTmp = sCommand.Substring(iPos, 2);
 					if (sTmp.Length >= 2)
 					{
 						if (sTmp.Substring(sTmp.Length - 1, 1) == "*")
@@ -105,7 +105,7 @@ namespace PlclikeTM
 							sTmp = sTmp.Substring(0, 1);
 						}
 					}
-					sTmpAdr = sCommand.Substring(iA5 + 2, 6);
+					sTmpAdr = sCommand.Substring(iPos + 2, 6);
 					sTmp += sTmpAdr;
 					iCH = 1;
 					sTmpVal = GetMemoryAddress(sTmp, iCH);
@@ -434,7 +434,7 @@ namespace PlclikeTM
 			int iCH = 0;
 			int iZ = 0;
 			int iSumLen = 0;
-			int iA5 = 0;
+			int iPos = 0;
 			int iVal = 0;
 
 			// 制御番号を記録
@@ -482,9 +482,9 @@ namespace PlclikeTM
 			{
 				// 【一括読出し(ワードランダム)】⇒【デバイスコードが"*"なしの場合】
 				// デバイスワード点数
-				iA5 = 25;
+				iPos = 25;
 				sTmp = sCommand.Substring(25, 2);
-				// 最初に書き込むデバイスのオフセット(デバイスの分を、A5から引くとデバイス番号になる)
+				// 最初に書き込むデバイスのオフセット(デバイスの分を、iPosから引くとデバイス番号になる)
 				iVal = cCommon.ConvStringToNumber(sTmp);
 				if (iVal >= 1)
 				{
@@ -494,14 +494,14 @@ namespace PlclikeTM
 					for (int g = 0; g < iVal; g++)
 					{
 						// １ダイヤルごとに8バイト分、ずらす
-						iA5 = 29 + (g * 8);
-						sTmp = sCommand.Substring(iA5, 2);
+						iPos = 29 + (g * 8);
+						sTmp = sCommand.Substring(iPos, 2);
 						if (sTmp.Substring(1, 1) == "*")
 						{
 							// 「xxxx*」⇒最初の１文字を使用
 							sTmp = sTmp.Substring(0, 1);
 						}
-						sTmpAdr = sCommand.Substring(iA5 + 2, 6);
+						sTmpAdr = sCommand.Substring(iPos + 2, 6);
 						iCH = 1;
 						sTmp += sTmpAdr;
 						sTmpVal = GetMemoryAddress(sTmp, iCH);
@@ -833,7 +833,7 @@ namespace PlclikeTM
 			int iCH = 0;
 			int iZ = 0;
 			int iSumLen = 0;
-			int iA5 = 0;
+			int iPos = 0;
 			int iVal = 0;
 
 			// 制御番号を記録
@@ -879,26 +879,26 @@ namespace PlclikeTM
 			{
 				// 【一括読出し(ワードランダム)】⇒【デバイスコードが"*"なしの場合】
 				// デバイスワード点数
-				iA5 = 12;
+				iPos = 12;
 				sTmp = sCommand.Substring(8, 2);
 				iVal = cCommon.ConvStringToNumber(sTmp);
 				if (iVal >= 1)
 				{
-					// 最初に書き込むデバイスのオフセット(デバイスの分を、A5から引くとデバイス番号になる)
+					// 最初に書き込むデバイスのオフセット(デバイスの分を、iPosから引くとデバイス番号になる)
 					// ワードデバイスを「バイトパック化」します。
 					// バイトパック化→Little Indian、nullを省略しない、先頭＋バイト数
 					sMemory = "";
 					for (int g = 0; g < iVal; g++)
 					{
 						// １ダイヤルごとに8バイト分、ずらす
-						iA5 = 12 + (g * 8);
-						sTmp = sCommand.Substring(iA5, 2);
+						iPos = 12 + (g * 8);
+						sTmp = sCommand.Substring(iPos, 2);
 						if (sTmp.Substring(1, 1) == "*")
 						{
 							// 「xxxx*」⇒最初の１文字を使用
 							sTmp = sTmp.Substring(0, 1);
 						}
-						sTmpAdr = sCommand.Substring(iA5 + 2, 6);
+						sTmpAdr = sCommand.Substring(iPos + 2, 6);
 						iCH = 1;
 						sTmp += sTmpAdr;
 						sTmpVal = GetMemoryAddress(sTmp, iCH);
