@@ -432,7 +432,7 @@ namespace PlclikeTM
 			string sTmpAdr = "";
 			string sTmpVal = "";
 			int iCH = 0;
-			int iZ = 0;
+			int iEolLen = 0;
 			int iSumLen = 0;
 			int iPos = 0;
 			int iVal = 0;
@@ -453,17 +453,17 @@ namespace PlclikeTM
 			if (sCommand.Substring(sCommand.Length - 1, 1) == "\n")
 			{
 				// 最後の文字が「0x0A」(改行：\n)だった場合
-				iZ++;
+				iEolLen++;
 				if (sCommand.Substring(sCommand.Length - 2, 1) == "\r")
 				{
 					// 最後の上から2文字目が「0x0D」(改行：\r)だった場合
-					iZ++;
+					iEolLen++;
 				}
 			}
 			else if (sCommand.Substring(sCommand.Length - 1, 1) == "\r")
 			{
 				// 最後の文字が「0x0D」(改行：\r)だった場合
-				iZ++;
+				iEolLen++;
 			}
 
 			// 通信相手先ノード番号
@@ -637,7 +637,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iSumLen)));
+					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iEolLen + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -704,7 +704,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iSumLen)));
+					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iEolLen + iSumLen)));
 				}
 				catch
 				{
@@ -831,7 +831,7 @@ namespace PlclikeTM
 			string sTmpAdr = "";
 			string sTmpVal = "";
 			int iCH = 0;
-			int iZ = 0;
+			int iEolLen = 0;
 			int iSumLen = 0;
 			int iPos = 0;
 			int iVal = 0;
@@ -852,17 +852,17 @@ namespace PlclikeTM
 			if (sCommand.Substring(sCommand.Length - 1, 1) == "\n")
 			{
 				// 最後の文字が「0x0A」(改行：\n)だった場合
-				iZ++;
+				iEolLen++;
 				if (sCommand.Substring(sCommand.Length - 2, 1) == "\r")
 				{
 					// 最後の上から2文字目が「0x0D」(改行：\r)だった場合
-					iZ++;
+					iEolLen++;
 				}
 			}
 			else if (sCommand.Substring(sCommand.Length - 1, 1) == "\r")
 			{
 				// 最後の文字が「0x0D」(改行：\r)だった場合
-				iZ++;
+				iEolLen++;
 			}
 
 			// 通信相手先ノード番号
@@ -1032,7 +1032,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iSumLen)));
+					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iEolLen + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -1097,7 +1097,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iSumLen)));
+					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iEolLen + iSumLen)));
 				}
 				catch
 				{
