@@ -33,8 +33,8 @@ namespace PlclikeTM
 			string sTmpVal = "";
 			int iCH = 0;
 			int iZ = 0;
-			int iA1 = 0;
-			int iA5 = 0;
+			int iSumLen = 0;
+			int iPos = 0;
 			int iVal = 0;
 
 			// 制御番号を記録
@@ -70,7 +70,7 @@ namespace PlclikeTM
 			if (cMst.MstTransfer.CommandModeFlag == 1)
 			{
 				// クライアントモード(5C/7Cプロトコル)固定値
-				iA1 = 2;
+				iSumLen = 2;
 			}
 
 			// 「Sub の先頭アドレス」を取得　(バイナリコード(4 桁) 00H - 09H)
@@ -88,15 +88,15 @@ namespace PlclikeTM
 				{
 					iZ = 0;
 				}
-				// 最初に書き込むデバイスのオフセット(デバイスの分を、A5から引くとデバイス番号になる)
+				// 最初に書き込むデバイスのオフセット(デバイスの分を、iPosから引くとデバイス番号になる)
 				// ワードデバイスを「バイトパック化」します。
 				// バイトパック化→Little Indian、nullを省略しない、先頭＋バイト数
-				iA5 = 23;
+				iPos = 23;
 				sMemory = "";
 				for (int g = 0; g < iZ; g++)
 				{
-					iA5 = 23 + (g * 8);
-					sTmp = sCommand.Substring(iA5, 2);
+					iPos = 23 + (g * 8);
+					sTmp = sCommand.Substring(iPos, 2);
 					if (sTmp.Length >= 2)
 					{
 						if (sTmp.Substring(sTmp.Length - 1, 1) == "*")
@@ -105,7 +105,7 @@ namespace PlclikeTM
 							sTmp = sTmp.Substring(0, 1);
 						}
 					}
-					sTmpAdr = sCommand.Substring(iA5 + 2, 6);
+					sTmpAdr = sCommand.Substring(iPos + 2, 6);
 					sTmp += sTmpAdr;
 					iCH = 1;
 					sTmpVal = GetMemoryAddress(sTmp, iCH);
@@ -168,11 +168,11 @@ namespace PlclikeTM
 				sTmp += sTmpAdr;
 
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				sMemory = "";
 				// リストの数分Loopする
@@ -185,27 +185,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 					// 値を確認
-					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					iVal = this.GetMemoryAddressBit(sTmp, iBitNo);
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
@@ -238,7 +238,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iA1)));
+					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -305,7 +305,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iA1)));
+					sMemory = sCommand.Substring(31, sCommand.Length - (31 + (iZ + iSumLen)));
 				}
 				catch
 				{
@@ -320,11 +320,11 @@ namespace PlclikeTM
 					return iRet;
 				}
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				// リストの数分Loopする
 				for (int g = 0; g < iCH; g++)
@@ -345,27 +345,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 
-					iRet = PutMemoryAddressBit(sTmp, iA6, iVal);
+					iRet = PutMemoryAddressBit(sTmp, iBitNo, iVal);
 
 					if (iRet != 0)
 					{
@@ -378,7 +378,7 @@ namespace PlclikeTM
 						string sAdr;
 						sDiv = sTmp.Substring(0, 1);
 						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iBitNo, iVal, null, null);
 					}
 				}
 
@@ -432,9 +432,9 @@ namespace PlclikeTM
 			string sTmpAdr = "";
 			string sTmpVal = "";
 			int iCH = 0;
-			int iZ = 0;
-			int iA1 = 0;
-			int iA5 = 0;
+			int iEolLen = 0;
+			int iSumLen = 0;
+			int iPos = 0;
 			int iVal = 0;
 
 			// 制御番号を記録
@@ -453,24 +453,24 @@ namespace PlclikeTM
 			if (sCommand.Substring(sCommand.Length - 1, 1) == "\n")
 			{
 				// 最後の文字が「0x0A」(改行：\n)だった場合
-				iZ++;
+				iEolLen++;
 				if (sCommand.Substring(sCommand.Length - 2, 1) == "\r")
 				{
 					// 最後の上から2文字目が「0x0D」(改行：\r)だった場合
-					iZ++;
+					iEolLen++;
 				}
 			}
 			else if (sCommand.Substring(sCommand.Length - 1, 1) == "\r")
 			{
 				// 最後の文字が「0x0D」(改行：\r)だった場合
-				iZ++;
+				iEolLen++;
 			}
 
 			// 通信相手先ノード番号
 			if (cMst.MstTransfer.CommandModeFlag == 1)
 			{
 				// クライアントモード(5C/7Cプロトコル)固定値
-				iA1 = 2;
+				iSumLen = 2;
 			}
 
 			// 「Sub の先頭アドレス」を取得　(バイナリコード(4 桁) 00H - 09H)
@@ -482,9 +482,9 @@ namespace PlclikeTM
 			{
 				// 【一括読出し(ワードランダム)】⇒【デバイスコードが"*"なしの場合】
 				// デバイスワード点数
-				iA5 = 25;
+				iPos = 25;
 				sTmp = sCommand.Substring(25, 2);
-				// 最初に書き込むデバイスのオフセット(デバイスの分を、A5から引くとデバイス番号になる)
+				// 最初に書き込むデバイスのオフセット(デバイスの分を、iPosから引くとデバイス番号になる)
 				iVal = cCommon.ConvStringToNumber(sTmp);
 				if (iVal >= 1)
 				{
@@ -494,14 +494,14 @@ namespace PlclikeTM
 					for (int g = 0; g < iVal; g++)
 					{
 						// １ダイヤルごとに8バイト分、ずらす
-						iA5 = 29 + (g * 8);
-						sTmp = sCommand.Substring(iA5, 2);
+						iPos = 29 + (g * 8);
+						sTmp = sCommand.Substring(iPos, 2);
 						if (sTmp.Substring(1, 1) == "*")
 						{
 							// 「xxxx*」⇒最初の１文字を使用
 							sTmp = sTmp.Substring(0, 1);
 						}
-						sTmpAdr = sCommand.Substring(iA5 + 2, 6);
+						sTmpAdr = sCommand.Substring(iPos + 2, 6);
 						iCH = 1;
 						sTmp += sTmpAdr;
 						sTmpVal = GetMemoryAddress(sTmp, iCH);
@@ -567,11 +567,11 @@ namespace PlclikeTM
 				sTmp += sTmpAdr;
 
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				sMemory = "";
 				// リストの数分Loopする
@@ -584,27 +584,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 					// 値を確認
-					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					iVal = this.GetMemoryAddressBit(sTmp, iBitNo);
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
@@ -637,7 +637,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iA1)));
+					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iEolLen + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -704,7 +704,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iZ + iA1)));
+					sMemory = sCommand.Substring(37, sCommand.Length - (37 + (iEolLen + iSumLen)));
 				}
 				catch
 				{
@@ -719,11 +719,11 @@ namespace PlclikeTM
 					return iRet;
 				}
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				// リストの数分Loopする
 				for (int g = 0; g < iCH; g++)
@@ -744,27 +744,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 
-					iRet = PutMemoryAddressBit(sTmp, iA6, iVal);
+					iRet = PutMemoryAddressBit(sTmp, iBitNo, iVal);
 
 					if (iRet != 0)
 					{
@@ -777,7 +777,7 @@ namespace PlclikeTM
 						string sAdr;
 						sDiv = sTmp.Substring(0, 1);
 						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iBitNo, iVal, null, null);
 					}
 				}
 
@@ -831,9 +831,9 @@ namespace PlclikeTM
 			string sTmpAdr = "";
 			string sTmpVal = "";
 			int iCH = 0;
-			int iZ = 0;
-			int iA1 = 0;
-			int iA5 = 0;
+			int iEolLen = 0;
+			int iSumLen = 0;
+			int iPos = 0;
 			int iVal = 0;
 
 			// 制御番号を記録
@@ -852,24 +852,24 @@ namespace PlclikeTM
 			if (sCommand.Substring(sCommand.Length - 1, 1) == "\n")
 			{
 				// 最後の文字が「0x0A」(改行：\n)だった場合
-				iZ++;
+				iEolLen++;
 				if (sCommand.Substring(sCommand.Length - 2, 1) == "\r")
 				{
 					// 最後の上から2文字目が「0x0D」(改行：\r)だった場合
-					iZ++;
+					iEolLen++;
 				}
 			}
 			else if (sCommand.Substring(sCommand.Length - 1, 1) == "\r")
 			{
 				// 最後の文字が「0x0D」(改行：\r)だった場合
-				iZ++;
+				iEolLen++;
 			}
 
 			// 通信相手先ノード番号
 			if (cMst.MstTransfer.CommandModeFlag == 1)
 			{
 				// クライアントモード(5C/7Cプロトコル)固定値
-				iA1 = 2;
+				iSumLen = 2;
 			}
 
 			// 「Sub の先頭アドレス」を取得　(バイナリコード(4 桁) 00H - 09H)
@@ -879,26 +879,26 @@ namespace PlclikeTM
 			{
 				// 【一括読出し(ワードランダム)】⇒【デバイスコードが"*"なしの場合】
 				// デバイスワード点数
-				iA5 = 12;
+				iPos = 12;
 				sTmp = sCommand.Substring(8, 2);
 				iVal = cCommon.ConvStringToNumber(sTmp);
 				if (iVal >= 1)
 				{
-					// 最初に書き込むデバイスのオフセット(デバイスの分を、A5から引くとデバイス番号になる)
+					// 最初に書き込むデバイスのオフセット(デバイスの分を、iPosから引くとデバイス番号になる)
 					// ワードデバイスを「バイトパック化」します。
 					// バイトパック化→Little Indian、nullを省略しない、先頭＋バイト数
 					sMemory = "";
 					for (int g = 0; g < iVal; g++)
 					{
 						// １ダイヤルごとに8バイト分、ずらす
-						iA5 = 12 + (g * 8);
-						sTmp = sCommand.Substring(iA5, 2);
+						iPos = 12 + (g * 8);
+						sTmp = sCommand.Substring(iPos, 2);
 						if (sTmp.Substring(1, 1) == "*")
 						{
 							// 「xxxx*」⇒最初の１文字を使用
 							sTmp = sTmp.Substring(0, 1);
 						}
-						sTmpAdr = sCommand.Substring(iA5 + 2, 6);
+						sTmpAdr = sCommand.Substring(iPos + 2, 6);
 						iCH = 1;
 						sTmp += sTmpAdr;
 						sTmpVal = GetMemoryAddress(sTmp, iCH);
@@ -962,11 +962,11 @@ namespace PlclikeTM
 				sTmp += sTmpAdr;
 
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				sMemory = "";
 				// リストの数分Loopする
@@ -979,27 +979,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 					// 値を確認
-					iVal = this.GetMemoryAddressBit(sTmp, iA6);
+					iVal = this.GetMemoryAddressBit(sTmp, iBitNo);
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
@@ -1032,7 +1032,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iA1)));
+					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iEolLen + iSumLen)));
 					iCH = sMemory.Length / 4;
 				}
 				catch
@@ -1097,7 +1097,7 @@ namespace PlclikeTM
 				// 値を記録する
 				try
 				{
-					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iZ + iA1)));
+					sMemory = sCommand.Substring(20, sCommand.Length - (20 + (iEolLen + iSumLen)));
 				}
 				catch
 				{
@@ -1112,11 +1112,11 @@ namespace PlclikeTM
 					return iRet;
 				}
 				// 先頭アドレスの番号を取得(10進のデバイスは10進)
-				int iA6 = GetDeviceNo(sTmp, sTmpAdr) % 16;
-				int iA7 = GetDeviceNo(sTmp, sTmpAdr) - iA6;
-				string sA7 = GetDeviceNoText(sTmp, iA7);
+				int iBitNo = GetDeviceNo(sTmp, sTmpAdr) % 16;
+				int iWordNo = GetDeviceNo(sTmp, sTmpAdr) - iBitNo;
+				string sWordNo = GetDeviceNoText(sTmp, iWordNo);
 				sTmp = sTmp.Substring(0, 1);
-				sTmp += sA7.PadLeft(4, '0');
+				sTmp += sWordNo.PadLeft(4, '0');
 
 				// リストの数分Loopする
 				for (int g = 0; g < iCH; g++)
@@ -1137,27 +1137,27 @@ namespace PlclikeTM
 						// ビット「繰上がり」判定
 						/////////////////////////
 						// 16に到達後のカウントアップ
-						if (iA6 + 1 >= 16)
+						if (iBitNo + 1 >= 16)
 						{
 							//  D0181.0
 							// 元にしていたアドレスが足りない時、繰上がりの計算を行う
-							iA6 = 0;
+							iBitNo = 0;
 							// 乗数
-							iA7 = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
+							iWordNo = GetDeviceNo(sTmp, sTmp.Substring(1, sTmp.Length - 1));
 							// 乗数の繰上げ(加算)
-							iA7 += 16;
-							sA7 = GetDeviceNoText(sTmp, iA7);
-							sTmp = sTmp.Substring(0, 1) + sA7.PadLeft(4, '0');
+							iWordNo += 16;
+							sWordNo = GetDeviceNoText(sTmp, iWordNo);
+							sTmp = sTmp.Substring(0, 1) + sWordNo.PadLeft(4, '0');
 						}
 						else
 						{
 							// D01
 							// １を加算
-							iA6++;
+							iBitNo++;
 						}
 					}
 
-					iRet = PutMemoryAddressBit(sTmp, iA6, iVal);
+					iRet = PutMemoryAddressBit(sTmp, iBitNo, iVal);
 
 					if (iRet != 0)
 					{
@@ -1170,7 +1170,7 @@ namespace PlclikeTM
 						string sAdr;
 						sDiv = sTmp.Substring(0, 1);
 						sAdr = sTmp.Substring(1, sTmp.Length - 1);
-						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iA6, iVal, null, null);
+						this.dgtTransferMemoryBit.BeginInvoke(this.cMst.SerialNo, sDiv, sAdr, iBitNo, iVal, null, null);
 					}
 				}
 
