@@ -27,11 +27,11 @@ namespace PlclikeTM
 			{
                 if (cMst.MstTransfer.NETMode == "TCP")
 				{
-					_ipaddr = System.Net.IPAddress.Parse(cMst.MstTransfer.NET_RCV_IPAdr.Trim());
+					_ipaddr = IPAddress.Parse(cMst.MstTransfer.NET_RCV_IPAdr.Trim());
 					_iPortNo = int.Parse(cMst.MstTransfer.NET_RCV_Port.Trim());
 					_ipep = new IPEndPoint(_ipaddr, _iPortNo);
 					
-					myListener = new System.Net.Sockets.TcpListener(_ipep);
+					myListener = new TcpListener(_ipep);
 					myListener.Start();
 					
 					ThreadStart ts = new ThreadStart(ServerThread);
@@ -328,7 +328,7 @@ namespace PlclikeTM
 		/// </summary>
 		private string GetMessageCheck(string sMsg)
 		{
-			System.Text.StringBuilder sMess = new System.Text.StringBuilder();
+			StringBuilder sMess = new StringBuilder();
 			string cRet = "";
 			
 			for (int i = 0; i <= sMsg.Length - 1; i++)
@@ -394,7 +394,7 @@ namespace PlclikeTM
 			}
 		}
 
-		int CheckRecvCmdCMODE(string sRecvCommand, ref string sSendCommand, ref string[] sCmd, Plclike.Libs.clsMstData sMst, string sMultiRcv, string sMultiSnd)
+		int CheckRecvCmdCMODE(string sRecvCommand, ref string sSendCommand, ref string[] sCmd, clsMstData sMst, string sMultiRcv, string sMultiSnd)
 		{
 			int iReturn = 0;
 			int cRet = -1;
@@ -616,7 +616,7 @@ namespace PlclikeTM
 			
 			return cRet;
 		}
-		int CheckRecvCmdFINS(string sRecvCommand, ref string sSendCommand, ref string[] sCmd, Plclike.Libs.clsMstData sMst)
+		int CheckRecvCmdFINS(string sRecvCommand, ref string sSendCommand, ref string[] sCmd, clsMstData sMst)
 		{
 			int cRet = -1;
 			
