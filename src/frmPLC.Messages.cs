@@ -41,15 +41,15 @@ namespace PlclikeTM
 				else
 				{
 					string sPortNo = cMst.MstTransfer.NET_RCV_Port;
-					int intSndPortNo = 0;
-					intSndPortNo = int.Parse(sPortNo);
+					int iRcvPortNo = 0;
+					iRcvPortNo = int.Parse(sPortNo);
 					// A UDP port of zero or less falls back to the last TCP port value held in
 					// _iPortNo.
-					if (intSndPortNo <= 0)
+					if (iRcvPortNo <= 0)
 					{
-						intSndPortNo = _iPortNo;
+						iRcvPortNo = _iPortNo;
 					}
-					_UDP = new UdpClient(intSndPortNo);
+					_UDP = new UdpClient(iRcvPortNo);
 					
 					//UDPオープン
 
@@ -138,7 +138,7 @@ namespace PlclikeTM
             int intLogMode = -1;
             string cRecvMess = sCommand;
 			//RecvMessageはCRで分断されているため、プログラム内で使用するMessageを作成する
-			string cSendMess = sCommand;
+			string sRecvLog = sCommand;
 			
 			string Command = "";
 			string Log = "";
@@ -159,7 +159,7 @@ namespace PlclikeTM
 				{
                     if (cMst.MstTransfer.LogMode >= 1)
 					{
-						Log = "[RCV]>" + cSendMess;
+						Log = "[RCV]>" + sRecvLog;
 						
 						DspLogPrint("", Log, 2);
 						intLogMode = 1;
@@ -169,7 +169,7 @@ namespace PlclikeTM
 				{
 					Log = ErrMsg;
 					DspLogPrint("", Log, 9);
-                    Log = "[RCV]>" + cSendMess;
+                    Log = "[RCV]>" + sRecvLog;
 					DspLogPrint("", Log, 2);
 
 					// This returns before sSendCommand is set, so the caller sends nothing.
@@ -179,7 +179,7 @@ namespace PlclikeTM
                 {
                     Log = ErrMsg;
                     DspLogPrint("", Log, 9);
-                    Log = "[RCV]>" + cSendMess;
+                    Log = "[RCV]>" + sRecvLog;
                     DspLogPrint("", Log, 2);
                 }
                 else if (intReturn == 2 || intReturn == 3)
@@ -191,7 +191,7 @@ namespace PlclikeTM
                 {
                     if (cMst.MstTransfer.LogMode == 2)
                     {
-                        Log = "[RCV]>" + cSendMess;
+                        Log = "[RCV]>" + sRecvLog;
                         DspLogPrint("", Log, 2);
                         intLogMode = 1;
                     }
@@ -203,7 +203,7 @@ namespace PlclikeTM
 			{
 				// The exception text replaces the echo copy, so the error branch below logs the
 				// message in place of the frame.
-				cSendMess = ex.Message;
+				sRecvLog = ex.Message;
 				intReturn = -4;
 			}
 			
@@ -234,9 +234,9 @@ namespace PlclikeTM
 				try
 				{
 					//Monitor1表示
-					Log = cSendMess;
+					Log = sRecvLog;
 					DspLogPrint("", Log, 9);
-                    Log = "[RCV]" + cSendMess;
+                    Log = "[RCV]" + sRecvLog;
 					DspLogPrint("", Log, 9);
 				}
 				catch
@@ -399,7 +399,7 @@ namespace PlclikeTM
 			int iReturn = 0;
 			int cRet = -1;
 			string sRCode = "";
-			string sData = "";
+			string sFCS = "";
 			
 			clsPLCCommand.clsOmron.SV_OMRON_MODE mode = clsPLCCommand.clsOmron.SV_OMRON_MODE.CMODE;
 			
@@ -586,11 +586,11 @@ namespace PlclikeTM
 				// The FCS sits just before the delimiter, so with a trailing "*" it starts 3
 				// characters from the end, and otherwise 2. For "@00RD0001AB*" (length 12), FCS =
 				// Substring(9, 2) = "AB".
-				sData = sRecvCommand.Substring(sRecvCommand.Length - iReturn, 2);
+				sFCS = sRecvCommand.Substring(sRecvCommand.Length - iReturn, 2);
 			}
 			catch
 			{
-				sData = "";
+				sFCS = "";
 			}
 			if (sMst.MstTransfer.CommandModeFlag == 1)
 			{
@@ -598,7 +598,7 @@ namespace PlclikeTM
 				// the data, and excludes the FCS and delimiter.
 				sRCode = sRecvCommand.Substring(0, sRecvCommand.Length - iReturn);
 				sRCode = _PLC.GetFCSCheck(sRCode);
-				if (sData != sRCode)
+				if (sFCS != sRCode)
 				{
 					sSendCommand = _PLC.MakeSendCmd(sCmd[0], sCmd[1], "13", mode);
 					ErrMsg = "FCSが不正です";
@@ -666,33 +666,33 @@ namespace PlclikeTM
 		private string ChkDeviceMode(string sDevice)
 		{
 			
-			string sDevNo = "";
-			string frm = "";
+			string sDevName = "";
+			string sMode = "";
 			
 			if (string.IsNullOrEmpty(sDevice))
 			{
-				return frm;
+				return sMode;
 			}
 			
 			if (sDevice.Length >= 2)
 			{
-				sDevNo = sDevice.Substring(0, 1);
+				sDevName = sDevice.Substring(0, 1);
 			}
 			else
 			{
-				sDevNo = sDevice;
+				sDevName = sDevice;
 			}
 			
 			for (int i = 0; i <= tControl2.TabPages.Count - 1; i++)
 			{
-				if (tControl2.TabPages[i].Text == sDevNo)
+				if (tControl2.TabPages[i].Text == sDevName)
 				{
-					frm = tControl2.TabPages[i].Tag.ToString();
+					sMode = tControl2.TabPages[i].Tag.ToString();
 					break;
 				}
 			}
 			
-			return frm;
+			return sMode;
 			
 		}
 
