@@ -474,16 +474,16 @@ namespace PlclikeTM
 
         /// <summary>
         /// Sets or clears one bit (iPoint 0 to 15) of a single word by reading it, changing the
-        /// bit, and writing it back. It returns -1 when sDat is not 0 or 1, when iPoint is out of
+        /// bit, and writing it back. It returns -1 when iBitValue is not 0 or 1, when iPoint is out of
         /// range, when the read fails, or when a conversion throws.
         /// </summary>
-        public int PutMemoryAddressBit(string sAdr, int iPoint, int sDat)
+        public int PutMemoryAddressBit(string sAdr, int iPoint, int iBitValue)
         {
             int iRtn   = -1;
             string str = "";
-            string ch  = "";
+            string sBits = "";
 
-            if (sDat < 0 || sDat > 1 )
+            if (iBitValue < 0 || iBitValue > 1 )
             {
                 return iRtn;
             }
@@ -502,7 +502,7 @@ namespace PlclikeTM
 
             try
             {
-                ch = "";
+                sBits = "";
                 str = cCommon.Conv16to2(str);
                 // The padding keeps the bit string at exactly 16 characters, so the index below
                 // matches the bit number.
@@ -513,15 +513,15 @@ namespace PlclikeTM
                 {
                     if (iPoint == k)
                     {
-                        ch += sDat.ToString();
+                        sBits += iBitValue.ToString();
                     }
                     else
                     {
-                        ch += str.Substring(k, 1);
+                        sBits += str.Substring(k, 1);
                     }
                 }
 
-                str = cCommon.Conv2to16(ch).ToUpper();
+                str = cCommon.Conv2to16(sBits).ToUpper();
                 // The value is padded back to four hex characters because the word writer refuses
                 // any length that is not a multiple of four.
                 str = str.PadLeft(4, '0');
@@ -543,7 +543,7 @@ namespace PlclikeTM
         /// </summary>
         private void MenuItemStart_Click(object sender, EventArgs e)
         {
-            int iRunning = 0;
+            int iVisible = 0;
             string strMessage = "";
 
             if (StartRun() == 0)
@@ -569,11 +569,11 @@ namespace PlclikeTM
                             // is shown again if StartRun hid it.
                             if (_LNK[i].Visible)
                             {
-                                iRunning = 1;
+                                iVisible = 1;
                             }
                             else
                             {
-                                iRunning = 0;
+                                iVisible = 0;
                             }
                             if (_LNK[i].StartRun() < 0)
                             {
@@ -582,7 +582,7 @@ namespace PlclikeTM
                                 MessageBox.Show(strMessage, "リンクユニット接続", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
-                            if (iRunning == 1 && !_LNK[i].Visible) { _LNK[i].Visible = true; }
+                            if (iVisible == 1 && !_LNK[i].Visible) { _LNK[i].Visible = true; }
                         }
                     }
                 }
@@ -878,7 +878,7 @@ namespace PlclikeTM
             // The address is sized to four characters before conversion.
             string strAdr = cCommon.CatStrLeft(sAdr, 4, '0');
 
-            string strTabIdx = tControl2.SelectedTab.Text;
+            string strTabText = tControl2.SelectedTab.Text;
 
             int iStart = 0;
             int iColumn = 0;
@@ -887,7 +887,7 @@ namespace PlclikeTM
 
             if (cMst.MakerNo == 1)
             {
-                switch (strTabIdx)
+                switch (strTabText)
                 {
                     case "D":
                         cDGT = cLst[0];
@@ -917,7 +917,7 @@ namespace PlclikeTM
             }
             else
             {
-                switch (strTabIdx)
+                switch (strTabText)
                 {
                     case "DM":
                         cDGT = cLst[0];
