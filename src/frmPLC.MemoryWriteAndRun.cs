@@ -654,14 +654,14 @@ namespace PlclikeTM
 
                         strMsgCode = cMsg.MessageCode(2000);
                         strMsg = cMsg.MessageString(2000, cMst.TransferName);
-                        DspLogPrint(strMsgCode, strMsg, 0);
+                        DspLogPrint(strMsgCode, strMsg, defLogNormal);
                         SetRecvLED(1); SetSendLED(1);
                     }
                     else
                     {
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, ErrMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
 
                         strMsg = "接続失敗";
                         strMsg += "\r\n" + ErrMsg;
@@ -679,7 +679,7 @@ namespace PlclikeTM
                         strMsg += "\r\n ユニットNoを設定してください";
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, strMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
                         MessageBox.Show(strMsg, strMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return iRtn;
                     }
@@ -690,7 +690,7 @@ namespace PlclikeTM
                         strMsg += "\r\n ユニットNo確認を有効にしてください";
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, strMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
                         MessageBox.Show(strMsg, strMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return iRtn;
                     }
@@ -706,7 +706,7 @@ namespace PlclikeTM
                     strMsg = strMsgTitle;
                     strMsgCode = cMsg.MessageCode(2000);
                     strMsg = cMsg.MessageString(2000, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
 
                     DspStatus();
                     SetRecvLED(1); SetSendLED(1);
@@ -724,14 +724,14 @@ namespace PlclikeTM
 
                         strMsgCode = cMsg.MessageCode(2000);
                         strMsg = cMsg.MessageString(2000, cMst.TransferName);
-                        DspLogPrint(strMsgCode, strMsg, 0);
+                        DspLogPrint(strMsgCode, strMsg, defLogNormal);
                         SetRecvLED(1); SetSendLED(1);
                     }
                     else
                     {
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, ErrMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
 
                         strMsg = "接続失敗";
                         strMsg += "\r\n" + ErrMsg;
@@ -752,7 +752,7 @@ namespace PlclikeTM
                 ErrMsg = exp.Message;
                 strMsgCode = cMsg.MessageCode(9000);
                 strMsg = cMsg.MessageString(9000, ErrMsg);
-                DspLogPrint(strMsgCode, strMsg, 9);
+                DspLogPrint(strMsgCode, strMsg, defLogError);
                 if (cLicenseFlag == 0)
                 {
                     SetLicenseTime(0);
@@ -786,7 +786,7 @@ namespace PlclikeTM
                     {
                         strMsgCode = cMsg.MessageCode(2003);
                         strMsg = cMsg.MessageString(2003, cMst.TransferName);
-                        DspLogPrint(strMsgCode, strMsg, 3);
+                        DspLogPrint(strMsgCode, strMsg, defLogWarning);
 
                         strMsg = "通信停止に失敗しました！！";
                         strMsg = strMsg + "\r\n ERR [" + ErrNo + "]";
@@ -796,7 +796,7 @@ namespace PlclikeTM
                     }
                     strMsgCode = cMsg.MessageCode(2001);
                     strMsg = cMsg.MessageString(2001, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
                     cBootFlag = 0;
                     DspStatus();
                     SetRecvLED(0); SetSendLED(0);
@@ -812,7 +812,7 @@ namespace PlclikeTM
 
                     strMsgCode = cMsg.MessageCode(2001);
                     strMsg = cMsg.MessageString(2001, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
                     cBootFlag = 0;
                     cLinkFlag = 0;
                     DspStatus();
@@ -827,7 +827,7 @@ namespace PlclikeTM
                     SerialClose();
                     strMsgCode = cMsg.MessageCode(2001);
                     strMsg = cMsg.MessageString(2001, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
                     cBootFlag = 0;
                     DspStatus();
                     SetRecvLED(0); SetSendLED(0);
@@ -846,7 +846,7 @@ namespace PlclikeTM
 
                 strMsgCode = cMsg.MessageCode(9000);
                 strMsg = cMsg.MessageString(9000, ErrMsg);
-                DspLogPrint(strMsgCode, strMsg, 9);
+                DspLogPrint(strMsgCode, strMsg, defLogError);
                 if (cLicenseFlag == 0)
                 {
                     SetLicenseTime(0);
@@ -1373,31 +1373,31 @@ namespace PlclikeTM
             if (cDGTFrom == null)
             {
                 strOutput = "コピー元の情報が正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (cDGTTo == null)
             {
                 strOutput = "コピー先の情報が正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (string.IsNullOrEmpty(strFrom))
             {
                 strOutput = "コピー元の開始アドレスが正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (string.IsNullOrEmpty(strFromCh))
             {
                 strOutput = "コピー元のコピーチャネル数が正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (string.IsNullOrEmpty(strTo))
             {
                 strOutput = "コピー先の開始アドレスが正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
 
@@ -1411,7 +1411,7 @@ namespace PlclikeTM
             if (iToStart < 0 || iToStart / 10 >= cDGTTo.Rows.Count - 1)
             {
                 strOutput = "コピー先の開始アドレスが正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
 
@@ -1420,7 +1420,7 @@ namespace PlclikeTM
             if (iChMax01 <= 0)
             {
                 strOutput = "コピーするチャネル数が指定されていないか、不正な値です！[" + strFromCh + "]";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             int iChCnt01 = iChMax01;
@@ -1470,13 +1470,13 @@ namespace PlclikeTM
                     Clipboard.SetDataObject(cDGTFrom.GetClipboardContent());
 
                     strOutput = "MEMORY COPY "+ strFromDevice + ":" + strFrom + " - " +strFromCh+"->"+ strToDevice + ":"+strTo;
-                    DspLogPrint("", strOutput, 0);
+                    DspLogPrint("", strOutput, defLogNormal);
                 }
                 catch (System.Runtime.InteropServices.ExternalException)
                 {
                     strMsgCode = cMsg.MessageCode(9000);
                     strOutput = cMsg.MessageString(9000, "The Clipboard could not be accessed. Please try again.");
-                    DspLogPrint(strMsgCode, strOutput, 9);
+                    DspLogPrint(strMsgCode, strOutput, defLogError);
                     cDGTFrom.MultiSelect = false;
                     return;
                 }
@@ -1485,7 +1485,7 @@ namespace PlclikeTM
             else
             {
                 strOutput = "コピーできる範囲が設定されませんでした";
-                DspLogPrint("", strOutput, 9);
+                DspLogPrint("", strOutput, defLogError);
                 cDGTFrom.MultiSelect = false;
                 return;
             }
@@ -1573,13 +1573,13 @@ namespace PlclikeTM
             {
                 strMsgCode = cMsg.MessageCode(9000);
                 strOutput = cMsg.MessageString(9000, "The Clipboard could not be accessed. Please try again.");
-                DspLogPrint(strMsgCode, strOutput, 9);
+                DspLogPrint(strMsgCode, strOutput, defLogError);
             }
             catch (Exception exp)
             {
                 strMsgCode = cMsg.MessageCode(9000);
                 strOutput = cMsg.MessageString(9000, exp.Message);
-                DspLogPrint(strMsgCode, strOutput, 9);
+                DspLogPrint(strMsgCode, strOutput, defLogError);
             }
 
 
@@ -1659,12 +1659,12 @@ namespace PlclikeTM
             if (iRtn == 0)
             {
                 strLogTitle = strDevice + "メモリをクリアしました";
-                DspLogPrint("", strLogTitle, 0);
+                DspLogPrint("", strLogTitle, defLogNormal);
             }
             else
             {
                 strLogTitle = strDevice + "メモリをクリアに失敗しました！[" + ErrMsg + "]";
-                DspLogPrint("", strLogTitle, 9);
+                DspLogPrint("", strLogTitle, defLogError);
             }
         }
     }

@@ -168,7 +168,7 @@ namespace PlclikeTM
 				else if (intReturn == -1)
 				{
 					Log = ErrMsg;
-					DspLogPrint("", Log, 9);
+					DspLogPrint("", Log, defLogError);
                     Log = "[RCV]>" + sRecvLog;
 					DspLogPrint("", Log, 2);
 
@@ -178,14 +178,14 @@ namespace PlclikeTM
                 else if (intReturn == -2 || intReturn == -3)
                 {
                     Log = ErrMsg;
-                    DspLogPrint("", Log, 9);
+                    DspLogPrint("", Log, defLogError);
                     Log = "[RCV]>" + sRecvLog;
                     DspLogPrint("", Log, 2);
                 }
                 else if (intReturn == 2 || intReturn == 3)
                 {
                     Log = ErrMsg;
-                    DspLogPrint("", Log, 9);
+                    DspLogPrint("", Log, defLogError);
                 }
                 else
                 {
@@ -235,9 +235,9 @@ namespace PlclikeTM
 				{
 					//Monitor1表示
 					Log = sRecvLog;
-					DspLogPrint("", Log, 9);
+					DspLogPrint("", Log, defLogError);
                     Log = "[RCV]" + sRecvLog;
-					DspLogPrint("", Log, 9);
+					DspLogPrint("", Log, defLogError);
 				}
 				catch
 				{
