@@ -474,16 +474,16 @@ namespace PlclikeTM
 
         /// <summary>
         /// Sets or clears one bit (iPoint 0 to 15) of a single word by reading it, changing the
-        /// bit, and writing it back. It returns -1 when sDat is not 0 or 1, when iPoint is out of
+        /// bit, and writing it back. It returns -1 when iBitValue is not 0 or 1, when iPoint is out of
         /// range, when the read fails, or when a conversion throws.
         /// </summary>
-        public int PutMemoryAddressBit(string sAdr, int iPoint, int sDat)
+        public int PutMemoryAddressBit(string sAdr, int iPoint, int iBitValue)
         {
             int iRtn   = -1;
             string str = "";
-            string ch  = "";
+            string sBits = "";
 
-            if (sDat < 0 || sDat > 1 )
+            if (iBitValue < 0 || iBitValue > 1 )
             {
                 return iRtn;
             }
@@ -502,7 +502,7 @@ namespace PlclikeTM
 
             try
             {
-                ch = "";
+                sBits = "";
                 str = cCommon.Conv16to2(str);
                 // The padding keeps the bit string at exactly 16 characters, so the index below
                 // matches the bit number.
@@ -513,15 +513,15 @@ namespace PlclikeTM
                 {
                     if (iPoint == k)
                     {
-                        ch += sDat.ToString();
+                        sBits += iBitValue.ToString();
                     }
                     else
                     {
-                        ch += str.Substring(k, 1);
+                        sBits += str.Substring(k, 1);
                     }
                 }
 
-                str = cCommon.Conv2to16(ch).ToUpper();
+                str = cCommon.Conv2to16(sBits).ToUpper();
                 // The value is padded back to four hex characters because the word writer refuses
                 // any length that is not a multiple of four.
                 str = str.PadLeft(4, '0');
@@ -543,7 +543,7 @@ namespace PlclikeTM
         /// </summary>
         private void MenuItemStart_Click(object sender, EventArgs e)
         {
-            int iRunning = 0;
+            int iVisible = 0;
             string strMessage = "";
 
             if (StartRun() == 0)
@@ -569,11 +569,11 @@ namespace PlclikeTM
                             // is shown again if StartRun hid it.
                             if (_LNK[i].Visible)
                             {
-                                iRunning = 1;
+                                iVisible = 1;
                             }
                             else
                             {
-                                iRunning = 0;
+                                iVisible = 0;
                             }
                             if (_LNK[i].StartRun() < 0)
                             {
@@ -582,7 +582,7 @@ namespace PlclikeTM
                                 MessageBox.Show(strMessage, "リンクユニット接続", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
                             }
-                            if (iRunning == 1 && !_LNK[i].Visible) { _LNK[i].Visible = true; }
+                            if (iVisible == 1 && !_LNK[i].Visible) { _LNK[i].Visible = true; }
                         }
                     }
                 }
@@ -654,14 +654,14 @@ namespace PlclikeTM
 
                         strMsgCode = cMsg.MessageCode(2000);
                         strMsg = cMsg.MessageString(2000, cMst.TransferName);
-                        DspLogPrint(strMsgCode, strMsg, 0);
+                        DspLogPrint(strMsgCode, strMsg, defLogNormal);
                         SetRecvLED(1); SetSendLED(1);
                     }
                     else
                     {
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, ErrMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
 
                         strMsg = "接続失敗";
                         strMsg += "\r\n" + ErrMsg;
@@ -679,7 +679,7 @@ namespace PlclikeTM
                         strMsg += "\r\n ユニットNoを設定してください";
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, strMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
                         MessageBox.Show(strMsg, strMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return iRtn;
                     }
@@ -690,7 +690,7 @@ namespace PlclikeTM
                         strMsg += "\r\n ユニットNo確認を有効にしてください";
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, strMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
                         MessageBox.Show(strMsg, strMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return iRtn;
                     }
@@ -706,7 +706,7 @@ namespace PlclikeTM
                     strMsg = strMsgTitle;
                     strMsgCode = cMsg.MessageCode(2000);
                     strMsg = cMsg.MessageString(2000, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
 
                     DspStatus();
                     SetRecvLED(1); SetSendLED(1);
@@ -724,14 +724,14 @@ namespace PlclikeTM
 
                         strMsgCode = cMsg.MessageCode(2000);
                         strMsg = cMsg.MessageString(2000, cMst.TransferName);
-                        DspLogPrint(strMsgCode, strMsg, 0);
+                        DspLogPrint(strMsgCode, strMsg, defLogNormal);
                         SetRecvLED(1); SetSendLED(1);
                     }
                     else
                     {
                         strMsgCode = cMsg.MessageCode(2002);
                         strMsg = cMsg.MessageString(2002, ErrMsg);
-                        DspLogPrint(strMsgCode, strMsg, 9);
+                        DspLogPrint(strMsgCode, strMsg, defLogError);
 
                         strMsg = "接続失敗";
                         strMsg += "\r\n" + ErrMsg;
@@ -752,7 +752,7 @@ namespace PlclikeTM
                 ErrMsg = exp.Message;
                 strMsgCode = cMsg.MessageCode(9000);
                 strMsg = cMsg.MessageString(9000, ErrMsg);
-                DspLogPrint(strMsgCode, strMsg, 9);
+                DspLogPrint(strMsgCode, strMsg, defLogError);
                 if (cLicenseFlag == 0)
                 {
                     SetLicenseTime(0);
@@ -786,7 +786,7 @@ namespace PlclikeTM
                     {
                         strMsgCode = cMsg.MessageCode(2003);
                         strMsg = cMsg.MessageString(2003, cMst.TransferName);
-                        DspLogPrint(strMsgCode, strMsg, 3);
+                        DspLogPrint(strMsgCode, strMsg, defLogWarning);
 
                         strMsg = "通信停止に失敗しました！！";
                         strMsg = strMsg + "\r\n ERR [" + ErrNo + "]";
@@ -796,7 +796,7 @@ namespace PlclikeTM
                     }
                     strMsgCode = cMsg.MessageCode(2001);
                     strMsg = cMsg.MessageString(2001, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
                     cBootFlag = 0;
                     DspStatus();
                     SetRecvLED(0); SetSendLED(0);
@@ -812,7 +812,7 @@ namespace PlclikeTM
 
                     strMsgCode = cMsg.MessageCode(2001);
                     strMsg = cMsg.MessageString(2001, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
                     cBootFlag = 0;
                     cLinkFlag = 0;
                     DspStatus();
@@ -827,7 +827,7 @@ namespace PlclikeTM
                     SerialClose();
                     strMsgCode = cMsg.MessageCode(2001);
                     strMsg = cMsg.MessageString(2001, cMst.TransferName);
-                    DspLogPrint(strMsgCode, strMsg, 0);
+                    DspLogPrint(strMsgCode, strMsg, defLogNormal);
                     cBootFlag = 0;
                     DspStatus();
                     SetRecvLED(0); SetSendLED(0);
@@ -846,7 +846,7 @@ namespace PlclikeTM
 
                 strMsgCode = cMsg.MessageCode(9000);
                 strMsg = cMsg.MessageString(9000, ErrMsg);
-                DspLogPrint(strMsgCode, strMsg, 9);
+                DspLogPrint(strMsgCode, strMsg, defLogError);
                 if (cLicenseFlag == 0)
                 {
                     SetLicenseTime(0);
@@ -878,7 +878,7 @@ namespace PlclikeTM
             // The address is sized to four characters before conversion.
             string strAdr = cCommon.CatStrLeft(sAdr, 4, '0');
 
-            string strTabIdx = tControl2.SelectedTab.Text;
+            string strTabText = tControl2.SelectedTab.Text;
 
             int iStart = 0;
             int iColumn = 0;
@@ -887,7 +887,7 @@ namespace PlclikeTM
 
             if (cMst.MakerNo == 1)
             {
-                switch (strTabIdx)
+                switch (strTabText)
                 {
                     case "D":
                         cDGT = cLst[0];
@@ -917,7 +917,7 @@ namespace PlclikeTM
             }
             else
             {
-                switch (strTabIdx)
+                switch (strTabText)
                 {
                     case "DM":
                         cDGT = cLst[0];
@@ -1373,31 +1373,31 @@ namespace PlclikeTM
             if (cDGTFrom == null)
             {
                 strOutput = "コピー元の情報が正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (cDGTTo == null)
             {
                 strOutput = "コピー先の情報が正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (string.IsNullOrEmpty(strFrom))
             {
                 strOutput = "コピー元の開始アドレスが正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (string.IsNullOrEmpty(strFromCh))
             {
                 strOutput = "コピー元のコピーチャネル数が正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             if (string.IsNullOrEmpty(strTo))
             {
                 strOutput = "コピー先の開始アドレスが正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
 
@@ -1411,7 +1411,7 @@ namespace PlclikeTM
             if (iToStart < 0 || iToStart / 10 >= cDGTTo.Rows.Count - 1)
             {
                 strOutput = "コピー先の開始アドレスが正しくありません！";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
 
@@ -1420,7 +1420,7 @@ namespace PlclikeTM
             if (iChMax01 <= 0)
             {
                 strOutput = "コピーするチャネル数が指定されていないか、不正な値です！[" + strFromCh + "]";
-                DspLogPrint("", strOutput, 3);
+                DspLogPrint("", strOutput, defLogWarning);
                 return;
             }
             int iChCnt01 = iChMax01;
@@ -1470,13 +1470,13 @@ namespace PlclikeTM
                     Clipboard.SetDataObject(cDGTFrom.GetClipboardContent());
 
                     strOutput = "MEMORY COPY "+ strFromDevice + ":" + strFrom + " - " +strFromCh+"->"+ strToDevice + ":"+strTo;
-                    DspLogPrint("", strOutput, 0);
+                    DspLogPrint("", strOutput, defLogNormal);
                 }
                 catch (System.Runtime.InteropServices.ExternalException)
                 {
                     strMsgCode = cMsg.MessageCode(9000);
                     strOutput = cMsg.MessageString(9000, "The Clipboard could not be accessed. Please try again.");
-                    DspLogPrint(strMsgCode, strOutput, 9);
+                    DspLogPrint(strMsgCode, strOutput, defLogError);
                     cDGTFrom.MultiSelect = false;
                     return;
                 }
@@ -1485,7 +1485,7 @@ namespace PlclikeTM
             else
             {
                 strOutput = "コピーできる範囲が設定されませんでした";
-                DspLogPrint("", strOutput, 9);
+                DspLogPrint("", strOutput, defLogError);
                 cDGTFrom.MultiSelect = false;
                 return;
             }
@@ -1573,13 +1573,13 @@ namespace PlclikeTM
             {
                 strMsgCode = cMsg.MessageCode(9000);
                 strOutput = cMsg.MessageString(9000, "The Clipboard could not be accessed. Please try again.");
-                DspLogPrint(strMsgCode, strOutput, 9);
+                DspLogPrint(strMsgCode, strOutput, defLogError);
             }
             catch (Exception exp)
             {
                 strMsgCode = cMsg.MessageCode(9000);
                 strOutput = cMsg.MessageString(9000, exp.Message);
-                DspLogPrint(strMsgCode, strOutput, 9);
+                DspLogPrint(strMsgCode, strOutput, defLogError);
             }
 
 
@@ -1659,12 +1659,12 @@ namespace PlclikeTM
             if (iRtn == 0)
             {
                 strLogTitle = strDevice + "メモリをクリアしました";
-                DspLogPrint("", strLogTitle, 0);
+                DspLogPrint("", strLogTitle, defLogNormal);
             }
             else
             {
                 strLogTitle = strDevice + "メモリをクリアに失敗しました！[" + ErrMsg + "]";
-                DspLogPrint("", strLogTitle, 9);
+                DspLogPrint("", strLogTitle, defLogError);
             }
         }
     }
