@@ -1819,15 +1819,15 @@ namespace PlclikeTM
         private void MenuItemConfigModeUnit_Click(object sender, EventArgs e)
         {
             //戻り値用
-            int iRtn = 0;
+            int iNewForm = 0;
             //ユーザー入力用
-            int iVal = 0;
+            int iLinkNo = 0;
             //ループ処理用
-            int iLoop = 0;
+            int iLinkIndex = 0;
             //リンクユニットで記載されている設備数
-            int iLoops = 0;
+            int iLinkCount = 0;
             //戻り値用
-            int iRet = -1;
+            int iTransferNo = -1;
 
             //接続モード変数定義
             string sHED_MachineNo = "";
@@ -1841,93 +1841,93 @@ namespace PlclikeTM
             // cast throws for any other sender type.
             ToolStripMenuItem toolMnu = (ToolStripMenuItem)sender;
             //各設備の設定データをロードする
-            iVal = this.GetToolMenuToLinkNo(toolMnu);
+            iLinkNo = this.GetToolMenuToLinkNo(toolMnu);
             //リンクユニットのメニュー読込が失敗していたら見送る
-            if (iVal < 0)
+            if (iLinkNo < 0)
             {
                 //文字列取得が失敗しているので終了する
                 return;
             }
 
             //全データを配列化したリンクの設備数
-            iLoops = this.cMst.MstUnitLinks.UnitNo.Length;
+            iLinkCount = this.cMst.MstUnitLinks.UnitNo.Length;
 
             //基本接続先データを保持
             sHED_MachineNo = this.cMst.MstTransfer.HED_MachineNo;
             //基本シリアルポート設定を保持
-            iRet = this.cMst.TracsferNo;
+            iTransferNo = this.cMst.TracsferNo;
             //リンクユニットプログラムから取ってきた設備のデータを取得
-            sLinkUnitNo = this.cMst.MstUnitLinks.UnitNo[iVal - 1];
+            sLinkUnitNo = this.cMst.MstUnitLinks.UnitNo[iLinkNo - 1];
             //リンクユニットプログラムから取ってきたコメントを取得
-            sLinkUnitComment = this.cMst.MstUnitLinks.LinkComment[iVal - 1];
+            sLinkUnitComment = this.cMst.MstUnitLinks.LinkComment[iLinkNo - 1];
 
             //リンク設備を使用しない False之時 設定データにそって、コネクトを行う
             //リンク設備を使用する True之時、リンクプログラムでコネクトデータを行う
-            blLinkConnect = this.cMst.MstUnitLinks.LinkConnect[iVal - 1];
+            blLinkConnect = this.cMst.MstUnitLinks.LinkConnect[iLinkNo - 1];
 
             //配列化したフォームLNKに一つづつ内容を挿入
             //配列化フォームの定義
             if (this._LNK == null)
             {
                 //未定義なので、定義を行う
-                this._LNK = new frmPLC[iLoops];
-                iRtn = 1;
+                this._LNK = new frmPLC[iLinkCount];
+                iNewForm = 1;
             }
             else
             {
                 //定義している道程配列を確認
 
                 //配列設置数確認
-                if (this._LNK.Length < iLoops)
+                if (this._LNK.Length < iLinkCount)
                 {
                     //取得データで設備数が異なる場合
                     //作り直す前に旧フォームを閉じる
                     foreach (frmPLC wLnk in this._LNK) { if (wLnk != null) { wLnk.SetFormClosingFlag(1); wLnk.Close(); } }
-                    this._LNK = new frmPLC[iLoops];
-                    iRtn = 1;
+                    this._LNK = new frmPLC[iLinkCount];
+                    iNewForm = 1;
                 }
             }
 
             //設定しているリンクユニットの番号と、今回起動を押す番号を合致させる
-            iLoop = iVal - 1;
+            iLinkIndex = iLinkNo - 1;
             // A window whose handle was never created or has been destroyed (for example after it
             // was closed) cannot be shown again, so it is replaced with a new instance built from
             // the same link data.
-            if (this._LNK[iLoop] == null)
+            if (this._LNK[iLinkIndex] == null)
             {
                 //配列が未設定なので設定する
-                this._LNK[iLoop] = new frmPLC(sHED_MachineNo, iRet, sLinkUnitNo,
+                this._LNK[iLinkIndex] = new frmPLC(sHED_MachineNo, iTransferNo, sLinkUnitNo,
                                                 sLinkUnitComment, blLinkConnect, this.cMst);
-                iRtn = 1;
+                iNewForm = 1;
             }
-            else if (this._LNK[iLoop].IsHandleCreated == false)
+            else if (this._LNK[iLinkIndex].IsHandleCreated == false)
             {
                 //運動効果を失っているので設定しなおしておく
-                this._LNK[iLoop] = new frmPLC(sHED_MachineNo, iRet, sLinkUnitNo,
+                this._LNK[iLinkIndex] = new frmPLC(sHED_MachineNo, iTransferNo, sLinkUnitNo,
                                                 sLinkUnitComment, blLinkConnect, this.cMst);
-                iRtn = 1;
+                iNewForm = 1;
 
             }
 
             //初期起動のとき
-            if (iRtn == 1)
+            if (iNewForm == 1)
             {
                 // A new or recreated window runs the full startup (title, licence, logging,
                 // serial, layout, status) before it is shown; an existing window keeps its state
                 // and is only brought to the front.
-                this._LNK[iLoop].frmShowHide(1);
+                this._LNK[iLinkIndex].frmShowHide(1);
             }
 
-            if (this._LNK[iLoop].Visible == false)
+            if (this._LNK[iLinkIndex].Visible == false)
             {
-                this._LNK[iLoop].Visible = true;
-                this._LNK[iLoop].Activate();
+                this._LNK[iLinkIndex].Visible = true;
+                this._LNK[iLinkIndex].Activate();
             }
             else
             {
                 //記録から復活できないので、サイズを戻しアクティブにする
 
-                this._LNK[iLoop].Activate();
+                this._LNK[iLinkIndex].Activate();
             }
         }
 
