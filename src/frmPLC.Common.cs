@@ -1473,13 +1473,13 @@ namespace PlclikeTM
             else
             {
                 //コンボボックンボボックスから選択された機器に対応した記号を取得する
-                for (int iRet = 0; iRet < this.tControl2.TabCount; iRet++)
+                for (int iTab = 0; iTab < this.tControl2.TabCount; iTab++)
                 {
-                    if (this.tControl2.TabPages[iRet].Text == sDevice)
+                    if (this.tControl2.TabPages[iTab].Text == sDevice)
                     {
-                        if (this.tControl2.TabPages[iRet].Tag != null)
+                        if (this.tControl2.TabPages[iTab].Tag != null)
                         {
-                            sDevSybl = this.tControl2.TabPages[iRet].Tag.ToString();
+                            sDevSybl = this.tControl2.TabPages[iTab].Tag.ToString();
                             break;
                         }
                     }
@@ -1543,13 +1543,13 @@ namespace PlclikeTM
             else
             {
                 //コンボボックンボボックスから選択された機器に対応した記号を取得する
-                for (int iRet = 0; iRet < this.tControl2.TabCount; iRet++)
+                for (int iTab = 0; iTab < this.tControl2.TabCount; iTab++)
                 {
-                    if (this.tControl2.TabPages[iRet].Text == sDevice)
+                    if (this.tControl2.TabPages[iTab].Text == sDevice)
                     {
-                        if (this.tControl2.TabPages[iRet].Tag != null)
+                        if (this.tControl2.TabPages[iTab].Tag != null)
                         {
-                            sDevSybl = this.tControl2.TabPages[iRet].Tag.ToString();
+                            sDevSybl = this.tControl2.TabPages[iTab].Tag.ToString();
                             break;
                         }
                     }
@@ -1596,13 +1596,13 @@ namespace PlclikeTM
             else
             {
                 //コンボボックンボボックスから選択された機器に対応した記号を取得する
-                for (int iRet = 0; iRet < this.tControl2.TabCount; iRet++)
+                for (int iTab = 0; iTab < this.tControl2.TabCount; iTab++)
                 {
-                    if (this.tControl2.TabPages[iRet].Text == sDevice)
+                    if (this.tControl2.TabPages[iTab].Text == sDevice)
                     {
-                        if (this.tControl2.TabPages[iRet].Tag != null)
+                        if (this.tControl2.TabPages[iTab].Tag != null)
                         {
-                            sDevSybl = this.tControl2.TabPages[iRet].Tag.ToString();
+                            sDevSybl = this.tControl2.TabPages[iTab].Tag.ToString();
                             break;
                         }
                     }
