@@ -1398,9 +1398,9 @@ namespace PlclikeTM
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             //選択しているタブのテキストを取得（欄の名称になる）:選択タブと同じ名称でない欄指定が出来ないが恨まないでおく
             string sTabname = this.tControl2.SelectedTab.Text;
@@ -1420,12 +1420,12 @@ namespace PlclikeTM
                 //10進数で取得
                 iReval = cCommon.Conv16to10(this.txtJump.Text);
                 //16進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sTabname + "アドレス位置(16進数)の入力";
+                iDefaultValue = iReval;
+                sTitleName = sTabname + "アドレス位置(16進数)の入力";
                 // The upper bound 9999 is the same decimal value for hex and decimal input, so hex
                 // addresses can go up to 270F. The result is padded to four digits, for example
                 // 255 becomes "00FF".
-                if (InputHex(0, 9999, iFmin, sReval, out iReval) == 0)
+                if (InputHex(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtJump.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
                 }
@@ -1438,9 +1438,9 @@ namespace PlclikeTM
                     iReval = 0;
                 }
                 //10進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sTabname + "アドレス位置の入力";
-                if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sTabname + "アドレス位置の入力";
+                if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtJump.Text = iReval.ToString().PadLeft(4, '0');
                 }
@@ -1453,9 +1453,9 @@ namespace PlclikeTM
         private void toolStripLabel2_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             string sDevice = this.cmbDEV01.Text;
             string sDevSybl = "";
@@ -1493,9 +1493,9 @@ namespace PlclikeTM
                 iReval = cCommon.Conv16to10(this.txtCPY01.Text);
 
                 //16進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置(16進数)の入力";
-                if (InputHex(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置(16進数)の入力";
+                if (InputHex(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY01.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
                 }
@@ -1509,9 +1509,9 @@ namespace PlclikeTM
                 }
 
                 //10進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置の入力(コピー元)";
-                if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置の入力(コピー元)";
+                if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY01.Text = iReval.ToString().PadLeft(4, '0');
                 }
@@ -1526,9 +1526,9 @@ namespace PlclikeTM
         private void toolStripLabel3_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             string sDevice = this.cmbDEV01.Text;
             string sDevSybl = "";
@@ -1563,9 +1563,9 @@ namespace PlclikeTM
             }
 
             //10進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = sDevice + "コピー範囲の入力(コピー先)";
-            if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+            iDefaultValue = iReval;
+            sTitleName = sDevice + "コピー範囲の入力(コピー先)";
+            if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 this.txtCPY02.Text = iReval.ToString();
             }
@@ -1579,9 +1579,9 @@ namespace PlclikeTM
         {
             //全体変数 
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             string sDevice = this.cmbDEV02.Text;
             string sDevSybl = "";
@@ -1616,9 +1616,9 @@ namespace PlclikeTM
                 iReval = cCommon.Conv16to10(this.txtCPY03.Text);
 
                 //16進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置(16進数)の入力";
-                if (InputHex(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置(16進数)の入力";
+                if (InputHex(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY03.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
                 }
@@ -1632,9 +1632,9 @@ namespace PlclikeTM
                 }
 
                 //10進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置の入力(コピー先)";
-                if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置の入力(コピー先)";
+                if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY03.Text = iReval.ToString().PadLeft(4, '0');
                 }
@@ -1649,9 +1649,9 @@ namespace PlclikeTM
         private void btnDEC_INPUT_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             if (int.TryParse(this.txtMEM_10.Text, out iReval) == false)
             {
@@ -1659,11 +1659,11 @@ namespace PlclikeTM
             }
 
             //10進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = "設定値(10進数)の入力";
+            iDefaultValue = iReval;
+            sTitleName = "設定値(10進数)の入力";
             // The full int range is allowed for set values, because memory values may be negative
             // or larger than an address.
-            if (InputNumeric(int.MinValue, int.MaxValue, iFmin, sReval, out iReval) == 0)
+            if (InputNumeric(int.MinValue, int.MaxValue, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 this.txtMEM_10.Text = iReval.ToString();
             }
@@ -1676,17 +1676,17 @@ namespace PlclikeTM
         private void btnHEX_INPUT_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             //16進数で桁数あわせ
             iReval = cCommon.Conv16to10(this.txtMEM_16.Text);
 
             //16進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = "設定値(16進数)の入力";
-            if (InputHex(int.MinValue, int.MaxValue, iFmin, sReval, out iReval) == 0)
+            iDefaultValue = iReval;
+            sTitleName = "設定値(16進数)の入力";
+            if (InputHex(int.MinValue, int.MaxValue, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 // Four-digit padding only sets a minimum width, so values above FFFF or negative
                 // values still show all their hex digits.
@@ -1700,17 +1700,17 @@ namespace PlclikeTM
         private void btnVALUE_INPUT_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             //16進数で桁数あわせ
             iReval = cCommon.Conv16to10(this.txtMEM_SET.Text);
 
             //16進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = "設定値(16進数)の入力";
-            if (InputHex(int.MinValue, int.MaxValue, iFmin, sReval, out iReval) == 0)
+            iDefaultValue = iReval;
+            sTitleName = "設定値(16進数)の入力";
+            if (InputHex(int.MinValue, int.MaxValue, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 this.txtMEM_SET.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
             }
