@@ -1048,14 +1048,9 @@ namespace PlclikeTM
         /// <remarks></remarks>
         public int InputNumeric(int iDefaultValue, out int value)
         {
-            //戻り値用
-            int iRet = 0;
-
-            iRet = iDefaultValue;
-
             // The default range is 0..255. The form that receives the value decides whether the
             // default lies in that range.
-            return this.InputNumeric(0, 255, iRet, "", out value);
+            return this.InputNumeric(0, 255, iDefaultValue, "", out value);
         }
         #endregion
 
@@ -1118,11 +1113,7 @@ namespace PlclikeTM
         /// <remarks></remarks>
         public int InputHex(int iDefaultValue, out int value)
         {
-            //戻り値用
-            int iRet = 0;
-            iRet = iDefaultValue;
-
-            return this.InputHex(0, 255, iRet, "", out value);
+            return this.InputHex(0, 255, iDefaultValue, "", out value);
         }
 
         /// <summary>
@@ -1134,14 +1125,9 @@ namespace PlclikeTM
         /// <remarks></remarks> 
         public int InputHex(string sDefaultValue, out string value)
         {
-            //戻り値用
-            string sRet = "0";
-
-            sRet = sDefaultValue;
-
             // "0" to "FF" is the 0..255 range in hex; the bounds and default are turned into
             // integers before the dialog opens.
-            return this.InputHex("0", "FF", sRet, "", out value);
+            return this.InputHex("0", "FF", sDefaultValue, "", out value);
         }
         #endregion
 
@@ -1258,12 +1244,7 @@ namespace PlclikeTM
         /// <remarks></remarks>
         public int InputBin(int iDefaultValue, out int value)
         {
-            //戻り値用
-            int iRet = 0;
-
-            iRet = iDefaultValue;
-
-            return this.InputBin(0, 255, iRet, "", out value);
+            return this.InputBin(0, 255, iDefaultValue, "", out value);
         }
         /// <summary>
         /// 2進数の入力
@@ -1274,14 +1255,9 @@ namespace PlclikeTM
         /// <remarks></remarks> 
         public int InputBin(string sDefaultValue, out string value)
         {
-            //戻り値用
-            string sRet = "0";
-
-            sRet = sDefaultValue;
-
             // "11111111" is binary 255, so this default range matches the integer InputBin
             // overload.
-            return this.InputBin("0", "11111111", sRet, "", out value);
+            return this.InputBin("0", "11111111", sDefaultValue, "", out value);
         }
         #endregion
 
