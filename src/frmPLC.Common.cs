@@ -218,8 +218,7 @@ namespace PlclikeTM
             {
                 // Any failure to open the product page, such as no registered browser, is ignored
                 // so that the menu click cannot stop the program.
-                System.Diagnostics.Process p
-                                = System.Diagnostics.Process.Start(defProductPage);
+                Process.Start(defProductPage);
             }
             catch
             {

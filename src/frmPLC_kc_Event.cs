@@ -936,7 +936,7 @@ namespace PlclikeTM
                 try
                 {
                     //受信後の処理
-                    System.Net.IPEndPoint rep = null;
+                    IPEndPoint rep = null;
                     // Receive fills rep with the sender, which becomes the reply target below.
                     byte[] rcvBytes = _UDP.Receive(ref rep);
 

@@ -26,8 +26,7 @@ namespace PlclikeTM
         private void SetFormIcon(int iNo)
         {
             // iNo indexes imageList, and the bitmap there becomes the form icon.
-            System.Drawing.Icon _ic = System.Drawing.Icon.FromHandle((imageList.Images[iNo] as System.Drawing.Bitmap).GetHicon());
-            this.Icon = _ic;
+            this.Icon = Icon.FromHandle((imageList.Images[iNo] as Bitmap).GetHicon());
         }
 
         /// <summary>
