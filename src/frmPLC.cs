@@ -655,7 +655,7 @@ namespace PlclikeTM
         private string GetMem2to16Data()
         {
             // 表示更新
-            string iMem02 = "";
+            string sBits = "";
             // Position 0 of the string is bit 15, so the string reads most significant bit first.
             // For example, only bit 0 checked gives "0000000000000001".
             for (int iBit = 0; iBit < 16; iBit++)
@@ -663,74 +663,74 @@ namespace PlclikeTM
                 switch (iBit)
                 {
                     case 0:
-                        if (chkBit15.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit15.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 1:
-                        if (chkBit14.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit14.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 2:
-                        if (chkBit13.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit13.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 3:
-                        if (chkBit12.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit12.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 4:
-                        if (chkBit11.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit11.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 5:
-                        if (chkBit10.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit10.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 6:
-                        if (chkBit09.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit09.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 7:
-                        if (chkBit08.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit08.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 8:
-                        if (chkBit07.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit07.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 9:
-                        if (chkBit06.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit06.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 10:
-                        if (chkBit05.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit05.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 11:
-                        if (chkBit04.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit04.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 12:
-                        if (chkBit03.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit03.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 13:
-                        if (chkBit02.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit02.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 14:
-                        if (chkBit01.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit01.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                     case 15:
-                        if (chkBit00.Checked == true) { iMem02 += "1"; }
-                        else { iMem02 += "0"; }
+                        if (chkBit00.Checked == true) { sBits += "1"; }
+                        else { sBits += "0"; }
                         break;
                 }
             }
             // The hex result is uppercased and padded to 4 digits, for example binary 1010 gives
             // "A", which becomes "000A".
-            return (cCommon.Conv2to16(iMem02).ToUpper().PadLeft(4, '0'));
+            return (cCommon.Conv2to16(sBits).ToUpper().PadLeft(4, '0'));
         }
 
         // 10進 -> 16進

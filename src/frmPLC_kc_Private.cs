@@ -280,11 +280,11 @@ namespace PlclikeTM
             int iListmax = 0;
             int iListdel = 0;
             int iLevel = -1;
-            string dtTime = "";
+            string sTime = "";
             string sLevel = "";
 
             //画面メッセージ作成
-            dtTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " ";
+            sTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " ";
             // iMode picks the icon and label. 0 and unknown codes are info, and 9 maps to icon 7.
             // 7 and 8 leave iLevel at -1 and the label empty.
             switch (iMode)
@@ -338,7 +338,7 @@ namespace PlclikeTM
             iListno = 0;
             // The newest entry goes to index 0, and each entry is also written through
             // cLog.WriteLogLine.
-            lstLog.Items.Insert(0, dtTime);
+            lstLog.Items.Insert(0, sTime);
             //アイコン挿入
             lstLog.Items[iListno].ImageIndex = iLevel;
             lstLog.Items[iListno].SubItems.Add(sLevel);
