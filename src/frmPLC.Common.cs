@@ -218,8 +218,7 @@ namespace PlclikeTM
             {
                 // Any failure to open the product page, such as no registered browser, is ignored
                 // so that the menu click cannot stop the program.
-                System.Diagnostics.Process p
-                                = System.Diagnostics.Process.Start(defProductPage);
+                Process.Start(defProductPage);
             }
             catch
             {
@@ -1048,14 +1047,9 @@ namespace PlclikeTM
         /// <remarks></remarks>
         public int InputNumeric(int iDefaultValue, out int value)
         {
-            //戻り値用
-            int iRet = 0;
-
-            iRet = iDefaultValue;
-
             // The default range is 0..255. The form that receives the value decides whether the
             // default lies in that range.
-            return this.InputNumeric(0, 255, iRet, "", out value);
+            return this.InputNumeric(0, 255, iDefaultValue, "", out value);
         }
         #endregion
 
@@ -1118,11 +1112,7 @@ namespace PlclikeTM
         /// <remarks></remarks>
         public int InputHex(int iDefaultValue, out int value)
         {
-            //戻り値用
-            int iRet = 0;
-            iRet = iDefaultValue;
-
-            return this.InputHex(0, 255, iRet, "", out value);
+            return this.InputHex(0, 255, iDefaultValue, "", out value);
         }
 
         /// <summary>
@@ -1134,14 +1124,9 @@ namespace PlclikeTM
         /// <remarks></remarks> 
         public int InputHex(string sDefaultValue, out string value)
         {
-            //戻り値用
-            string sRet = "0";
-
-            sRet = sDefaultValue;
-
             // "0" to "FF" is the 0..255 range in hex; the bounds and default are turned into
             // integers before the dialog opens.
-            return this.InputHex("0", "FF", sRet, "", out value);
+            return this.InputHex("0", "FF", sDefaultValue, "", out value);
         }
         #endregion
 
@@ -1258,12 +1243,7 @@ namespace PlclikeTM
         /// <remarks></remarks>
         public int InputBin(int iDefaultValue, out int value)
         {
-            //戻り値用
-            int iRet = 0;
-
-            iRet = iDefaultValue;
-
-            return this.InputBin(0, 255, iRet, "", out value);
+            return this.InputBin(0, 255, iDefaultValue, "", out value);
         }
         /// <summary>
         /// 2進数の入力
@@ -1274,14 +1254,9 @@ namespace PlclikeTM
         /// <remarks></remarks> 
         public int InputBin(string sDefaultValue, out string value)
         {
-            //戻り値用
-            string sRet = "0";
-
-            sRet = sDefaultValue;
-
             // "11111111" is binary 255, so this default range matches the integer InputBin
             // overload.
-            return this.InputBin("0", "11111111", sRet, "", out value);
+            return this.InputBin("0", "11111111", sDefaultValue, "", out value);
         }
         #endregion
 
@@ -1398,9 +1373,9 @@ namespace PlclikeTM
         private void toolStripButton1_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             //選択しているタブのテキストを取得（欄の名称になる）:選択タブと同じ名称でない欄指定が出来ないが恨まないでおく
             string sTabname = this.tControl2.SelectedTab.Text;
@@ -1420,12 +1395,12 @@ namespace PlclikeTM
                 //10進数で取得
                 iReval = cCommon.Conv16to10(this.txtJump.Text);
                 //16進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sTabname + "アドレス位置(16進数)の入力";
+                iDefaultValue = iReval;
+                sTitleName = sTabname + "アドレス位置(16進数)の入力";
                 // The upper bound 9999 is the same decimal value for hex and decimal input, so hex
                 // addresses can go up to 270F. The result is padded to four digits, for example
                 // 255 becomes "00FF".
-                if (InputHex(0, 9999, iFmin, sReval, out iReval) == 0)
+                if (InputHex(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtJump.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
                 }
@@ -1438,9 +1413,9 @@ namespace PlclikeTM
                     iReval = 0;
                 }
                 //10進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sTabname + "アドレス位置の入力";
-                if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sTabname + "アドレス位置の入力";
+                if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtJump.Text = iReval.ToString().PadLeft(4, '0');
                 }
@@ -1453,9 +1428,9 @@ namespace PlclikeTM
         private void toolStripLabel2_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             string sDevice = this.cmbDEV01.Text;
             string sDevSybl = "";
@@ -1473,13 +1448,13 @@ namespace PlclikeTM
             else
             {
                 //コンボボックンボボックスから選択された機器に対応した記号を取得する
-                for (int iRet = 0; iRet < this.tControl2.TabCount; iRet++)
+                for (int iTab = 0; iTab < this.tControl2.TabCount; iTab++)
                 {
-                    if (this.tControl2.TabPages[iRet].Text == sDevice)
+                    if (this.tControl2.TabPages[iTab].Text == sDevice)
                     {
-                        if (this.tControl2.TabPages[iRet].Tag != null)
+                        if (this.tControl2.TabPages[iTab].Tag != null)
                         {
-                            sDevSybl = this.tControl2.TabPages[iRet].Tag.ToString();
+                            sDevSybl = this.tControl2.TabPages[iTab].Tag.ToString();
                             break;
                         }
                     }
@@ -1493,9 +1468,9 @@ namespace PlclikeTM
                 iReval = cCommon.Conv16to10(this.txtCPY01.Text);
 
                 //16進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置(16進数)の入力";
-                if (InputHex(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置(16進数)の入力";
+                if (InputHex(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY01.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
                 }
@@ -1509,9 +1484,9 @@ namespace PlclikeTM
                 }
 
                 //10進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置の入力(コピー元)";
-                if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置の入力(コピー元)";
+                if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY01.Text = iReval.ToString().PadLeft(4, '0');
                 }
@@ -1526,9 +1501,9 @@ namespace PlclikeTM
         private void toolStripLabel3_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             string sDevice = this.cmbDEV01.Text;
             string sDevSybl = "";
@@ -1543,13 +1518,13 @@ namespace PlclikeTM
             else
             {
                 //コンボボックンボボックスから選択された機器に対応した記号を取得する
-                for (int iRet = 0; iRet < this.tControl2.TabCount; iRet++)
+                for (int iTab = 0; iTab < this.tControl2.TabCount; iTab++)
                 {
-                    if (this.tControl2.TabPages[iRet].Text == sDevice)
+                    if (this.tControl2.TabPages[iTab].Text == sDevice)
                     {
-                        if (this.tControl2.TabPages[iRet].Tag != null)
+                        if (this.tControl2.TabPages[iTab].Tag != null)
                         {
-                            sDevSybl = this.tControl2.TabPages[iRet].Tag.ToString();
+                            sDevSybl = this.tControl2.TabPages[iTab].Tag.ToString();
                             break;
                         }
                     }
@@ -1563,9 +1538,9 @@ namespace PlclikeTM
             }
 
             //10進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = sDevice + "コピー範囲の入力(コピー先)";
-            if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+            iDefaultValue = iReval;
+            sTitleName = sDevice + "コピー範囲の入力(コピー先)";
+            if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 this.txtCPY02.Text = iReval.ToString();
             }
@@ -1579,9 +1554,9 @@ namespace PlclikeTM
         {
             //全体変数 
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             string sDevice = this.cmbDEV02.Text;
             string sDevSybl = "";
@@ -1596,13 +1571,13 @@ namespace PlclikeTM
             else
             {
                 //コンボボックンボボックスから選択された機器に対応した記号を取得する
-                for (int iRet = 0; iRet < this.tControl2.TabCount; iRet++)
+                for (int iTab = 0; iTab < this.tControl2.TabCount; iTab++)
                 {
-                    if (this.tControl2.TabPages[iRet].Text == sDevice)
+                    if (this.tControl2.TabPages[iTab].Text == sDevice)
                     {
-                        if (this.tControl2.TabPages[iRet].Tag != null)
+                        if (this.tControl2.TabPages[iTab].Tag != null)
                         {
-                            sDevSybl = this.tControl2.TabPages[iRet].Tag.ToString();
+                            sDevSybl = this.tControl2.TabPages[iTab].Tag.ToString();
                             break;
                         }
                     }
@@ -1616,9 +1591,9 @@ namespace PlclikeTM
                 iReval = cCommon.Conv16to10(this.txtCPY03.Text);
 
                 //16進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置(16進数)の入力";
-                if (InputHex(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置(16進数)の入力";
+                if (InputHex(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY03.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
                 }
@@ -1632,9 +1607,9 @@ namespace PlclikeTM
                 }
 
                 //10進数に変換を行うようにする
-                iFmin = iReval;
-                sReval = sDevice + "アドレス位置の入力(コピー先)";
-                if (InputNumeric(0, 9999, iFmin, sReval, out iReval) == 0)
+                iDefaultValue = iReval;
+                sTitleName = sDevice + "アドレス位置の入力(コピー先)";
+                if (InputNumeric(0, 9999, iDefaultValue, sTitleName, out iReval) == 0)
                 {
                     this.txtCPY03.Text = iReval.ToString().PadLeft(4, '0');
                 }
@@ -1649,9 +1624,9 @@ namespace PlclikeTM
         private void btnDEC_INPUT_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             if (int.TryParse(this.txtMEM_10.Text, out iReval) == false)
             {
@@ -1659,11 +1634,11 @@ namespace PlclikeTM
             }
 
             //10進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = "設定値(10進数)の入力";
+            iDefaultValue = iReval;
+            sTitleName = "設定値(10進数)の入力";
             // The full int range is allowed for set values, because memory values may be negative
             // or larger than an address.
-            if (InputNumeric(int.MinValue, int.MaxValue, iFmin, sReval, out iReval) == 0)
+            if (InputNumeric(int.MinValue, int.MaxValue, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 this.txtMEM_10.Text = iReval.ToString();
             }
@@ -1676,17 +1651,17 @@ namespace PlclikeTM
         private void btnHEX_INPUT_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             //16進数で桁数あわせ
             iReval = cCommon.Conv16to10(this.txtMEM_16.Text);
 
             //16進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = "設定値(16進数)の入力";
-            if (InputHex(int.MinValue, int.MaxValue, iFmin, sReval, out iReval) == 0)
+            iDefaultValue = iReval;
+            sTitleName = "設定値(16進数)の入力";
+            if (InputHex(int.MinValue, int.MaxValue, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 // Four-digit padding only sets a minimum width, so values above FFFF or negative
                 // values still show all their hex digits.
@@ -1700,17 +1675,17 @@ namespace PlclikeTM
         private void btnVALUE_INPUT_Click(object sender, EventArgs e)
         {
             int iReval = 0;
-            int iFmin = 0;
+            int iDefaultValue = 0;
             //値チェック結果ユーザー入力用
-            string sReval = "";
+            string sTitleName = "";
 
             //16進数で桁数あわせ
             iReval = cCommon.Conv16to10(this.txtMEM_SET.Text);
 
             //16進数に変換を行うようにする
-            iFmin = iReval;
-            sReval = "設定値(16進数)の入力";
-            if (InputHex(int.MinValue, int.MaxValue, iFmin, sReval, out iReval) == 0)
+            iDefaultValue = iReval;
+            sTitleName = "設定値(16進数)の入力";
+            if (InputHex(int.MinValue, int.MaxValue, iDefaultValue, sTitleName, out iReval) == 0)
             {
                 this.txtMEM_SET.Text = cCommon.Conv10to16(iReval).ToUpper().PadLeft(4, '0');
             }
@@ -1819,15 +1794,15 @@ namespace PlclikeTM
         private void MenuItemConfigModeUnit_Click(object sender, EventArgs e)
         {
             //戻り値用
-            int iRtn = 0;
+            int iNewForm = 0;
             //ユーザー入力用
-            int iVal = 0;
+            int iLinkNo = 0;
             //ループ処理用
-            int iLoop = 0;
+            int iLinkIndex = 0;
             //リンクユニットで記載されている設備数
-            int iLoops = 0;
+            int iLinkCount = 0;
             //戻り値用
-            int iRet = -1;
+            int iTransferNo = -1;
 
             //接続モード変数定義
             string sHED_MachineNo = "";
@@ -1841,93 +1816,93 @@ namespace PlclikeTM
             // cast throws for any other sender type.
             ToolStripMenuItem toolMnu = (ToolStripMenuItem)sender;
             //各設備の設定データをロードする
-            iVal = this.GetToolMenuToLinkNo(toolMnu);
+            iLinkNo = this.GetToolMenuToLinkNo(toolMnu);
             //リンクユニットのメニュー読込が失敗していたら見送る
-            if (iVal < 0)
+            if (iLinkNo < 0)
             {
                 //文字列取得が失敗しているので終了する
                 return;
             }
 
             //全データを配列化したリンクの設備数
-            iLoops = this.cMst.MstUnitLinks.UnitNo.Length;
+            iLinkCount = this.cMst.MstUnitLinks.UnitNo.Length;
 
             //基本接続先データを保持
             sHED_MachineNo = this.cMst.MstTransfer.HED_MachineNo;
             //基本シリアルポート設定を保持
-            iRet = this.cMst.TracsferNo;
+            iTransferNo = this.cMst.TracsferNo;
             //リンクユニットプログラムから取ってきた設備のデータを取得
-            sLinkUnitNo = this.cMst.MstUnitLinks.UnitNo[iVal - 1];
+            sLinkUnitNo = this.cMst.MstUnitLinks.UnitNo[iLinkNo - 1];
             //リンクユニットプログラムから取ってきたコメントを取得
-            sLinkUnitComment = this.cMst.MstUnitLinks.LinkComment[iVal - 1];
+            sLinkUnitComment = this.cMst.MstUnitLinks.LinkComment[iLinkNo - 1];
 
             //リンク設備を使用しない False之時 設定データにそって、コネクトを行う
             //リンク設備を使用する True之時、リンクプログラムでコネクトデータを行う
-            blLinkConnect = this.cMst.MstUnitLinks.LinkConnect[iVal - 1];
+            blLinkConnect = this.cMst.MstUnitLinks.LinkConnect[iLinkNo - 1];
 
             //配列化したフォームLNKに一つづつ内容を挿入
             //配列化フォームの定義
             if (this._LNK == null)
             {
                 //未定義なので、定義を行う
-                this._LNK = new frmPLC[iLoops];
-                iRtn = 1;
+                this._LNK = new frmPLC[iLinkCount];
+                iNewForm = 1;
             }
             else
             {
                 //定義している道程配列を確認
 
                 //配列設置数確認
-                if (this._LNK.Length < iLoops)
+                if (this._LNK.Length < iLinkCount)
                 {
                     //取得データで設備数が異なる場合
                     //作り直す前に旧フォームを閉じる
                     foreach (frmPLC wLnk in this._LNK) { if (wLnk != null) { wLnk.SetFormClosingFlag(1); wLnk.Close(); } }
-                    this._LNK = new frmPLC[iLoops];
-                    iRtn = 1;
+                    this._LNK = new frmPLC[iLinkCount];
+                    iNewForm = 1;
                 }
             }
 
             //設定しているリンクユニットの番号と、今回起動を押す番号を合致させる
-            iLoop = iVal - 1;
+            iLinkIndex = iLinkNo - 1;
             // A window whose handle was never created or has been destroyed (for example after it
             // was closed) cannot be shown again, so it is replaced with a new instance built from
             // the same link data.
-            if (this._LNK[iLoop] == null)
+            if (this._LNK[iLinkIndex] == null)
             {
                 //配列が未設定なので設定する
-                this._LNK[iLoop] = new frmPLC(sHED_MachineNo, iRet, sLinkUnitNo,
+                this._LNK[iLinkIndex] = new frmPLC(sHED_MachineNo, iTransferNo, sLinkUnitNo,
                                                 sLinkUnitComment, blLinkConnect, this.cMst);
-                iRtn = 1;
+                iNewForm = 1;
             }
-            else if (this._LNK[iLoop].IsHandleCreated == false)
+            else if (this._LNK[iLinkIndex].IsHandleCreated == false)
             {
                 //運動効果を失っているので設定しなおしておく
-                this._LNK[iLoop] = new frmPLC(sHED_MachineNo, iRet, sLinkUnitNo,
+                this._LNK[iLinkIndex] = new frmPLC(sHED_MachineNo, iTransferNo, sLinkUnitNo,
                                                 sLinkUnitComment, blLinkConnect, this.cMst);
-                iRtn = 1;
+                iNewForm = 1;
 
             }
 
             //初期起動のとき
-            if (iRtn == 1)
+            if (iNewForm == 1)
             {
                 // A new or recreated window runs the full startup (title, licence, logging,
                 // serial, layout, status) before it is shown; an existing window keeps its state
                 // and is only brought to the front.
-                this._LNK[iLoop].frmShowHide(1);
+                this._LNK[iLinkIndex].frmShowHide(1);
             }
 
-            if (this._LNK[iLoop].Visible == false)
+            if (this._LNK[iLinkIndex].Visible == false)
             {
-                this._LNK[iLoop].Visible = true;
-                this._LNK[iLoop].Activate();
+                this._LNK[iLinkIndex].Visible = true;
+                this._LNK[iLinkIndex].Activate();
             }
             else
             {
                 //記録から復活できないので、サイズを戻しアクティブにする
 
-                this._LNK[iLoop].Activate();
+                this._LNK[iLinkIndex].Activate();
             }
         }
 

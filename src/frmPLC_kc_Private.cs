@@ -26,8 +26,7 @@ namespace PlclikeTM
         private void SetFormIcon(int iNo)
         {
             // iNo indexes imageList, and the bitmap there becomes the form icon.
-            System.Drawing.Icon _ic = System.Drawing.Icon.FromHandle((imageList.Images[iNo] as System.Drawing.Bitmap).GetHicon());
-            this.Icon = _ic;
+            this.Icon = Icon.FromHandle((imageList.Images[iNo] as Bitmap).GetHicon());
         }
 
         /// <summary>
@@ -281,11 +280,11 @@ namespace PlclikeTM
             int iListmax = 0;
             int iListdel = 0;
             int iLevel = -1;
-            string dtTime = "";
+            string sTime = "";
             string sLevel = "";
 
             //画面メッセージ作成
-            dtTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " ";
+            sTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " ";
             // iMode picks the icon and label. 0 and unknown codes are info, and 9 maps to icon 7.
             // 7 and 8 leave iLevel at -1 and the label empty.
             switch (iMode)
@@ -339,7 +338,7 @@ namespace PlclikeTM
             iListno = 0;
             // The newest entry goes to index 0, and each entry is also written through
             // cLog.WriteLogLine.
-            lstLog.Items.Insert(0, dtTime);
+            lstLog.Items.Insert(0, sTime);
             //アイコン挿入
             lstLog.Items[iListno].ImageIndex = iLevel;
             lstLog.Items[iListno].SubItems.Add(sLevel);
