@@ -48,7 +48,7 @@ namespace PlclikeTM
                     // 接続数上限
                     sck.Close();
                     sMessage = "接続数の上限(" + myClient.GetLength(0).ToString() + ")を超えたため切断しました";
-                    DspLogPrint("", sMessage, 6);
+                    DspLogPrint("", sMessage, defLogAlert);
                     continue;
                 }
                 // 割当後に受信開始(応答先を myClient から引くため)
