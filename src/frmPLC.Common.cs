@@ -284,12 +284,12 @@ namespace PlclikeTM
 
             string sMsgCode = cMsg.MessageCode(1000);
             string sMsg = cMsg.MessageString(1000, Application.ProductVersion);
-            this.DspLogPrint(sMsgCode, sMsg, 0);
+            this.DspLogPrint(sMsgCode, sMsg, defLogNormal);
 
             //読み込んだ設定データのタイトル名を表示
             sMsgCode = "";
             sMsg = "タイトル名称：" + this.cMst.TitleName + " 種別：" + this.cMst.TransferName;
-            this.DspLogPrint(sMsgCode, sMsg, 0);
+            this.DspLogPrint(sMsgCode, sMsg, defLogNormal);
 
             if (this.cLicenseFlag == 0)
             {
@@ -1374,7 +1374,7 @@ namespace PlclikeTM
         {
             int iReval = 0;
             int iDefaultValue = 0;
-            //値チェック結果ユーザー入力用
+            //入力画面のタイトル
             string sTitleName = "";
 
             //選択しているタブのテキストを取得（欄の名称になる）:選択タブと同じ名称でない欄指定が出来ないが恨まないでおく
@@ -1429,7 +1429,7 @@ namespace PlclikeTM
         {
             int iReval = 0;
             int iDefaultValue = 0;
-            //値チェック結果ユーザー入力用
+            //入力画面のタイトル
             string sTitleName = "";
 
             string sDevice = this.cmbDEV01.Text;
@@ -1502,7 +1502,7 @@ namespace PlclikeTM
         {
             int iReval = 0;
             int iDefaultValue = 0;
-            //値チェック結果ユーザー入力用
+            //入力画面のタイトル
             string sTitleName = "";
 
             string sDevice = this.cmbDEV01.Text;
@@ -1555,7 +1555,7 @@ namespace PlclikeTM
             //全体変数 
             int iReval = 0;
             int iDefaultValue = 0;
-            //値チェック結果ユーザー入力用
+            //入力画面のタイトル
             string sTitleName = "";
 
             string sDevice = this.cmbDEV02.Text;
@@ -1625,7 +1625,7 @@ namespace PlclikeTM
         {
             int iReval = 0;
             int iDefaultValue = 0;
-            //値チェック結果ユーザー入力用
+            //入力画面のタイトル
             string sTitleName = "";
 
             if (int.TryParse(this.txtMEM_10.Text, out iReval) == false)
@@ -1652,7 +1652,7 @@ namespace PlclikeTM
         {
             int iReval = 0;
             int iDefaultValue = 0;
-            //値チェック結果ユーザー入力用
+            //入力画面のタイトル
             string sTitleName = "";
 
             //16進数で桁数あわせ
@@ -1676,7 +1676,7 @@ namespace PlclikeTM
         {
             int iReval = 0;
             int iDefaultValue = 0;
-            //値チェック結果ユーザー入力用
+            //入力画面のタイトル
             string sTitleName = "";
 
             //16進数で桁数あわせ
@@ -1793,15 +1793,15 @@ namespace PlclikeTM
         /// <param name="e"></param>
         private void MenuItemConfigModeUnit_Click(object sender, EventArgs e)
         {
-            //戻り値用
+            //画面を新たに作成したか
             int iNewForm = 0;
-            //ユーザー入力用
+            //リンク番号(1～)
             int iLinkNo = 0;
-            //ループ処理用
+            //リンク画面配列の位置
             int iLinkIndex = 0;
             //リンクユニットで記載されている設備数
             int iLinkCount = 0;
-            //戻り値用
+            //通信種別
             int iTransferNo = -1;
 
             //接続モード変数定義

@@ -522,9 +522,9 @@ namespace PlclikeTM
                             AutoEvent.Set();
                             m_sbRecvBuffer.Length = 0;
                             sMessage = sRcv;
-                            DspLogPrint("", sMessage, 1);
+                            DspLogPrint("", sMessage, defLogRecv);
                             sMessage = "指定されたデリミタを検出できませんでした Limit(" + iChkSize.ToString() + ")";
-                            DspLogPrint("", sMessage, 3);
+                            DspLogPrint("", sMessage, defLogWarning);
                             return;
                         }
                         if (m_sbRecvBuffer.ToString().Substring(m_sbRecvBuffer.ToString().Length - cMst.MstTransfer.COMNewLine.Length, cMst.MstTransfer.COMNewLine.Length) == cMst.MstTransfer.COMNewLine)
@@ -552,7 +552,7 @@ namespace PlclikeTM
                                     AutoEvent.Set();
                                     m_sbRecvBuffer.Length = 0;
                                     sMessage = "指定されたデリミタ以外を検出しました";
-                                    DspLogPrint("", sMessage, 3);
+                                    DspLogPrint("", sMessage, defLogWarning);
                                 }
                                 else if (m_sbRecvBuffer.ToString().Substring(m_sbRecvBuffer.ToString().Length - 1, 1) == "\r" ||
                                          m_sbRecvBuffer.ToString().Substring(m_sbRecvBuffer.ToString().Length - 1, 1) == "\n")
@@ -562,7 +562,7 @@ namespace PlclikeTM
                                     AutoEvent.Set();
                                     m_sbRecvBuffer.Length = 0;
                                     sMessage = "指定されたデリミタ以外を検出しました";
-                                    DspLogPrint("", sMessage, 3);
+                                    DspLogPrint("", sMessage, defLogWarning);
                                 }
                                 else
                                 {
@@ -581,7 +581,7 @@ namespace PlclikeTM
                                 AutoEvent.Set();
                                 m_sbRecvBuffer.Length = 0;
                                 sMessage = "指定されたデリミタ以外を検出しました";
-                                DspLogPrint("", sMessage, 3);
+                                DspLogPrint("", sMessage, defLogWarning);
                             }
                             else
                             {
@@ -599,9 +599,9 @@ namespace PlclikeTM
                             AutoEvent.Set();
                             m_sbRecvBuffer.Length = 0;
                             sMessage = sRcv;
-                            DspLogPrint("", sMessage, 1);
+                            DspLogPrint("", sMessage, defLogRecv);
                             sMessage = "指定されたデリミタを検出できませんでした Limit(" + iChkSize.ToString() + ")";
-                            DspLogPrint("", sMessage, 3);
+                            DspLogPrint("", sMessage, defLogWarning);
                             return;
                         }
                     }
@@ -631,7 +631,7 @@ namespace PlclikeTM
                         sMessage = sRcv;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 1);
+                            dgtLogging("", sMessage, defLogRecv);
                             Application.DoEvents();
                         }
                         iLog = 1;
@@ -646,14 +646,14 @@ namespace PlclikeTM
                         {
                             if (dgtLogging != null)
                             {
-                                dgtLogging("", sMessage, 9);
+                                dgtLogging("", sMessage, defLogError);
                                 Application.DoEvents();
                             }
                         }
                         sMessage = sRcv;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 1);
+                            dgtLogging("", sMessage, defLogRecv);
                             Application.DoEvents();
                         }
                         return;
@@ -663,13 +663,13 @@ namespace PlclikeTM
                         sMessage = this.ErrMsg;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 9);
+                            dgtLogging("", sMessage, defLogError);
                             Application.DoEvents();
                         }
                         sMessage = sRcv;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 1);
+                            dgtLogging("", sMessage, defLogRecv);
                             Application.DoEvents();
                         }
                     }
@@ -679,13 +679,13 @@ namespace PlclikeTM
                         sMessage = this.ErrMsg;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 6);
+                            dgtLogging("", sMessage, defLogAlert);
                             Application.DoEvents();
                         }
                         sMessage = sRcv;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 1);
+                            dgtLogging("", sMessage, defLogRecv);
                             Application.DoEvents();
                         }
                     }
@@ -695,13 +695,13 @@ namespace PlclikeTM
                         sMessage = this.ErrMsg;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 6);
+                            dgtLogging("", sMessage, defLogAlert);
                             Application.DoEvents();
                         }
                         sMessage = sRcv;
                         if (dgtLogging != null)
                         {
-                            dgtLogging("", sMessage, 1);
+                            dgtLogging("", sMessage, defLogRecv);
                             Application.DoEvents();
                         }
                         return;
@@ -714,7 +714,7 @@ namespace PlclikeTM
                             sMessage = sRcv;
                             if (dgtLogging != null)
                             {
-                                dgtLogging("", sMessage, 1);
+                                dgtLogging("", sMessage, defLogRecv);
                                 Application.DoEvents();
                             }
                             iLog = 1;
@@ -728,7 +728,7 @@ namespace PlclikeTM
                     sMessage = sRet + cMst.MstTransfer.COMNewLine;
                     if (dgtLogging != null)
                     {
-                        dgtLogging("", sMessage, 2);
+                        dgtLogging("", sMessage, defLogSend);
                         Application.DoEvents();
                     }
                 }
@@ -752,7 +752,7 @@ namespace PlclikeTM
                     sMessage = sRcv;
                     if (dgtLogging != null)
                     {
-                        dgtLogging("", sMessage, 9);
+                        dgtLogging("", sMessage, defLogError);
                         Application.DoEvents();
                     }
                 }
@@ -794,7 +794,7 @@ namespace PlclikeTM
             {
                 //エラーメッセージを更新
                 cCOMTypeMessage = sEventName;
-                dgtLogging("", "[ERR]" + sEventName, 9);
+                dgtLogging("", "[ERR]" + sEventName, defLogError);
             }
 
         }
@@ -829,7 +829,7 @@ namespace PlclikeTM
             {
                 //エラーメッセージを更新
                 cCOMTypeMessage = sEventName;
-                dgtLogging("", "[PIN]" + sEventName, 6);
+                dgtLogging("", "[PIN]" + sEventName, defLogAlert);
             }
 
         }
@@ -858,16 +858,16 @@ namespace PlclikeTM
                 if (cMst.MstTransfer.LogMode >= 1)
                 {
                     sMessage = sRcv;
-                    DspLogPrint("", sMessage, 1);
+                    DspLogPrint("", sMessage, defLogRecv);
                     iLog = 1;
                 }
             }
             else if (iRet == -1)
             {
                 sMessage = ErrMsg;
-                DspLogPrint("", sMessage, 3);
+                DspLogPrint("", sMessage, defLogWarning);
                 sMessage = sRcv;
-                DspLogPrint("", sMessage, 1);
+                DspLogPrint("", sMessage, defLogRecv);
                 // Code -1 clears the reply, so nothing is sent back. Every other code replies
                 // unless SetCommandData left sRet empty.
                 sRet = "";
@@ -875,16 +875,16 @@ namespace PlclikeTM
             else if (iRet == -2 || iRet == -3)
             {
                 sMessage = ErrMsg;
-                DspLogPrint("", sMessage, 3);
+                DspLogPrint("", sMessage, defLogWarning);
                 sMessage = sRcv;
-                DspLogPrint("", sMessage, 1);
+                DspLogPrint("", sMessage, defLogRecv);
             }
             else if (iRet == 2 || iRet == 3)
             {
                 sMessage = ErrMsg;
-                DspLogPrint("", sMessage, 3);
+                DspLogPrint("", sMessage, defLogWarning);
                 sMessage = sRcv;
-                DspLogPrint("", sMessage, 1);
+                DspLogPrint("", sMessage, defLogRecv);
             }
             else
             {
@@ -892,7 +892,7 @@ namespace PlclikeTM
                 if (cMst.MstTransfer.LogMode == 2)
                 {
                     sMessage = sRcv;
-                    DspLogPrint("", sMessage, 1);
+                    DspLogPrint("", sMessage, defLogRecv);
                     iLog = 1;
                 }
             }
@@ -902,7 +902,7 @@ namespace PlclikeTM
                 if (cMst.MstTransfer.LogMode >= 1 && iLog >= 1)
                 {
                     sMessage = sRet;
-                    DspLogPrint("", sMessage, 2);
+                    DspLogPrint("", sMessage, defLogSend);
                 }
                 try
                 {
@@ -916,7 +916,7 @@ namespace PlclikeTM
                 catch (Exception ex)
                 {
                     ErrMsg = "受信時例外エラー " + ex.Message;
-                    DspLogPrint("", ErrMsg, 9);
+                    DspLogPrint("", ErrMsg, defLogError);
                 }
             }
         }
@@ -967,31 +967,31 @@ namespace PlclikeTM
                             if (cMst.MstTransfer.LogMode >= 1)
                             {
                                 sMessage = sRcv;
-                                DspLogPrint("", sMessage, 1);
+                                DspLogPrint("", sMessage, defLogRecv);
                                 iLog = 1;
                             }
                         }
                         else if (iRet == -1)
                         {
                             sMessage = ErrMsg;
-                            DspLogPrint("", sMessage, 3);
+                            DspLogPrint("", sMessage, defLogWarning);
                             sMessage = sRcv;
-                            DspLogPrint("", sMessage, 1);
+                            DspLogPrint("", sMessage, defLogRecv);
                             sRet = "";
                         }
                         else if (iRet == -2 || iRet == -3)
                         {
                             sMessage = ErrMsg;
-                            DspLogPrint("", sMessage, 3);
+                            DspLogPrint("", sMessage, defLogWarning);
                             sMessage = sRcv;
-                            DspLogPrint("", sMessage, 1);
+                            DspLogPrint("", sMessage, defLogRecv);
                         }
                         else if (iRet == 2 || iRet == 3)
                         {
                             sMessage = ErrMsg;
-                            DspLogPrint("", sMessage, 3);
+                            DspLogPrint("", sMessage, defLogWarning);
                             sMessage = sRcv;
-                            DspLogPrint("", sMessage, 1);
+                            DspLogPrint("", sMessage, defLogRecv);
                         }
                         else
                         {
@@ -999,7 +999,7 @@ namespace PlclikeTM
                             if (cMst.MstTransfer.LogMode == 2)
                             {
                                 sMessage = sRcv;
-                                DspLogPrint("", sMessage, 1);
+                                DspLogPrint("", sMessage, defLogRecv);
                                 iLog = 1;
                             }
                         }
@@ -1009,7 +1009,7 @@ namespace PlclikeTM
                             if (cMst.MstTransfer.LogMode >= 1 && iLog >= 1)
                             {
                                 sMessage = sRet;
-                                DspLogPrint("", sMessage, 2);
+                                DspLogPrint("", sMessage, defLogSend);
                             }
                             byte[] sendBytes;
                             if (cMst.MstTransfer.DataModeNo == 0)
@@ -1034,7 +1034,7 @@ namespace PlclikeTM
                         if (MenuItemStop.Enabled)
                         {
                             ErrMsg = "受信時例外エラー " + ex.Message;
-                            DspLogPrint("", ErrMsg, 9);
+                            DspLogPrint("", ErrMsg, defLogError);
                         }
                     }
                 }

@@ -400,7 +400,7 @@ namespace PlclikeTM
                         if (cLicenseFlag == 0)
                         {
                             sErrMessage = "試用時には環境設定ファイルへの書込は行われません。";
-                            DspLogPrint("", sErrMessage, 3);
+                            DspLogPrint("", sErrMessage, defLogWarning);
                         }
                     }
                     else
@@ -418,13 +418,13 @@ namespace PlclikeTM
                             }
                             sTrace = cMsg.MessageCode(1004);
                             sErrMessage = cMsg.MessageString(1004, "");
-                            DspLogPrint(sTrace, sErrMessage, 0);
+                            DspLogPrint(sTrace, sErrMessage, defLogNormal);
                         }
                         else
                         {
                             sTrace = cMsg.MessageCode(1005);
                             sErrMessage = cMsg.MessageString(1005, cDB.ErrorMessage);
-                            DspLogPrint(sTrace, sErrMessage, 9);
+                            DspLogPrint(sTrace, sErrMessage, defLogError);
                         }
                     }
                     DspTransferMode();
@@ -461,13 +461,13 @@ namespace PlclikeTM
                         }
                         sTrace = cMsg.MessageCode(1004);
                         sErrMessage = cMsg.MessageString(1004, "");
-                        DspLogPrint(sTrace, sErrMessage, 0);
+                        DspLogPrint(sTrace, sErrMessage, defLogNormal);
                     }
                     else
                     {
                         sTrace = cMsg.MessageCode(1005);
                         sErrMessage = cMsg.MessageString(1005, cDB.ErrorMessage);
-                        DspLogPrint(sTrace, sErrMessage, 9);
+                        DspLogPrint(sTrace, sErrMessage, defLogError);
                     }
                     DspStatus();
                 }
