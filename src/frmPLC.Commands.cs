@@ -173,13 +173,13 @@ namespace PlclikeTM
                             ipush += 2;
                             //Check部取得
                             sErrCorrect = sCommand.Substring(sCommand.Length - ipush, 2);
-                            _PLC2.ExistSumCheck = true;
+                            _PLCMitsubishi.ExistSumCheck = true;
                         }
                         else
                         {
                             //Check部なし
                             ipush += 0;
-                            _PLC2.ExistSumCheck = false;
+                            _PLCMitsubishi.ExistSumCheck = false;
                         }
                         if (cMst.MstTransfer.CommandMachineFlag == 1)
                         {
@@ -224,7 +224,7 @@ namespace PlclikeTM
 
                                 if (iret == -10)
                                 {   // 対向リンクなしはNAK
-                                    sCommand = _PLC2.MakeSendCmd(sItemData, sMinus, sSum, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                    sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sMinus, sSum, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                     ErrMsg = "号機番号が違います[" + sPlus + "]";
                                     iRet = -2;
                                     return iRet;
@@ -248,10 +248,10 @@ namespace PlclikeTM
                         if (cMst.MstTransfer.CommandModeFlag == 1)
                         {
                             sWork = sCommand.Substring(1, sCommand.Length - (1 + ipush));
-                            sWork = _PLC2.GetSumCheck(sWork);
+                            sWork = _PLCMitsubishi.GetSumCheck(sWork);
                             if (sErrCorrect != sWork)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sMinus, sSum, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sMinus, sSum, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "FCS(チェックサム)が違います";
                                 iRet = -2;
                                 return iRet;
@@ -361,12 +361,12 @@ namespace PlclikeTM
                         {
                             ipush += 2;
                             sErrCorrect = sCommand.Substring(sCommand.Length - ipush, 2);
-                            _PLC2.ExistSumCheck = true;
+                            _PLCMitsubishi.ExistSumCheck = true;
                         }
                         else
                         {
                             ipush += 0;
-                            _PLC2.ExistSumCheck = false;
+                            _PLCMitsubishi.ExistSumCheck = false;
                         }
                         if (cMst.MstTransfer.CommandMachineFlag == 1)
                         {
@@ -411,7 +411,7 @@ namespace PlclikeTM
 
                                 if (iret == -10)
                                 {
-                                    sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                    sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                     ErrMsg = "号機番号が違います";
                                     iRet = -2;
                                     return iRet;
@@ -435,10 +435,10 @@ namespace PlclikeTM
                         if (cMst.MstTransfer.CommandModeFlag == 1)
                         {
                             sWork = sCommand.Substring(1, sCommand.Length - (1 + ipush));
-                            sWork = _PLC2.GetSumCheck(sWork);
+                            sWork = _PLCMitsubishi.GetSumCheck(sWork);
                             if (sErrCorrect != sWork)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "FCS(チェックサム)が違います";
                                 iRet = -2;
                                 return iRet;
@@ -465,12 +465,12 @@ namespace PlclikeTM
                             sWork = GetMemoryAddress(sAdrs, iPart);
                             if (sWork == "")
                             {   // 読出せないアドレスは否定応答
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
                             }
-                            sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+                            sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
                             iRet = 0;
                         }
                         else if (sCode == "QR" && cMst.MstTransfer.CommandMode == "AnA")
@@ -481,12 +481,12 @@ namespace PlclikeTM
                             sWork = GetMemoryAddress(sAdrs, iPart);
                             if (sWork == "")
                             {   // 読出せないアドレスは否定応答
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
                             }
-                            sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+                            sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
                             iRet = 0;
                         }
                         else if (sCode == "BR" && cMst.MstTransfer.CommandMode == "AnA")
@@ -503,14 +503,14 @@ namespace PlclikeTM
                                 int iGet = GetMemoryAddressBit(sAdrs.Substring(0, 1) + sAdrsWork.PadLeft(4, '0'), i % 16);
                                 if (iGet < 0)
                                 {   // 読出せないアドレスは否定応答
-                                    sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                    sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                     ErrMsg = "読出しコマンドを失敗しました";
                                     iRet = -3;
                                     return iRet;
                                 }
                                 sWork += iGet.ToString();
                             }
-                            sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+                            sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
                             iRet = 0;
                         }
                         else if (sCode == "WW" && (cMst.MstTransfer.CommandMode == "Aモード" || cMst.MstTransfer.CommandMode == "AMODE"))
@@ -540,7 +540,7 @@ namespace PlclikeTM
                             iRet = PutMemoryAddress(sAdrs, iPart, sWork);
                             if (iRet == 0)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
                                 if (cUpdateFlag == 0)
                                 {
                                     cUpdateFlag = 1;
@@ -555,7 +555,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -588,7 +588,7 @@ namespace PlclikeTM
                             iRet = PutMemoryAddress(sAdrs, iPart, sWork);
                             if (iRet == 0)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
                                 if (cUpdateFlag == 0)
                                 {
                                     cUpdateFlag = 1;
@@ -603,7 +603,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -611,7 +611,7 @@ namespace PlclikeTM
                         }
                         else
                         {
-                            sCommand = _PLC2.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+                            sCommand = _PLCMitsubishi.MakeSendCmd(sPlus, sMinus, "", "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
                             ErrMsg = "コマンドを識別できませんでした";
                             iRet = -2;
                             return iRet;
@@ -662,7 +662,7 @@ namespace PlclikeTM
                             iRet = 2;
                             return iRet;
                         }
-                        _PLC2.DataMode = cMst.MstTransfer.DataModeNo;
+                        _PLCMitsubishi.DataMode = cMst.MstTransfer.DataModeNo;
                         sCmdNo = sCommand.Substring(22 + ipush, 4);
                         sSubNo = sCommand.Substring(26 + ipush, 4);
                         if ((sCmdNo == "0304" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
@@ -681,7 +681,7 @@ namespace PlclikeTM
                             iWordCount = cCommon.Conv16to10(sLen);
                             if (iWordCount < 0 || sCommand.Length < 34 + ipush + iWordCount * 8)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -704,10 +704,10 @@ namespace PlclikeTM
                                     sAdrsWork += sCommand.Substring(40 + ika + ipush, 2);
                                     sSum = sCommand.Substring(34 + ika + ipush, 2);
                                 }
-                                sSum = _PLC2.GetCommandString(sSum);
+                                sSum = _PLCMitsubishi.GetCommandString(sSum);
                                 if (sSum == "")
                                 {
-                                    sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                    sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                     ErrMsg = "読出しコマンドを失敗しました";
                                     iRet = -3;
                                     return iRet;
@@ -733,12 +733,12 @@ namespace PlclikeTM
                                     }
                                     sWork = sSum;
                                 }
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 iRet = 0;
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                             }
@@ -765,10 +765,10 @@ namespace PlclikeTM
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
-                            sSum = _PLC2.GetCommandString(sSum);
+                            sSum = _PLCMitsubishi.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -798,12 +798,12 @@ namespace PlclikeTM
                                     }
                                     sWork = sSum;
                                 }
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 iRet = 0;
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                             }
@@ -829,10 +829,10 @@ namespace PlclikeTM
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
-                            sSum = _PLC2.GetCommandString(sSum);
+                            sSum = _PLCMitsubishi.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "読出しコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -868,7 +868,7 @@ namespace PlclikeTM
                                 iPush = GetMemoryAddressBit(sAdrs, iBitPos);
                                 if (iPush < 0)
                                 {   // 読出せないアドレスは異常終了
-                                    sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                    sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                     ErrMsg = "読出しコマンドを失敗しました";
                                     iRet = -3;
                                     return iRet;
@@ -882,7 +882,7 @@ namespace PlclikeTM
                                     sWork += "0";
                                 }
                             }
-                            sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                            sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, defClmName02, sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                             iRet = 0;
                         }
                         else if ((sCmdNo == "0114" && sSubNo == defClmName02 && cMst.MstTransfer.DataModeNo == 1) ||
@@ -907,10 +907,10 @@ namespace PlclikeTM
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
-                            sSum = _PLC2.GetCommandString(sSum);
+                            sSum = _PLCMitsubishi.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -947,7 +947,7 @@ namespace PlclikeTM
                             iRet = PutMemoryAddress(sAdrs, iPart, sWork);
                             if (iRet == 0)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", defClmName02, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", defClmName02, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 if (cUpdateFlag == 0)
                                 {
                                     cUpdateFlag = 1;
@@ -956,7 +956,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0011", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0011", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -983,10 +983,10 @@ namespace PlclikeTM
                                 sLen = sCommand.Substring(38 + ipush, 2);
                                 sLen += sCommand.Substring(40 + ipush, 2);
                             }
-                            sSum = _PLC2.GetCommandString(sSum);
+                            sSum = _PLCMitsubishi.GetCommandString(sSum);
                             if (sSum == "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -1007,7 +1007,7 @@ namespace PlclikeTM
                             sWork = sAdrsWork;
                             if (iPart > sWork.Length)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 return iRet;
@@ -1044,7 +1044,7 @@ namespace PlclikeTM
                             }
                             if (iRet == 0)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sMinus, "", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sMinus, "", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 if (cUpdateFlag == 0)
                                 {
                                     cUpdateFlag = 1;
@@ -1053,7 +1053,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, sMinus, "", "0011", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sMinus, "", "0011", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -1061,7 +1061,7 @@ namespace PlclikeTM
                         }
                         else
                         {
-                            sCommand = _PLC2.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
+                            sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, sEmptyHead, "", "0010", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT_Q);
                             ErrMsg = "コマンドを識別できませんでした";
                             iRet = -2;
                         }
@@ -1135,12 +1135,12 @@ namespace PlclikeTM
                             }
                             if (sWork != "")
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "00", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "00", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 iRet = 0;
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                             }
@@ -1181,12 +1181,12 @@ namespace PlclikeTM
                                     }
                                     sWork = sMsg;
                                 }
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "00", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "00", sWork, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 iRet = 0;
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                             }
@@ -1223,7 +1223,7 @@ namespace PlclikeTM
                             sWork = sMsg;
                             if (iPart > sWork.Length)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                                 return iRet;
@@ -1260,7 +1260,7 @@ namespace PlclikeTM
                             }
                             if (iRet == 0)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "00", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "00", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 if (cUpdateFlag == 0)
                                 {
                                     cUpdateFlag = 1;
@@ -1269,7 +1269,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 ErrMsg = "コマンドを識別できませんでした";
                                 iRet = -2;
                             }
@@ -1319,7 +1319,7 @@ namespace PlclikeTM
                             iRet = PutMemoryAddress(sAdrsWork, iPart, sWork);
                             if (iRet == 0)
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "00", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "00", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 if (cUpdateFlag == 0)
                                 {
                                     cUpdateFlag = 1;
@@ -1328,7 +1328,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC2.MakeSendCmd(sItemData, "", "55", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                                sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "55", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                                 ErrMsg = "書込みコマンドを失敗しました";
                                 iRet = -3;
                                 iRet = 0;
@@ -1336,7 +1336,7 @@ namespace PlclikeTM
                         }
                         else
                         {
-                            sCommand = _PLC2.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
+                            sCommand = _PLCMitsubishi.MakeSendCmd(sItemData, "", "50", "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NET_DAT);
                             ErrMsg = "コマンドを識別できませんでした";
                             iRet = -2;
                         }
@@ -1399,7 +1399,7 @@ namespace PlclikeTM
                                 {
                                     cMultiRcvStr = "";
                                 }
-                                sCommand = _PLC.MakeSendCmd("--", cData[1], "00", sWork, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd("--", cData[1], "00", sWork, eMode);
                                 iRet = 0;
                                 return iRet;
                             }
@@ -1435,7 +1435,7 @@ namespace PlclikeTM
 
                         if (iret == -100)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "10", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "10", eMode);
                             ErrMsg = "リンク先の装置が起動していません";
                             iRet = -2;
                             return iRet;
@@ -1449,7 +1449,7 @@ namespace PlclikeTM
                         }
                         else if (iret < 0)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "10", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "10", eMode);
                             ErrMsg = "リンク先の装置で異常が発生しました";
                             iRet = -2;
                             return iRet;
@@ -1509,7 +1509,7 @@ namespace PlclikeTM
                             sItemData = sCommand.Substring(9, sCommand.Length - (9 + ipush));
                             if (string.IsNullOrEmpty(sItemData))
                             {
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", eMode);
                                 ErrMsg = "通信フォーマットエラーが発生しました";
                                 iRet = -3;
                             }
@@ -1517,7 +1517,7 @@ namespace PlclikeTM
                             {
                                 if (sItemData.Length != 4)
                                 {
-                                    sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", eMode);
                                     ErrMsg = "通信フォーマットエラーが発生しました";
                                     iRet = -3;
                                 }
@@ -1529,7 +1529,7 @@ namespace PlclikeTM
                         }
                         catch (Exception ee)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", eMode);
                             ErrMsg = "通信フォーマットエラーが発生しました(例外エラー:" + ee.Message + ")";
                             iRet = -3;
                         }
@@ -1541,13 +1541,13 @@ namespace PlclikeTM
                             {
                                 if (ErrNo == -13 || ErrNo == -14)
                                 {
-                                    sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "15", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "15", sWork, eMode);
                                     ErrMsg = "置換データエラーが発生しました";
                                     iRet = -3;
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
                                     iRet = 2;		// マルチコマンド識別...
                                 }
                             }
@@ -1557,7 +1557,7 @@ namespace PlclikeTM
                                 {
                                     sMultiRcv = sWork.Substring(cMultiLength1, sWork.Length - cMultiLength1);
                                 }
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
                                 iRet = 0;
                             }
                         }
@@ -1621,7 +1621,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", eMode);
                                 ErrMsg = "通信フォーマットエラーが発生しました";
                                 iRet = -3;
                                 return iRet;
@@ -1629,7 +1629,7 @@ namespace PlclikeTM
                             sItemData = sCommand.Substring(11, sCommand.Length - (11 + ipush));
                             if (string.IsNullOrEmpty(sItemData))
                             {
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", eMode);
                                 ErrMsg = "通信フォーマットエラーが発生しました";
                                 iRet = -3;
                             }
@@ -1637,7 +1637,7 @@ namespace PlclikeTM
                             {
                                 if (sItemData.Length != 4)
                                 {
-                                    sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", eMode);
                                     ErrMsg = "通信フォーマットエラーが発生しました";
                                     iRet = -3;
                                 }
@@ -1649,7 +1649,7 @@ namespace PlclikeTM
                         }
                         catch (Exception ee)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", eMode);
                             ErrMsg = "通信フォーマットエラーが発生しました(例外エラー:" + ee.Message + ")";
                             iRet = -3;
                         }
@@ -1661,13 +1661,13 @@ namespace PlclikeTM
                             {
                                 if (ErrNo == -13 || ErrNo == -14)
                                 {
-                                    sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "15", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "15", sWork, eMode);
                                     ErrMsg = "置換データエラーが発生しました";
                                     iRet = -3;
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
                                     iRet = 2;		// マルチコマンド識別...
                                 }
                             }
@@ -1677,7 +1677,7 @@ namespace PlclikeTM
                                 {
                                     sMultiRcv = sWork.Substring(cMultiLength1, sWork.Length - cMultiLength1);
                                 }
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
                                 iRet = 0;
                             }
                         }
@@ -1726,7 +1726,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", eMode);
                             }
                             if (cUpdateFlag == 0)
                             {
@@ -1742,19 +1742,19 @@ namespace PlclikeTM
                         }
                         else if (iRet == -3 || iRet == -4)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "A5", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "A5", eMode);
                             ErrMsg = "処理途中で伝送データに置数データエラー発生のためアボートします";
                             iRet = -2;
                         }
                         else if (iRet == -5)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "04", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "04", eMode);
                             ErrMsg = "処理途中でアドレスを超えてしまいました";
                             iRet = -2;
                         }
                         else
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "15", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "15", eMode);
                             ErrMsg = "置換データエラーが発生しました";
                             iRet = -2;
                         }
@@ -1818,7 +1818,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "A4", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "A4", eMode);
                                 ErrMsg = "通信フォーマットエラーが発生しました";
                                 iRet = -3;
                                 return iRet;
@@ -1881,7 +1881,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "A4", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "A4", eMode);
                                 ErrMsg = "通信フォーマットエラーが発生しました";
                                 iRet = -3;
                                 return iRet;
@@ -1926,7 +1926,7 @@ namespace PlclikeTM
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", eMode);
                             }
                             if (cUpdateFlag == 0)
                             {
@@ -1942,19 +1942,19 @@ namespace PlclikeTM
                         }
                         else if (iRet == -3 || iRet == -4)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "A5", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "A5", eMode);
                             ErrMsg = "処理途中で伝送データに置数データエラー発生のためアボートします";
                             iRet = -2;
                         }
                         else if (iRet == -5)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "04", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "04", eMode);
                             ErrMsg = "処理途中でアドレスを超えてしまいました";
                             iRet = -2;
                         }
                         else
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "15", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "15", eMode);
                             ErrMsg = "置換データエラーが発生しました";
                             iRet = 0;
                         }
@@ -1964,13 +1964,13 @@ namespace PlclikeTM
                         sWork = sCommand.Substring(5, sCommand.Length - (5 + ipush));
                         if (sWork.Length > 122)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "18", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "18", sWork, eMode);
                             ErrMsg = "フレーム長MAX エラーが発生しました";
                             iRet = -3;
                         }
                         else
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
                             iRet = 0;
                         }
                     }
@@ -1979,20 +1979,20 @@ namespace PlclikeTM
                         sWork = sCommand.Substring(5, sCommand.Length - (5 + ipush));
                         if (sWork.Length > 122)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "18", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "18", sWork, eMode);
                             ErrMsg = "フレーム長MAX エラーが発生しました";
                             iRet = -3;
                         }
                         else if (!string.IsNullOrEmpty(sWork))
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", sWork, eMode);
                             ErrMsg = "通信フォーマットエラーが発生しました";
                             iRet = -3;
                         }
                         else
                         {
                             sWork = cMst.MstTransfer.GetPLCModelCode(cMst.MstTransfer.PLCModel);
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "00", sWork, eMode);
                             iRet = 0;
                         }
                     }
@@ -2001,13 +2001,13 @@ namespace PlclikeTM
                         sWork = sCommand.Substring(5, sCommand.Length - (5 + ipush));
                         if (sWork.Length > 122)
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "18", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "18", sWork, eMode);
                             ErrMsg = "フレーム長MAX エラーが発生しました";
                             iRet = -3;
                         }
                         else if (!string.IsNullOrEmpty(sWork))
                         {
-                            sCommand = _PLC.MakeSendCmd(cData[0], cData[1], "14", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(cData[0], cData[1], "14", sWork, eMode);
                             ErrMsg = "通信フォーマットエラーが発生しました";
                             iRet = -3;
                         }
@@ -2020,7 +2020,7 @@ namespace PlclikeTM
                     }
                     else
                     {
-                        sCommand = _PLC.MakeSendCmd(cData[0], "IC", "", eMode);
+                        sCommand = _PLCOmron.MakeSendCmd(cData[0], "IC", "", eMode);
                         ErrMsg = "コマンド未定義エラー";
                         iRet = -2;
                         return iRet;
@@ -2044,11 +2044,11 @@ namespace PlclikeTM
                             {
                                 sWork += cData[1];
                                 sWork += "0107";
-                                sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(sWork, cData[1], "0107", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "0107", eMode);
                             }
                             ErrMsg = "ネットワークアドレスの設定が不正です";
                             iRet = -2;
@@ -2068,11 +2068,11 @@ namespace PlclikeTM
                             {
                                 sWork += cData[1];
                                 sWork += "0107";
-                                sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(sWork, cData[1], "0105", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "0105", eMode);
                             }
                             ErrMsg = "ノードの設定が不正です";
                             iRet = -2;
@@ -2100,11 +2100,11 @@ namespace PlclikeTM
                             {
                                 sWork += cData[1];
                                 sWork += defClmName02;
-                                sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork + sMsg, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork + sMsg, eMode);
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(sWork, cData[1], defClmName02, sMsg, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], defClmName02, sMsg, eMode);
                             }
                             iRet = 0;
                         }
@@ -2127,11 +2127,11 @@ namespace PlclikeTM
                             {
                                 sWork += cData[1];
                                 sWork += defClmName02;
-                                sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork + sMsg, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork + sMsg, eMode);
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(sWork, cData[1], defClmName02, sMsg, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], defClmName02, sMsg, eMode);
                             }
                             iRet = 0;
                         }
@@ -2207,11 +2207,11 @@ namespace PlclikeTM
                             {
                                 sWork += cData[1];
                                 sWork += defClmName02;
-                                sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork + sMsg, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork + sMsg, eMode);
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(sWork, cData[1], defClmName02, sMsg, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], defClmName02, sMsg, eMode);
                             }
                             iRet = 0;
                         }
@@ -2226,11 +2226,11 @@ namespace PlclikeTM
                             {
                                 sWork += cData[1];
                                 sWork += "0401";
-                                sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(sWork, cData[1], "0401", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "0401", eMode);
                             }
                             iRet = 0;
                         }
@@ -2264,11 +2264,11 @@ namespace PlclikeTM
                                 {
                                     sWork += cData[1];
                                     sWork += defClmName02;
-                                    sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(sWork, cData[1], defClmName02, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], defClmName02, eMode);
                                 }
                                 if (cUpdateFlag == 0)
                                 {
@@ -2293,11 +2293,11 @@ namespace PlclikeTM
                                 {
                                     sWork += cData[1];
                                     sWork += "2103";
-                                    sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(sWork, cData[1], "2103", eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "2103", eMode);
                                 }
                                 iRet = 0;
                             }
@@ -2324,11 +2324,11 @@ namespace PlclikeTM
                                 {
                                     sWork += cData[1];
                                     sWork += defClmName02;
-                                    sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(sWork, cData[1], defClmName02, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], defClmName02, eMode);
                                 }
                                 if (cUpdateFlag == 0)
                                 {
@@ -2353,11 +2353,11 @@ namespace PlclikeTM
                                 {
                                     sWork += cData[1];
                                     sWork += "2103";
-                                    sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(sWork, cData[1], "2103", eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "2103", eMode);
                                 }
                                 iRet = 0;
                             }
@@ -2438,11 +2438,11 @@ namespace PlclikeTM
                                 {
                                     sWork += cData[1];
                                     sWork += defClmName02;
-                                    sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(sWork, cData[1], defClmName02, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], defClmName02, eMode);
                                 }
                                 if (cUpdateFlag == 0)
                                 {
@@ -2467,11 +2467,11 @@ namespace PlclikeTM
                                 {
                                     sWork += cData[1];
                                     sWork += "2103";
-                                    sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                                 }
                                 else
                                 {
-                                    sCommand = _PLC.MakeSendCmd(sWork, cData[1], "2103", eMode);
+                                    sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "2103", eMode);
                                 }
                                 iRet = 0;
                             }
@@ -2487,11 +2487,11 @@ namespace PlclikeTM
                             {
                                 sWork += cData[1];
                                 sWork += "0401";
-                                sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                             }
                             else
                             {
-                                sCommand = _PLC.MakeSendCmd(sWork, cData[1], "0401", eMode);
+                                sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "0401", eMode);
                             }
                             iRet = 0;
                         }
@@ -2507,11 +2507,11 @@ namespace PlclikeTM
                         {
                             sWork += cData[1];
                             sWork += "0401";
-                            sCommand = _PLC.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(sReg, sSt, "00", sWork, eMode);
                         }
                         else
                         {
-                            sCommand = _PLC.MakeSendCmd(sWork, cData[1], "0401", eMode);
+                            sCommand = _PLCOmron.MakeSendCmd(sWork, cData[1], "0401", eMode);
                         }
                         iRet = 0;
                     }

@@ -216,7 +216,7 @@ namespace PlclikeTM
             // and a word column.
             if (iLC == 2)
             {
-                iRtn = ChkMemoryAddress(sDat);
+                iRtn = ChkMemoryValue(sDat);
                 if (iRtn != 0)
                 {
                     ErrMsg = "書込みできない文字が含まれてます！";
@@ -306,7 +306,7 @@ namespace PlclikeTM
             }
             else if (iLC == 1)
             {
-                iRtn = ChkMemoryAddress(sDat);
+                iRtn = ChkMemoryValue(sDat);
                 if (iRtn != 0)
                 {
                     ErrMsg = "書込みできない文字が含まれてます！";
@@ -382,7 +382,7 @@ namespace PlclikeTM
             }
             else if (iLC == 0)
             {
-                iRtn = ChkMemoryAddress(sDat);
+                iRtn = ChkMemoryValue(sDat);
                 if (iRtn != 0)
                 {
                     ErrMsg = "書込みできない文字が含まれてます！";
@@ -460,7 +460,7 @@ namespace PlclikeTM
 
             }
             // iRtn is 0 once at least one word has been written. It stays at the last
-            // ChkMemoryAddress result when iLC matched no branch.
+            // ChkMemoryValue result when iLC matched no branch.
             return iRtn;
         }
 

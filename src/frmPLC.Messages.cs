@@ -53,9 +53,9 @@ namespace PlclikeTM
 					
 					//UDPオープン
 
-					tMain = new Thread(_udp_DataReceived);
-					tMain.IsBackground = true;
-					tMain.Start();
+					tUdpReceive = new Thread(_udp_DataReceived);
+					tUdpReceive.IsBackground = true;
+					tUdpReceive.Start();
 				}
 
 
@@ -101,9 +101,9 @@ namespace PlclikeTM
 				else
 				{
 					// The receive thread is aborted before the client is closed.
-					if ((tMain != null))
+					if ((tUdpReceive != null))
 					{
-						tMain.Abort();
+						tUdpReceive.Abort();
 					}
 					if ((_UDP != null))
 					{
@@ -250,7 +250,7 @@ namespace PlclikeTM
 		private void SetRecvMessage(string sMsg)
 		{
 			
-			string sMess = GetMessageCheck(sMsg);
+			string sMess = GetMessageDisplayText(sMsg);
 			if (!string.IsNullOrEmpty(sMess))
 			{
 				sMsg = sMess;
@@ -289,7 +289,7 @@ namespace PlclikeTM
 		{
 			
 			//受信文字の制御コード変換
-			string sMess = GetMessageCheck(sMsg);
+			string sMess = GetMessageDisplayText(sMsg);
 			if (!string.IsNullOrEmpty(sMess))
 			{
 				sMsg = sMess;
@@ -326,42 +326,42 @@ namespace PlclikeTM
 		/// "&lt;STX&gt;A&lt;ETX&gt;". Empty input returns "", and callers then keep the original
 		/// text.
 		/// </summary>
-		private string GetMessageCheck(string sMsg)
+		private string GetMessageDisplayText(string sMsg)
 		{
 			StringBuilder sMess = new StringBuilder();
 			string cRet = "";
 			
 			for (int i = 0; i <= sMsg.Length - 1; i++)
 			{
-				if (sMsg.Substring(i, 1) == _PLC.CommandSTX)
+				if (sMsg.Substring(i, 1) == _PLCOmron.CommandSTX)
 				{
 					sMess.Append("<STX>");
 				}
-				else if (sMsg.Substring(i, 1) == _PLC.CommandETX)
+				else if (sMsg.Substring(i, 1) == _PLCOmron.CommandETX)
 				{
 					sMess.Append("<ETX>");
 				}
-				else if (sMsg.Substring(i, 1) == _PLC.CommandACK)
+				else if (sMsg.Substring(i, 1) == _PLCOmron.CommandACK)
 				{
 					sMess.Append("<ACK>");
 				}
-				else if (sMsg.Substring(i, 1) == _PLC.CommandNAK)
+				else if (sMsg.Substring(i, 1) == _PLCOmron.CommandNAK)
 				{
 					sMess.Append("<NAK>");
 				}
-				else if (sMsg.Substring(i, 1) == _PLC.CommandCL)
+				else if (sMsg.Substring(i, 1) == _PLCOmron.CommandCL)
 				{
 					sMess.Append("<CL>");
 				}
-				else if (sMsg.Substring(i, 1) == _PLC.CommandENQ)
+				else if (sMsg.Substring(i, 1) == _PLCOmron.CommandENQ)
 				{
 					sMess.Append("<ENQ>");
 				}
-				else if (sMsg.Substring(i, 1) == _PLC.CommandCR)
+				else if (sMsg.Substring(i, 1) == _PLCOmron.CommandCR)
 				{
 					sMess.Append("<CR>");
 				}
-				else if (sMsg.Substring(i, 1) == _PLC.CommandLF)
+				else if (sMsg.Substring(i, 1) == _PLCOmron.CommandLF)
 				{
 					sMess.Append("<LF>");
 				}
@@ -406,7 +406,7 @@ namespace PlclikeTM
 			//コマンド文字列がない場合
 			if (sRecvCommand == "")
 			{
-				sSendCommand = _PLC.MakeSendCmd(sMst.MstTransfer.HED_MachineNo, "", "14", mode);
+				sSendCommand = _PLCOmron.MakeSendCmd(sMst.MstTransfer.HED_MachineNo, "", "14", mode);
 				ErrMsg = "コマンド文字列がありません";
 				return cRet;
 			}
@@ -480,7 +480,7 @@ namespace PlclikeTM
 			{
 				if (string.IsNullOrEmpty(sMultiSnd))
 				{
-					sSendCommand = _PLC.MakeSendCmd(sMst.MstTransfer.HED_MachineNo, "", "14", mode);
+					sSendCommand = _PLCOmron.MakeSendCmd(sMst.MstTransfer.HED_MachineNo, "", "14", mode);
 					ErrMsg = "先頭文字が不正です";
 					return cRet;
 				}
@@ -541,14 +541,14 @@ namespace PlclikeTM
 				if (cRet == -3)
 				{
 					//複数伝送で先頭文字が不正な場合
-					sSendCommand = _PLC.MakeSendCmd(sCmd[0], sCmd[1], "A5", mode);
+					sSendCommand = _PLCOmron.MakeSendCmd(sCmd[0], sCmd[1], "A5", mode);
 					ErrMsg = "伝送データに置数データエラー発生のためアボート [" + sRCode + "]";
 					cRet = -2;
 					return cRet;
 				}
 				else if (cRet < 0)
 				{
-					sSendCommand = _PLC.MakeSendCmd(sCmd[0], sCmd[1], "14", mode);
+					sSendCommand = _PLCOmron.MakeSendCmd(sCmd[0], sCmd[1], "14", mode);
 					ErrMsg = "デリミタが不正です [" + sRCode + "]";
 					cRet = -2;
 					return cRet;
@@ -597,10 +597,10 @@ namespace PlclikeTM
 				// The FCS is computed over every character in front of it, from the "@" through
 				// the data, and excludes the FCS and delimiter.
 				sRCode = sRecvCommand.Substring(0, sRecvCommand.Length - iReturn);
-				sRCode = _PLC.GetFCSCheck(sRCode);
+				sRCode = _PLCOmron.GetFCSCheck(sRCode);
 				if (sFCS != sRCode)
 				{
-					sSendCommand = _PLC.MakeSendCmd(sCmd[0], sCmd[1], "13", mode);
+					sSendCommand = _PLCOmron.MakeSendCmd(sCmd[0], sCmd[1], "13", mode);
 					ErrMsg = "FCSが不正です";
 					cRet = -2;
 					return cRet;
@@ -625,7 +625,7 @@ namespace PlclikeTM
 			//コマンド文字列がない場合
 			if (sRecvCommand == "")
 			{
-				sSendCommand = _PLC.MakeSendCmd(cMst.MstTransfer.HED_MachineNo, "", "14", mode);
+				sSendCommand = _PLCOmron.MakeSendCmd(cMst.MstTransfer.HED_MachineNo, "", "14", mode);
 				ErrMsg = "コマンド文字列がありません";
 				return cRet;
 			}
@@ -639,7 +639,7 @@ namespace PlclikeTM
 			// FinsHeaderMode
 			if (sRecvCommand.Substring(0, 2) != "80")
 			{
-				sSendCommand = _PLC.MakeSendCmd(cMst.MstTransfer.HED_MachineNo, "", "14", mode);
+				sSendCommand = _PLCOmron.MakeSendCmd(cMst.MstTransfer.HED_MachineNo, "", "14", mode);
 				ErrMsg = "先頭文字が不正です";
 				return cRet;
 			}

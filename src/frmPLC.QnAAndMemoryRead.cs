@@ -121,7 +121,7 @@ namespace PlclikeTM
 				if (!string.IsNullOrEmpty(sMemory))
 				{
 					// 通信相手相手にコマンドを送る
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 					iRet = 0;
 				}
 				else
@@ -145,13 +145,13 @@ namespace PlclikeTM
 				if (string.IsNullOrEmpty(sMemory))
 				{
 					// 読出せないアドレスは異常コードを応答する
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "読出しコマンドを失敗しました";
 					iRet = -3;
 					return iRet;
 				}
 				// 通信相手相手にコマンドを送る
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
 
 			}
@@ -209,7 +209,7 @@ namespace PlclikeTM
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
-						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+						sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 						this.ErrMsg = "読出しコマンドを失敗しました";
 						iRet = -3;
 						return iRet;
@@ -218,7 +218,7 @@ namespace PlclikeTM
 					sMemory += iVal.ToString();
 				}
 				// 通信相手相手にコマンドを送る
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
 
 			}
@@ -248,7 +248,7 @@ namespace PlclikeTM
 				if (sMemory == "")
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					return iRet;
@@ -256,7 +256,7 @@ namespace PlclikeTM
 				if (sMemory.Length % 4 != 0)
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みデータのサイズが不正です";
 					iRet = -3;
 					return iRet;
@@ -265,7 +265,7 @@ namespace PlclikeTM
 				if (iRet == 0)
 				{
 					// 通信相手にコマンドを送る
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
 					if (this.cUpdateFlag == 0)
 					{
 						this.cUpdateFlag = 1;
@@ -283,7 +283,7 @@ namespace PlclikeTM
 				else
 				{
 					// 相手側にエラーコードを応答する(問題の開始に官僚できなかったことを相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					iRet = 0;
@@ -314,7 +314,7 @@ namespace PlclikeTM
 				if (sMemory.Length < iCH)
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みデータのサイズが不正です";
 					iRet = -3;
 					return iRet;
@@ -385,7 +385,7 @@ namespace PlclikeTM
 				if (iRet == 0)
 				{
 					// 通信相手にコマンドを送る
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
 					if (this.cUpdateFlag == 0)
 					{
 						this.cUpdateFlag = 1;
@@ -395,7 +395,7 @@ namespace PlclikeTM
 				else
 				{
 					// 相手側にエラーコードを応答する(問題の開始に官僚できなかったことを相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					iRet = 0;
@@ -405,7 +405,7 @@ namespace PlclikeTM
 			{
 				// コマンド認証失敗⇒コマンドを見直す必要がある
 				// 相手側に異常コードを応答(問題文の受不備を相手に知らせる)
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 				this.ErrMsg = "コマンドを識別できませんでした";
 				iRet = -2;
 				return iRet;
@@ -517,7 +517,7 @@ namespace PlclikeTM
 					if (!string.IsNullOrEmpty(sMemory))
 					{
 						// 通信相手相手にコマンドを送る
-						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+						sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 						iRet = 0;
 					}
 					else
@@ -543,13 +543,13 @@ namespace PlclikeTM
 				if (string.IsNullOrEmpty(sMemory))
 				{
 					// 読出せないアドレスは異常コードを応答する
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "読出しコマンドを失敗しました";
 					iRet = -3;
 					return iRet;
 				}
 				// 通信相手相手にコマンドを送る
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
 
 			}
@@ -608,7 +608,7 @@ namespace PlclikeTM
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
-						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+						sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 						this.ErrMsg = "読出しコマンドを失敗しました";
 						iRet = -3;
 						return iRet;
@@ -617,7 +617,7 @@ namespace PlclikeTM
 					sMemory += iVal.ToString();
 				}
 				// 通信相手相手にコマンドを送る
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
 
 			}
@@ -647,7 +647,7 @@ namespace PlclikeTM
 				if (sMemory == "")
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					return iRet;
@@ -655,7 +655,7 @@ namespace PlclikeTM
 				if (sMemory.Length % 4 != 0)
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みデータのサイズが不正です";
 					iRet = -3;
 					return iRet;
@@ -664,7 +664,7 @@ namespace PlclikeTM
 				if (iRet == 0)
 				{
 					// 通信相手にコマンドを送る
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
 					if (this.cUpdateFlag == 0)
 					{
 						this.cUpdateFlag = 1;
@@ -682,7 +682,7 @@ namespace PlclikeTM
 				else
 				{
 					// 相手側にエラーコードを応答する(問題の開始に官僚できなかったことを相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					iRet = 0;
@@ -713,7 +713,7 @@ namespace PlclikeTM
 				if (sMemory.Length < iCH)
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みデータのサイズが不正です";
 					iRet = -3;
 					return iRet;
@@ -784,7 +784,7 @@ namespace PlclikeTM
 				if (iRet == 0)
 				{
 					// 通信相手にコマンドを送る
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
 					if (this.cUpdateFlag == 0)
 					{
 						this.cUpdateFlag = 1;
@@ -794,7 +794,7 @@ namespace PlclikeTM
 				else
 				{
 					// 相手側にエラーコードを応答する(問題の開始に官僚できなかったことを相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					iRet = 0;
@@ -804,7 +804,7 @@ namespace PlclikeTM
 			{
 				// コマンド認証失敗⇒コマンドを見直す必要がある
 				// 相手側に異常コードを応答(問題文の受不備を相手に知らせる)
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 				this.ErrMsg = "コマンドを識別できませんでした";
 				iRet = -2;
 				return iRet;
@@ -914,7 +914,7 @@ namespace PlclikeTM
 					if (!string.IsNullOrEmpty(sMemory))
 					{
 						// 通信相手相手にコマンドを送る
-						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+						sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 						iRet = 0;
 					}
 					else
@@ -939,13 +939,13 @@ namespace PlclikeTM
 				if (string.IsNullOrEmpty(sMemory))
 				{
 					// 読出せないアドレスは異常コードを応答する
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "読出しコマンドを失敗しました";
 					iRet = -3;
 					return iRet;
 				}
 				// 通信相手相手にコマンドを送る
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
 
 			}
@@ -1003,7 +1003,7 @@ namespace PlclikeTM
 					if (iVal < 0)
 					{
 						// 読出せないアドレスは異常コードを応答する
-						sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+						sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 						this.ErrMsg = "読出しコマンドを失敗しました";
 						iRet = -3;
 						return iRet;
@@ -1012,7 +1012,7 @@ namespace PlclikeTM
 					sMemory += iVal.ToString();
 				}
 				// 通信相手相手にコマンドを送る
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, sMemory, clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_DAT);
 				iRet = 0;
 
 			}
@@ -1042,7 +1042,7 @@ namespace PlclikeTM
 				if (sMemory == "")
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					return iRet;
@@ -1050,7 +1050,7 @@ namespace PlclikeTM
 				if (sMemory.Length % 4 != 0)
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みデータのサイズが不正です";
 					iRet = -3;
 					return iRet;
@@ -1059,7 +1059,7 @@ namespace PlclikeTM
 				if (iRet == 0)
 				{
 					// 通信相手にコマンドを送る
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
 					if (this.cUpdateFlag == 0)
 					{
 						this.cUpdateFlag = 1;
@@ -1077,7 +1077,7 @@ namespace PlclikeTM
 				else
 				{
 					// 相手側にエラーコードを応答する(問題の開始に官僚できなかったことを相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					iRet = 0;
@@ -1106,7 +1106,7 @@ namespace PlclikeTM
 				if (sMemory.Length < iCH)
 				{
 					// 相手側にエラーコードを応答(問題文の受不備を相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みデータのサイズが不正です";
 					iRet = -3;
 					return iRet;
@@ -1177,7 +1177,7 @@ namespace PlclikeTM
 				if (iRet == 0)
 				{
 					// 通信相手にコマンドを送る
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_ACK);
 					if (this.cUpdateFlag == 0)
 					{
 						this.cUpdateFlag = 1;
@@ -1187,7 +1187,7 @@ namespace PlclikeTM
 				else
 				{
 					// 相手側にエラーコードを応答する(問題の開始に官僚できなかったことを相手に知らせる)
-					sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+					sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "11", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 					this.ErrMsg = "書込みコマンドを失敗しました";
 					iRet = -3;
 					iRet = 0;
@@ -1197,7 +1197,7 @@ namespace PlclikeTM
 			{
 				// コマンド認証失敗⇒コマンドを見直す必要がある
 				// 相手側に異常コードを応答(問題文の受不備を相手に知らせる)
-				sCommand = this._PLC2.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
+				sCommand = this._PLCMitsubishi.MakeSendCmd(SerialNo, PLCNo, Command, "10", clsPLCCommand.clsMitsubishi.SV_MELSEC_A_RESPONSE.RES_NAK);
 				this.ErrMsg = "コマンドを識別できませんでした";
 				iRet = -2;
 				return iRet;
@@ -1636,7 +1636,7 @@ namespace PlclikeTM
 		/// </summary>
 		/// <param name="sMsg"></param>
 		/// <returns></returns>
-		private int ChkMemoryAddress(string sMsg)
+		private int ChkMemoryValue(string sMsg)
 		{
 			int iRet = -1;
 			int i = 0;

@@ -187,7 +187,7 @@ namespace PlclikeTM
         private IPEndPoint _ipep = null;
         private UdpClient _UDP = null;                          // UDP
         private TcpListener myListener = null;
-        private Thread tMain = null;
+        private Thread tUdpReceive = null;
         /// <summary>
         /// Space is reserved for at most four TCP clients.
         /// </summary>
@@ -212,8 +212,8 @@ namespace PlclikeTM
         private clsLocationAccess cLocAccess = new clsLocationAccess(); // 商品サイト起動クラス
 
         // 通信データ格納領域(異機メーカー対応)
-        private clsPLCCommand.clsOmron _PLC = new clsPLCCommand.clsOmron();
-        private clsPLCCommand.clsMitsubishi _PLC2 = new clsPLCCommand.clsMitsubishi();
+        private clsPLCCommand.clsOmron _PLCOmron = new clsPLCCommand.clsOmron();
+        private clsPLCCommand.clsMitsubishi _PLCMitsubishi = new clsPLCCommand.clsMitsubishi();
 
         // COMポート通信種別
         private string cCOMTypeMessage = "";

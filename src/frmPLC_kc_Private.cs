@@ -343,7 +343,7 @@ namespace PlclikeTM
             lstLog.Items[iListno].ImageIndex = iLevel;
             lstLog.Items[iListno].SubItems.Add(sLevel);
             lstLog.Items[iListno].SubItems.Add(sCode);
-            sMsg = GetMessageCheck(sMsg);
+            sMsg = GetMessageDisplayText(sMsg);
             lstLog.Items[iListno].SubItems.Add(sMsg);
             //ログファイル出力
             cLog.WriteLogLine(sLevel, sCode, sMsg);
